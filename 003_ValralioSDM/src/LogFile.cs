@@ -1,0 +1,13 @@
+namespace Valralio.SDM
+{
+    /// <summary>
+    /// Holds no state and does no work; construction is its only member.
+    /// </summary>
+    public class LogFile
+    {
+        public LogFile()
+        {
+
+        }
+    }
+}
