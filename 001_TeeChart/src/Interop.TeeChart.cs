@@ -27,6 +27,27 @@ namespace TeeChart
         public virtual extern void ShowPreview();
     }
 
+    [ComImport()]
+    [Guid("A8A3F5B3-1C5E-4B8E-9D5B-6F3E2B1C4D70")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface ITeePreviewer
+    {
+        [DispId(-552)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void AboutBox();
+
+        [DispId(3)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void ShowPreview();
+    }
+
+    [ComImport()]
+    [Guid("A8A3F5B3-1C5E-4B8E-9D5B-6F3E2B1C4D70")]
+    [CoClass(typeof(TeePreviewerClass))]
+    public interface TeePreviewer : ITeePreviewer
+    {
+    }
+
     /// <summary>
     /// Four 32-bit ints in sequence with 4-byte packing match the native RECT layout, so field
     /// order must stay Left, Top, Right, Bottom.

@@ -675,7 +675,6 @@ namespace SDM700_Firmware_Loader
         {
             // Sets the port defaults once, before any command can be sent. The stopwatch started
             // here provides the mm:ss.ffff times in every log line.
-            sp.ReceivedBytesThreshold = 1;
             sp.ReadBufferSize = 12000;
             sp.WriteTimeout = 2000;
             sp.RtsEnable = false;
