@@ -491,9 +491,9 @@ namespace SDM700_Firmware_Loader
                         BinaryReader b = new BinaryReader(File.Open(filePath, FileMode.Open));
                         int length = (int)b.BaseStream.Length;
                         // The page count for progress and the final check always uses 256 bytes
-                        // per page, with integer division. Example: a 65,536-byte file gives 256
-                        // pages.
-                        total_chunks = length / 256;
+                        // per page, a short last page counting as one. Example: a 65,536-byte file
+                        // gives 256 pages, a 5,000-byte file 20.
+                        total_chunks = (length + 255) / 256;
                         chunks_sent = 0;
 
                         textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   File length:" + b.BaseStream.Length.ToString() + " bytes\r\n";
@@ -511,7 +511,7 @@ namespace SDM700_Firmware_Loader
                             // The acknowledgement timer is restarted again after the page delay,
                             // so the 100 ms ack window does not include that delay.
                             ack_timeout.Restart();
-                            sp.Write(newdata, 0, bytes_per_tranfer);
+                            sp.Write(newdata, 0, newdata.Length);
                             Application.DoEvents();
                             if (delay_between_pages_ms > 0)
                             {
