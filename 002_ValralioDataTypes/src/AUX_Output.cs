@@ -130,6 +130,10 @@ namespace Valralio.DataTypes
             // 33               Condition[2] - Compare Type: 0=">", 1="<=", 2="="
             // 34-35            Condition[2] - Parameter: 0-127:TelemetryItem, 128-255:FlagItem
             // 36-37            Condition[2] - Compare Value: signed
+            // 40               Condition[3] - Condition Enable: 0=inactive, 1=active
+            // 41               Condition[3] - Compare Type: 0=">", 1="<=", 2="="
+            // 42-43            Condition[3] - Parameter: 0-127:TelemetryItem, 128-255:FlagItem
+            // 44-45            Condition[3] - Compare Value: signed
             label = new string(new char[] {
                 (char)raw[0],(char)raw[1],(char)raw[2],(char)raw[3],(char)raw[4],(char)raw[5],
                 (char)raw[6],(char)raw[7],(char)raw[8],(char)raw[9],(char)raw[10],(char)raw[11] });
@@ -144,7 +148,7 @@ namespace Valralio.DataTypes
             // Each condition occupies an 8-byte block starting at byte 16, so condition i begins
             // at 16 + 8*i. For example, i = 2 reads bytes 32-37. Bytes 22-23 and 30-31 in each
             // block are not read.
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 4; i++)
             {
                 // Any nonzero enable byte is stored as 1.
                 if (raw[16 + (8 * i)] > 0) condition_en[i] = 1;
@@ -184,7 +188,7 @@ namespace Valralio.DataTypes
             raw[15] = display_units;
 
             // This loop writes the same 8-byte blocks that Build_Item_From_Raw_Data reads.
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 4; i++)
             {
                 raw[16 + (8 * i)] = condition_en[i];
                 raw[17 + (8 * i)] = compare_type[i];

@@ -3975,7 +3975,7 @@ namespace Valralio.DataTypes
                     // would wrap.
                     function = (byte)Edit_Function();
                     break;
-                case "INTERNAL_UNIT":
+                case "INTERNAL_UNITS":
                     // After the internal unit changes, display_units keeps its old index, which
                     // now points into a different option list. Edit the display units after this.
                     internal_units = (byte)Edit_Internal_Units();

@@ -125,6 +125,11 @@ namespace Valralio.DataTypes
                 DataGridViewCellStyle mylinestyle = new DataGridViewCellStyle();
                 mylinestyle.Font = new Font("Microsoft Sans Serif", this.font_size, FontStyle.Regular);
                 mylinestyle.BackColor = Color.WhiteSmoke;
+                // Colours .NET fills in for a default style that leaves them empty; Mono leaves
+                // them empty and the text unseen.
+                mylinestyle.ForeColor = SystemColors.ControlText;
+                mylinestyle.SelectionBackColor = SystemColors.Highlight;
+                mylinestyle.SelectionForeColor = SystemColors.HighlightText;
 
                 if (alignement_middle) { mylinestyle.Alignment = DataGridViewContentAlignment.MiddleCenter; }
                 else { mylinestyle.Alignment = DataGridViewContentAlignment.MiddleLeft; }

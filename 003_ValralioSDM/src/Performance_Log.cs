@@ -90,10 +90,9 @@ namespace Valralio.SDM
             {
                 byte[] val = new byte[4];
 
-                // Records are 32 bytes apart, but each one reads up to offset +39. So latitude and
-                // longitude overlap the first 8 bytes of the next record. The last record reads
-                // bytes 320–327, which lie within the 400 copied.
-                int base_addr = j * 32;
+                // Records are 40 bytes apart, offsets +0 to +39, so the ten of them fill the 400
+                // bytes copied.
+                int base_addr = j * 40;
                 Performance_Log data = new Performance_Log();
                 // Times are in hundredths of a second and speeds in tenths. For example, 0x04 0xD2
                 // = 1234 gives 12.34 s.

@@ -417,10 +417,10 @@ namespace Valralio.SDM
 
            
             //--PAGES--
-            Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
 
-            // Display_Pages must be filled before the pages are compiled.
+            // The page templates are compiled before the first page is copied from them.
             Compile_Display_Pages();
+            Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
 
             //---D A T A    T Y P E     S E T T I N G S---
             ADDR_SETTINGS = 0x000;

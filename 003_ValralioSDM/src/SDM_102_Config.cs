@@ -485,12 +485,12 @@ namespace Valralio.SDM
             ((Display_Page_300_500)Pages_Selection[7]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag bottom left", 0));
             ((Display_Page_300_500)Pages_Selection[7]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag bottomright", 0));
 
+
+            // This runs once all page types exist, before the starting page is copied.
+            Compile_Display_Pages();
             // The active page list starts with one page built from the "Data list x8" template. It
             // has to come after that template's eight settings are added.
             Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
-
-            // This runs only once all page types and the starting page exist.
-            Compile_Display_Pages();
 
             /* MEMORY ARRAY ADDRESSING */
 

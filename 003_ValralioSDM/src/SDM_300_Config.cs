@@ -532,12 +532,12 @@ namespace Valralio.SDM
 
 
 
+            // Runs before the first page is copied, so the copy's slots point at the log and
+            // flag buffers.
+            Compile_Display_Pages();
             // Starts with one active page, a copy of Pages_Selection[0] (Warmup). The copy is
             // separate so that edits to the active page do not change the template.
             Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));   // 1
-            // Runs only after Display_Pages has its first page, so the compiled page data is never
-            // built from an empty page list.
-            Compile_Display_Pages();
 
 
             //

@@ -582,13 +582,13 @@ namespace Valralio.SDM
             ((Display_Page_300_500)(Pages_Selection[18])).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 12 Label:", 2, "CALIBRATION 12"));
             
 
+
+            // Must run before the default page is copied, so the copy's slots point at the log
+            // and flag buffers.
+            Compile_Display_Pages();
             // The initial active page list holds a copy of the first selectable page (Warmup),
             // built with the copy constructor. It does not hold a shared reference to that page.
             this.Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
-
-            // Must run after Display_Pages is filled, so the compiled page data includes the
-            // default page.
-            Compile_Display_Pages();
 
             // *** DEVICE ADDRESSES
             ADDR_SETTINGS                = 0;

@@ -836,16 +836,16 @@ namespace Valralio.SDM
             ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 12 Label:"      , FUNC_tps            , "CALIBRATION 12"));
 
 
-            // The active page list starts with one copy of the Warmup template, so the device
-            // always has at least one page. The copy is a new object, so editing it does not alter
-            // the template at index 0. The 21 templates fit within DEVICE_max_pages_number = 24.
-            Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
 
             //now fill the Display_Pages list with settings from pages_selction list depending on pages configuration
 
             //--------------------------------
             //Compile package
             Compile_Display_Pages();
+            // The active page list starts with one copy of the Warmup template, so the device
+            // always has at least one page. The copy is a new object, so editing it does not alter
+            // the template at index 0. The 21 templates fit within DEVICE_max_pages_number = 24.
+            Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
             //--------------------------------
 
 

@@ -6,11 +6,12 @@ namespace Valralio.SDM
     public class SDM_700_Config : Valralio_Config
     {
         /// <summary>
-        /// Empty constructor; base defaults are used unchanged.
+        /// Sets the model; base defaults are used for everything else.
         /// </summary>
         public SDM_700_Config() : base()
         {
-
+            device_type = DEVICE_TYPE_SDM700;
+            device_type_str = "SDM700";
         }
     }
 }

@@ -408,7 +408,6 @@ namespace Valralio.SDM
                                 // Setting serial port
                                 // -------------------
                                 sp.PortName = com_port_number;
-                                sp.ReceivedBytesThreshold = 1;
                                 sp.ReadBufferSize = 6000;
                                 // Opening the port with DTR enabled resets the device, so its
                                 // reply is awaited after a fixed delay.
@@ -1179,7 +1178,6 @@ namespace Valralio.SDM
                             // -------------------
                             programming_log += "Opening port:" + com_port_number + "\r\n";
                             sp.PortName = com_port_number;
-                            sp.ReceivedBytesThreshold = 50;
                             sp.ReadBufferSize = 6000;
                             sp.DtrEnable = true;
                             sp.BaudRate = bootbaudrate;
@@ -1283,8 +1281,8 @@ namespace Valralio.SDM
 
         /// <summary>
         /// Finds the bootloader, then asks for a .hex file. It returns true when the device was
-        /// found, even if no file was chosen. filePath and FileLines are set only when the chosen
-        /// file exists, and Device_Program relies on them.
+        /// found and the chosen file exists; with no file the port is closed and the log says so.
+        /// filePath and FileLines are set only then, and Device_Program relies on them.
         /// </summary>
         public static bool Update_Firmware(ref TextBox mytext, ref ToolStripProgressBar mybar, string comport)
         {
@@ -1332,6 +1330,12 @@ namespace Valralio.SDM
                     firmware_release_notes_filename += "txt";
 
                     programming_log += "Firmware file loaded:" + filePath + "\r\n";
+                }
+                else
+                {
+                    programming_log += "No firmware file chosen.\r\n";
+                    Close_Serial_Port();
+                    device_found = false;
                 }
             }
 
@@ -1420,7 +1424,6 @@ namespace Valralio.SDM
             if (device_erased == true)
             {
                 SerialPort myserport = new SerialPort(sdm_boot_port, bootbaudrate);
-                myserport.ReceivedBytesThreshold = 16;
                 myserport.ReadBufferSize = 6000;
                 myserport.Handshake = Handshake.None;
                 if (boot_fast_mode == true)
@@ -1807,12 +1810,130 @@ namespace Valralio.SDM
             Close_Serial_Port();
         }
         /// <summary>
-        /// Always returns 0 and leaves fileslist unchanged.
+        /// Sends "RLF". The reply is "RLF", a count byte and count records of 20 bytes: start
+        /// address, end address, epoch and length (u32), CAN and RS232 ECU types (u16), all
+        /// big-endian. Returns 1 and fills the file arrays and fileslist when the whole list came.
         /// </summary>
         public static int Get_Log_File_List_From_Device(ref List<String> fileslist)
         {
             int ret = 0;
+            if (Find_and_Identify_Device() == 1)
+            {
+                readdata = sp.ReadExisting();
+                ser_command_buffer[0] = (byte)'R';
+                ser_command_buffer[1] = (byte)'L';
+                ser_command_buffer[2] = (byte)'F';
+                Encode_and_Send_Serial_Command(ser_command_buffer, 3);
+                int mycounter = 0;
+                while (sp.BytesToRead < 4)
+                {
+                    Thread.Sleep(10);
+                    if (mycounter++ > 50)
+                    {
+                        break;
+                    }
+                }
+                if (sp.BytesToRead >= 4)
+                {
+                    ser_buffer1_count = 0;
+                    while (ser_buffer1_count < 4)
+                    {
+                        ser_buffer1[ser_buffer1_count++] = (byte)sp.ReadByte();
+                    }
+                    int count = ser_buffer1[3];
+                    while (sp.BytesToRead < 20 * count)
+                    {
+                        Thread.Sleep(10);
+                        if (mycounter++ > 50)
+                        {
+                            break;
+                        }
+                    }
+                    if (ser_buffer1[0] == (byte)'R' && ser_buffer1[1] == (byte)'L' && ser_buffer1[2] == (byte)'F' && count <= 200 && sp.BytesToRead >= 20 * count)
+                    {
+                        while (ser_buffer1_count < 4 + 20 * count)
+                        {
+                            ser_buffer1[ser_buffer1_count++] = (byte)sp.ReadByte();
+                        }
+                        files_count = count;
+                        fileslist.Clear();
+                        for (int i = 0; i < count; i++)
+                        {
+                            int idx = 4 + 20 * i;
+                            file_start_addr[i] = FourBytesToUInt(ser_buffer1, idx);
+                            file_end_addr[i] = FourBytesToUInt(ser_buffer1, idx + 4);
+                            file_epoch[i] = FourBytesToUInt(ser_buffer1, idx + 8);
+                            file_length[i] = FourBytesToUInt(ser_buffer1, idx + 12);
+                            file_ecu_CAN_type[i] = ser_buffer1[idx + 16] * 256 + ser_buffer1[idx + 17];
+                            file_ecu_RS232_type[i] = ser_buffer1[idx + 18] * 256 + ser_buffer1[idx + 19];
+                            file_names[i] = "LOG" + (i + 1).ToString("000") + " " + FromUnixTime(file_epoch[i]).ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss");
+                            fileslist.Add(file_names[i]);
+                        }
+                        ret = 1;
+                    }
+                }
+            }
+            Close_Serial_Port();
             return ret;
+        }
+        /// <summary>
+        /// Sends "RLP" and the page address (u32 big-endian) over the direct FTDI link, which
+        /// ftdi_direct_setup has opened. The reply is "RLP", 256 data bytes and their 16-bit sum
+        /// (big-endian), 261 bytes, read for up to about 500 ms. Returns 1 and fills raw and
+        /// raw_chk when the header and the checksum match.
+        /// </summary>
+        public static int Read_Log_Page_Direct(uint addr, byte[] raw, ref ushort raw_chk)
+        {
+            int ret = 0;
+            byte[] reply = new byte[261];
+            byte[] chunk = new byte[261];
+            int reply_count = 0;
+            uint bytesread = 0;
+            ser_command_buffer[0] = (byte)'R';
+            ser_command_buffer[1] = (byte)'L';
+            ser_command_buffer[2] = (byte)'P';
+            ser_command_buffer[3] = (byte)(addr >> 24);
+            ser_command_buffer[4] = (byte)(addr >> 16);
+            ser_command_buffer[5] = (byte)(addr >> 8);
+            ser_command_buffer[6] = (byte)addr;
+            Encode_and_Send_Direct_Command(ser_command_buffer, 7);
+
+            Stopwatch mywatch = new Stopwatch();
+            mywatch.Start();
+            while (reply_count < 261 && mywatch.ElapsedMilliseconds < 500)
+            {
+                bytesread = 0;
+                ftStatus = myFtdiDevice.Read(chunk, (uint)(261 - reply_count), ref bytesread);
+                if (ftStatus != FTDI.FT_STATUS.FT_OK)
+                {
+                    break;
+                }
+                Array.Copy(chunk, 0, reply, reply_count, (int)bytesread);
+                reply_count += (int)bytesread;
+            }
+            if (reply_count == 261 && reply[0] == (byte)'R' && reply[1] == (byte)'L' && reply[2] == (byte)'P')
+            {
+                ushort mysum = 0;
+                for (int i = 0; i < 256; i++)
+                {
+                    mysum += reply[i + 3];
+                }
+                ushort mychk = (ushort)(reply[259] * 256 + reply[260]);
+                if (mysum == mychk)
+                {
+                    Array.Copy(reply, 3, raw, 0, 256);
+                    raw_chk = mychk;
+                    ret = 1;
+                }
+            }
+            return ret;
+        }
+        /// <summary>
+        /// Four bytes from idx on, big-endian.
+        /// </summary>
+        private static uint FourBytesToUInt(byte[] buf, int idx)
+        {
+            return (uint)(buf[idx] << 24 | buf[idx + 1] << 16 | buf[idx + 2] << 8 | buf[idx + 3]);
         }
         /// <summary>
         /// A frame is 0x02, then the payload, then 0x03. Any payload byte of 16 or less becomes

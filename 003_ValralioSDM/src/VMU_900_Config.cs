@@ -374,14 +374,14 @@ namespace Valralio.SDM
             ((Display_Page_300_500)Pages_Selection[7]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag bottom left", 0));
             ((Display_Page_300_500)Pages_Selection[7]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag bottomright", 0));
 
+
+            // Runs once Pages_Selection is filled and before the starting page is copied, so
+            // the copy's slots point at the log and flag buffers.
+            Compile_Display_Pages();
             // The active page list starts with one page built from Pages_Selection[0] through the
             // Display_Page_300_500 constructor that takes a page. Pages_Selection[0] must
             // therefore exist before this line.
             Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
-
-            // Runs only after Pages_Selection and Display_Pages are filled, so it sees the full
-            // page setup.
-            Compile_Display_Pages();
 
             // These are the start offsets of each block in device memory. The gaps between them
             // set each block's size. For example, settings take 0x000 to 0x640, which is 1600
@@ -418,6 +418,10 @@ namespace Valralio.SDM
             ADDR_CAN_TX = 0x37B0;
             ADDR_INTERNS = 0x3AB0;
             ADDR_COM_DATA_SOURCE = 0x3FF0;
+            // RS232 follows the COM data source row, sized as on the SDM100: 64 receive items ×
+            // 32 bytes = 0x800, then the 32-byte setup.
+            ADDR_CUSTOM_RS232 = 0x4000;
+            ADDR_RS232_SETUP = 0x4800;
             ADDR_MATH = 0x8000;
             ADDR_CUSTOM_ALARMS = 0x8000;
 

@@ -151,26 +151,26 @@ namespace Valralio.SDM
                 // Each setting takes 8 bytes at ADDR_SETTINGS: value, min, max and step as 16-bit
                 // values. Setting 3, for example, starts at ADDR_SETTINGS + 24.
                 idx = ADDR_SETTINGS + i * 8;                                  // handle variable int settings_number
-                Data_Item.TwoBytesFromShort(settings[i, 0], ref target[idx + 0], ref target[idx + 1]);
-                Data_Item.TwoBytesFromShort(settings[i, 1], ref target[idx + 2], ref target[idx + 3]);
-                Data_Item.TwoBytesFromShort(settings[i, 2], ref target[idx + 4], ref target[idx + 5]);
-                Data_Item.TwoBytesFromShort(settings[i, 3], ref target[idx + 6], ref target[idx + 7]);
+                Data_Item.TwoBytesFromShort(settings[i, 0], out target[idx + 0], out target[idx + 1]);
+                Data_Item.TwoBytesFromShort(settings[i, 1], out target[idx + 2], out target[idx + 3]);
+                Data_Item.TwoBytesFromShort(settings[i, 2], out target[idx + 4], out target[idx + 5]);
+                Data_Item.TwoBytesFromShort(settings[i, 3], out target[idx + 6], out target[idx + 7]);
             }
 
             for (i = 0; i < DEVICE_display_parameters_limits; i++)
             {
                 idx = ADDR_LIMITS + i * 4;                                  // handle variable int settings_number
-                Data_Item.TwoBytesFromShort(ecu_limits[i,0], ref target[idx + 0], ref target[idx + 1]);
-                Data_Item.TwoBytesFromShort(ecu_limits[i, 1], ref target[idx + 2], ref target[idx + 3]);
+                Data_Item.TwoBytesFromShort(ecu_limits[i,0], out target[idx + 0], out target[idx + 1]);
+                Data_Item.TwoBytesFromShort(ecu_limits[i, 1], out target[idx + 2], out target[idx + 3]);
             }
 
             for (i = 0; i < DEVICE_display_parameter_chart_labels; i++)
             {
                 idx = ADDR_CHART_LABELS + i * 8;                                  // handle variable int settings_number
-                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 0], ref target[idx + 0], ref target[idx + 1]);
-                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 1], ref target[idx + 2], ref target[idx + 3]);
-                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 2], ref target[idx + 4], ref target[idx + 5]);
-                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 3], ref target[idx + 6], ref target[idx + 7]);
+                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 0], out target[idx + 0], out target[idx + 1]);
+                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 1], out target[idx + 2], out target[idx + 3]);
+                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 2], out target[idx + 4], out target[idx + 5]);
+                Data_Item.TwoBytesFromShort(ecu_chart_labels[i, 3], out target[idx + 6], out target[idx + 7]);
             }
 
             // The page count is a single byte, and the page list holds one REF_IDX byte per page.
@@ -243,19 +243,19 @@ namespace Valralio.SDM
             for (i = 0; i < DEVICE_review_datasets_number; i++)
             {
                 idx = ADDR_DATASETS + i * 12;                                  // handle variable int settings_number
-                Data_Item.TwoBytesFromUShort(datasets[i, 0], ref target[idx + 0], ref target[idx + 1]);
-                Data_Item.TwoBytesFromUShort(datasets[i, 1], ref target[idx + 2], ref target[idx + 3]);
-                Data_Item.TwoBytesFromUShort(datasets[i, 2], ref target[idx + 4], ref target[idx + 5]);
-                Data_Item.TwoBytesFromUShort(datasets[i, 3], ref target[idx + 6], ref target[idx + 7]);
-                Data_Item.TwoBytesFromUShort(datasets[i, 4], ref target[idx + 8], ref target[idx + 9]);
-                Data_Item.TwoBytesFromUShort(datasets[i, 5], ref target[idx + 10], ref target[idx + 11]);
+                Data_Item.TwoBytesFromUShort(datasets[i, 0], out target[idx + 0], out target[idx + 1]);
+                Data_Item.TwoBytesFromUShort(datasets[i, 1], out target[idx + 2], out target[idx + 3]);
+                Data_Item.TwoBytesFromUShort(datasets[i, 2], out target[idx + 4], out target[idx + 5]);
+                Data_Item.TwoBytesFromUShort(datasets[i, 3], out target[idx + 6], out target[idx + 7]);
+                Data_Item.TwoBytesFromUShort(datasets[i, 4], out target[idx + 8], out target[idx + 9]);
+                Data_Item.TwoBytesFromUShort(datasets[i, 5], out target[idx + 10], out target[idx + 11]);
             }
 
             for (i = 0; i < DEVICE_log_graph_factors; i++)
             {
                 idx = ADDR_LOG_GRAPH_FACTORS + i * 4;                                  // handle variable int settings_number
-                Data_Item.TwoBytesFromShort(log_graph_fact[i, 0], ref target[idx + 0], ref target[idx + 1]);
-                Data_Item.TwoBytesFromShort(log_graph_fact[i, 1], ref target[idx + 2], ref target[idx + 3]);
+                Data_Item.TwoBytesFromShort(log_graph_fact[i, 0], out target[idx + 0], out target[idx + 1]);
+                Data_Item.TwoBytesFromShort(log_graph_fact[i, 1], out target[idx + 2], out target[idx + 3]);
             }
 
             // The 20 legacy ecu_offset bytes are always copied, independent of any DEVICE_ size.
@@ -1397,9 +1397,29 @@ namespace Valralio.SDM
         }
         public void Show_Math_Channels()
         {
+            GENERIC_List_FORM editform = new GENERIC_List_FORM(ref MATH_Channels);
+            editform.column_headers.Add("ENABLED");
+            editform.column_headers.Add("LABEL");
+            editform.column_headers.Add("FUNCTION");
+            editform.column_headers.Add("DISPLAY_UNITS");
+            editform.font_size = 10;
+            editform.ShowDialog();
+            Compile_Configuration();
         }
         public void Show_Custom_Alarms()
         {
+            GENERIC_List_FORM editform = new GENERIC_List_FORM(ref INT_Flags);
+            editform.column_headers.Add("SOURCE");
+            editform.column_headers.Add("LABEL");
+            editform.column_headers.Add("REF_BITFIELD");
+            editform.bold_columns.Add(2);                               // index column2
+            editform.alignement_middle = false;
+            editform.single_click_editing = true;
+            editform.row_header_indexes_visible = true;
+            editform.font_size = 9;
+            editform.wrap_column_header_text = true;
+            editform.ShowDialog();
+            Compile_Configuration();
         }
 
         // uses first CAN bus object to edit can rx configuration
@@ -1700,6 +1720,7 @@ namespace Valralio.SDM
                             case "SDM100": result = DEVICE_TYPE_SDM100; myact = true; break;
                             case "SDM102": result = DEVICE_TYPE_SDM102; myact = true; break;
                             case "SDM300": result = DEVICE_TYPE_SDM300; myact = true; break;
+                            case "SDM301": result = DEVICE_TYPE_SDM301; myact = true; break;
                             case "SDM500": result = DEVICE_TYPE_SDM500; myact = true; break;
                             case "SDM500GPS": result = DEVICE_TYPE_SDM500GPS; myact = true; break;
                             case "SDM500PRO": result = DEVICE_TYPE_SDM500PRO; myact = true; break;
@@ -1788,6 +1809,37 @@ namespace Valralio.SDM
                 canprot.hardware.CAN_Details_Visible = 0;
 
             }
+        }
+
+        // receive templates: models whose buses offer the choice and have no own handler use these
+        public void initialise_can1_template()
+        {
+            if (CAN_Buses.Count > 0)
+            {
+                switch (((CAN_Protocol)CAN_Buses[0]).rx_mode)
+                {
+                    case 17:
+                        initialise_can1_MEGASQUIRT();
+                        break;
+                    case 23:
+                        initialise_can_syvecs_S6plus_997(0);
+                        break;
+                    case 255://custom
+                        CAN_Protocol cps = (CAN_Protocol)CAN_Buses[0];
+                        cps.rx_list.Clear();
+                        cps.hardware.CAN_Editable = 1;
+                        cps.hardware.CAN_Details_Visible = 1;
+                        cps.hardware.name = "CUSTOM";
+                        break;
+                }
+                Compile_Configuration();
+            }
+        }
+        public void initialise_can2_template()
+        {
+        }
+        public void initialise_rs232_template()
+        {
         }
 
         // legacy code, noi more used in configuration objects

@@ -30,12 +30,11 @@ namespace IxriTro
 
         private void bt_clear_engine_log_Click(object sender, EventArgs e)
         {
-            // The display changes only when the read that follows returns exactly Log_raw.LEN;
-            // after a short or failed read the labels, chart and alarm list keep showing the
-            // earlier data.
+            // The display changes only when the read that follows returns 1 (success); after a
+            // failed read the labels, chart and alarm list keep showing the earlier data.
             USB_Comms.Clear_Engine_Log();
             int result = USB_Comms.Read_Engine_Log(ref history_file);
-            if (result == Log_raw.LEN)
+            if (result == 1)
             {
                 // Runs before the three display calls because they read the fields of history_file
                 // rather than the raw data just read.
@@ -613,5 +612,30 @@ namespace IxriTro
                 Set_labels();
             }
         }
+    }
+
+    /// <summary>
+    /// The alarm types as the unit stores them in Engine_Log.alarm_type.
+    /// </summary>
+    enum Warn_Enable_Items
+    {
+        OverBoost,
+        LowOilPressure,
+        LowFuelPressure,
+        LeanLambda,
+        KnockWarning,
+        HighEgt,
+        HighWatertemp,
+        HighOiltemp,
+        HighCrankcase,
+        HighAirtemp,
+        HighFueltemp,
+        LowBatV,
+        HighDuty,
+        EcuSen,
+        LowFuelLevel,
+        HighEcuTemp,
+        HighGearboxTemp,
+        HighDifferentialTemp
     }
 }

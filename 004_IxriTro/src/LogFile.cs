@@ -89,6 +89,12 @@ namespace IxriTro
                     // Page addresses step by 256 from start_addr: page 0 is at start_addr, page 1
                     // at start_addr + 256, and so on.
                     mypage.addr = start_addr + (UInt32)(p * 256);
+                    // Each page is read through the direct FTDI link; a bad reply or checksum is
+                    // counted and the page is kept as read.
+                    if (USB_Comms.Read_Log_Page_Direct(mypage.addr, mypage.raw, ref mypage.raw_chk) != 1)
+                    {
+                        comms_errors++;
+                    }
                     // The page is added before the cancel check, so a cancelled transfer keeps
                     // every page up to and including the one where cancel was seen.
                     Data.Add(mypage);
@@ -184,7 +190,7 @@ namespace IxriTro
         /// Type 1 writes the ECU Manager style file and type 2 writes the labelled file built from
         /// myconfig. Any other value writes nothing even when the dialog is accepted.
         /// </summary>
-        public void Save_CSV(int type, ref Config_File myconfig)
+        public void Save_CSV(uint type, ref Config_File myconfig)
         {
             // This local hides the filename field. The field only supplies the suggested name in
             // the dialog.

@@ -62,7 +62,7 @@ namespace IxriTro
 
                 try 
                 {
-                    loaded_config_dynamic.initialise_can1_template() ; 
+                    loaded_config_dynamic.initialise_can2_template() ; 
                 }
                 catch (Exception err) 
                 {

@@ -285,7 +285,7 @@ namespace IxriTro
                 tlb_device_status.Enabled = true;
                 tlb_device_status.ForeColor = Color.Green;
                 tlb_device_status.Text = "SDM OK";
-                device_config.Process_Engine_Log_Raw();
+                engine_log.Process_Engine_Log_Raw();
                 Engine_Log_Form LogForm = new Engine_Log_Form(ref engine_log);
                 LogForm.ShowDialog();
             }
@@ -315,6 +315,9 @@ namespace IxriTro
             PerformanceMeasurements.ShowDialog();
         }
         #region Log File List
+        uint save_mode;
+        enum FileMode { bin, csv, bin_and_pca }
+
         /// <summary>
         /// The list box is replaced only when the device returns files, so an empty or failed read
         /// leaves the old entries; the header count comes from USB_Comms.files_count, not from this
@@ -439,7 +442,7 @@ namespace IxriTro
         /// </summary>
         private void Download_Selected_LogFiles_CSV()
         {
-            byte success = USB_Comms.Find_and_Identify_Device();
+            int success = USB_Comms.Find_and_Identify_Device();
             if (success == 1)
             {
                 tlb_device_status.Enabled = false;
@@ -466,9 +469,9 @@ namespace IxriTro
             }
         }
         /// <summary>
-        /// Only creates or clears tempfile for the first checked item and then stops; the completed
-        /// handler saves that file and restarts this worker while any item stays checked, so files
-        /// are handled one per run.
+        /// Downloads the first checked item into tempfile and then stops; the completed handler
+        /// saves that file and restarts this worker while any item stays checked, so files are
+        /// handled one per run.
         /// </summary>
         private void backgroundWorker3_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -481,6 +484,16 @@ namespace IxriTro
                         tempfile = new LogFile(); 
                     }
                     tempfile.Clear_File();
+                    tempfile.dev_file_nu = k;
+                    tempfile.start_addr = USB_Comms.file_start_addr[k];
+                    tempfile.end_addr = USB_Comms.file_end_addr[k];
+                    tempfile.epoch = USB_Comms.file_epoch[k];
+                    tempfile.ecu_CAN_type = USB_Comms.file_ecu_CAN_type[k];
+                    tempfile.ecu_RS232_type = USB_Comms.file_ecu_RS232_type[k];
+                    tempfile.Create_LogFile_From_Raw();
+                    tempfile.file_initialised = true;
+                    BackgroundWorker myworker = (BackgroundWorker)sender;
+                    tempfile.Get_File_Data_From_Device_FTDI_Direct(ref myworker);
                     break;
                 }
             }
@@ -517,11 +530,17 @@ namespace IxriTro
                 {
                     if (USB_Comms.transfer_cancelled == false)
                     {
-                        // save_mode was set by the button that started the run; bin_and_pca
-                        // matches neither branch, so no file is saved here in that mode.
+                        // save_mode was set by the button that started the run.
                         if (save_mode == (uint)FileMode.bin)
                         {
                             tempfile.Save_File_Binary();
+                        }
+                        else if (save_mode == (uint)FileMode.bin_and_pca)
+                        {
+                            if (tempfile.Save_File_Binary() == 1)
+                            {
+                                Show_Log_File(tempfile);
+                            }
                         }
                         else if (save_mode == (uint)FileMode.csv)
                         {
@@ -591,6 +610,22 @@ namespace IxriTro
                     clb_LogFiles.Items[cnt].CheckState = CheckState.Unchecked;
                 }
             }
+        }
+        private void tsm_open_log_file_Click(object sender, EventArgs e)
+        {
+            LogFile opened = LogFile.Open_File_Binary();
+            if (opened != null)
+            {
+                Show_Log_File(opened);
+            }
+        }
+        /// <summary>
+        /// Charts the log with the channels of the loaded configuration's first dataset.
+        /// </summary>
+        private void Show_Log_File(LogFile myfile)
+        {
+            LogViewForm view = new LogViewForm(myfile, device_config);
+            view.Show(this);
         }
         #endregion
 
@@ -821,7 +856,7 @@ namespace IxriTro
             can_tx_cnt = 0;
             // backgroundWorker2 is passed by ref so USB_Comms can report progress and check for
             // cancellation on it.
-            USB_Comms.Start_CAN_msg_logging(ref backgroundWorker2, com_diagnostics_mode);
+            USB_Comms.Start_CAN_msg_logging(ref backgroundWorker2, (int)com_diagnostics_mode);
         }
         #endregion
     }

@@ -2,6 +2,178 @@ namespace IxriTro
 {
     public partial class SDM_Form : System.Windows.Forms.Form
     {
+        internal enum diagnostic_mode { CAN1 = 1, CAN2 = 2, RS232 = 3 }
+
+        // The current Valralio_Config model; dynamic because list items' members are read at run time.
+        internal dynamic loaded_config;
+        internal Config_File device_config = new Config_File();
+        internal bool advanced_mode = false;
+        internal bool grid_pages_events = false;
+        internal bool grid_settings_initialised = false;
+        internal bool logging_can_msgs = false;
+        internal uint com_diagnostics_mode = (uint)diagnostic_mode.CAN1;
+        internal int logbuffer_max_items = 0;
+        internal int flagbuffer_max_items = 0;
+        internal LogFile tempfile;
+
+        public SDM_Form()
+        {
+            InitializeComponent();
+
+            // The window opens with an SDM-500 GPS configuration.
+            loaded_config = new Valralio.SDM.SDM_500GPS_Config();
+            Process_opened_or_downloaded_config_data();
+            Initialise_Software_Based_On_Device();
+        }
+
+        private void Process_opened_or_downloaded_config_data()
+        {
+            logbuffer_max_items = loaded_config.DEVICE_logbuffer_size;
+            flagbuffer_max_items = loaded_config.DEVICE_flagbuffer_size;
+            if (device_config.loaded)
+            {
+                device_config.Load_From_Config((Valralio.SDM.Valralio_Config)loaded_config);
+            }
+        }
+
+        private void Initialise_Software_Based_On_Device()
+        {
+            Populate_Pages_Grid();
+            Initialise_Device_Configuration_Tab();
+            Display_Configuration_Channel_Usage();
+
+            // The settings grid is rebuilt for the new model, now if it is shown, else on its next visit.
+            grid_settings_initialised = false;
+            if (xtraTabControl1.SelectedTabPage == tabSettings)
+            {
+                Initialise_Settings_Grid();
+                grid_settings_initialised = true;
+            }
+        }
+
+        private void Read_Device_Configuration()
+        {
+            bool read_ok = false;
+
+            tlb_device_status.Enabled = false;
+            tlb_device_status.ForeColor = System.Drawing.Color.Black;
+            tlb_device_status.Text = "Reading...";
+            tpb_com_progress.Value = 0;
+            toolStrip1.Refresh();
+
+            if (Valralio.SDM.USB_Comms.Find_and_Identify_Device() == 1)
+            {
+                Valralio.SDM.Valralio_Config new_config = New_Config_Of_Type(Valralio.SDM.USB_Comms.device_id);
+
+                if (new_config.device_type > 0 && Valralio.SDM.USB_Comms.newRead_Device_Config(ref new_config.fram_buffer_config_read, new_config.ADDR_SETTINGS_RANGE_START, (ushort)(new_config.ADDR_SETTINGS_RANGE_END - new_config.ADDR_SETTINGS_RANGE_START), ref tpb_com_progress) == 1)
+                {
+                    new_config.Convert_Array_To_Settings();
+                    loaded_config = new_config;
+                    device_config.loaded = true;
+                    read_ok = true;
+                }
+            }
+            Valralio.SDM.USB_Comms.Close_Serial_Port();
+
+            tlb_device_status.Enabled = true;
+            tlb_device_status.ForeColor = read_ok ? System.Drawing.Color.Green : System.Drawing.Color.Red;
+            tlb_device_status.Text = read_ok ? "READ OK" : "FAILED";
+            tpb_com_progress.Value = 0;
+
+            if (read_ok)
+            {
+                Process_opened_or_downloaded_config_data();
+                Initialise_Software_Based_On_Device();
+            }
+        }
+
+        // The model's configuration for a device id, as the file switch builds it.
+        private static Valralio.SDM.Valralio_Config New_Config_Of_Type(int type)
+        {
+            switch (type)
+            {
+                case 100: return new Valralio.SDM.SDM_100_Config();
+                case 102: return new Valralio.SDM.SDM_102_Config();
+                case 300: return new Valralio.SDM.SDM_300_Config();
+                case 301: return new Valralio.SDM.SDM_301_Config();
+                case 500: return new Valralio.SDM.SDM_500_Config();
+                case 501: return new Valralio.SDM.SDM_500GPS_Config();
+                case 502: return new Valralio.SDM.SDM_500PRO_Config();
+                case 700: return new Valralio.SDM.SDM_700_Config();
+                case 900: return new Valralio.SDM.VMU_900_Config();
+            }
+            return new Valralio.SDM.Valralio_Config();
+        }
+
+        /// <summary>
+        /// Asks which parts of an opened file to take; each part left unticked is copied from the
+        /// current configuration's image over the file's image before it is decoded.
+        /// </summary>
+        private void Keep_Unticked_Parts(Valralio.SDM.Valralio_Config file_config)
+        {
+            Open_Import_Option opt = new Open_Import_Option();
+            opt.ShowDialog();
+
+            Valralio.SDM.Valralio_Config cur = (Valralio.SDM.Valralio_Config)loaded_config;
+            byte[] cur_image = new byte[65536];
+            cur.Convert_Settings_To_Array(ref cur_image);
+
+            bool[] keep = { !opt.import_pages, !opt.import_data_items, !opt.import_datasets, !opt.import_settings, !opt.import_ecu_channels, !opt.import_analog_inputs, !opt.import_aux_outputs };
+            for (int part = 0; part < keep.Length; part++)
+            {
+                if (!keep[part]) continue;
+                int[] from = Part_Ranges(cur, part);
+                int[] to = Part_Ranges(file_config, part);
+                for (int r = 0; r < to.Length; r += 2)
+                {
+                    int len = System.Math.Min(from[r + 1], to[r + 1]);
+                    if (len > 0 && from[r] + len <= cur_image.Length && to[r] + len <= file_config.fram_buffer_config_read.Length)
+                    {
+                        System.Array.Copy(cur_image, from[r], file_config.fram_buffer_config_read, to[r], len);
+                    }
+                }
+            }
+        }
+
+        // Address and length pairs of one import part in a model's image, as Convert_Array_To_Settings reads them.
+        private static int[] Part_Ranges(Valralio.SDM.Valralio_Config c, int part)
+        {
+            switch (part)
+            {
+                case 0: return new int[] { c.ADDR_PAGE_LIST, c.DEVICE_max_pages_number, c.ADDR_PAGES_TOTAL, 1,
+                                           c.ADDR_PAGES_CONFIG, c.DEVICE_max_pages_number * c.DEVICE_bytes_per_page_configuration, c.ADDR_PAGE_NAMES, c.DEVICE_max_pages_number * 13 };
+                case 1: return new int[] { c.ADDR_LIMITS, c.DEVICE_display_parameters_limits * 4, c.ADDR_CHART_LABELS, c.DEVICE_display_parameter_chart_labels * 8,
+                                           c.ADDR_LOG_GRAPH_FACTORS, c.DEVICE_log_graph_factors * 4 };
+                case 2: return new int[] { c.ADDR_DATASETS, c.DEVICE_review_datasets_number * 12 };
+                case 3: return new int[] { c.ADDR_SETTINGS, c.DEVICE_settings_number * 8 };
+                case 4: return new int[] { c.ADDR_ECU_PROTOCOL_SETTTINGS, 20, c.ADDR_CAN_SETUP, c.CAN_Buses.Count * 32, c.ADDR_CAN_RX, c.DEVICE_max_can_rx_items * 32,
+                                           c.ADDR_CAN_TX, c.DEVICE_max_can_tx_messages * 48, c.ADDR_RS232_SETUP, c.RS232_Buses.Count * 32,
+                                           c.ADDR_CUSTOM_RS232, c.DEVICE_max_rs232_rx_items * 32, c.ADDR_COM_DATA_SOURCE, 5 };
+                case 5: return new int[] { c.ADDR_ANALOGS, c.AN_Inputs.Count * 144 };
+                default: return new int[] { c.ADDR_AUX, c.AUX_Outputs.Count * 48 };
+            }
+        }
+
+        private void tls_OpenConfig_Click(object sender, System.EventArgs e)
+        {
+            Load_Configuration_From_File();
+        }
+
+        private void tls_SaveConfig_Click(object sender, System.EventArgs e)
+        {
+            Save_Configuration_To_File();
+        }
+
+        private void tls_ReadConfig_Click(object sender, System.EventArgs e)
+        {
+            Read_Device_Configuration();
+        }
+
+        private void tls_WriteConfig_Click(object sender, System.EventArgs e)
+        {
+            Write_Configuration_to_Device();
+        }
+
         private void Write_Configuration_to_Device()
         {
             bool written_ok = false;
@@ -105,6 +277,9 @@ namespace IxriTro
                     case 300:
                         pnt_config = new Valralio.SDM.SDM_300_Config();
                         break;
+                    case 301:
+                        pnt_config = new Valralio.SDM.SDM_301_Config();
+                        break;
                     case 500:
                         pnt_config = new Valralio.SDM.SDM_500_Config();
                         break;
@@ -127,6 +302,7 @@ namespace IxriTro
                     // Exactly 32 KB is copied, so the target model's read buffer must be at least
                     // that long.
                     System.Array.Copy(tmp_conf, pnt_config.fram_buffer_config_read, 32 * 1024);
+                    Keep_Unticked_Parts(pnt_config);
                     pnt_config.Convert_Array_To_Settings();
                     // Settings are decoded before loaded_config is replaced, so the form never
                     // refers to a half-built configuration.
@@ -192,8 +368,6 @@ namespace IxriTro
 
         private void tls_SDM301_Click(object sender, System.EventArgs e)
         {
-            // 301 has no config class of its own and is built as an SDM_300_Config, as the switch
-            // below shows.
             Change_Configuration_Type(0, 301);
         }
 
@@ -237,7 +411,7 @@ namespace IxriTro
                     tmp_new_config = new Valralio.SDM.SDM_300_Config();
                     break;
                 case 301:
-                    tmp_new_config = new Valralio.SDM.SDM_300_Config();
+                    tmp_new_config = new Valralio.SDM.SDM_301_Config();
                     break;
                 case 500:
                     tmp_new_config = new Valralio.SDM.SDM_500_Config();

@@ -1,0 +1,23 @@
+/*
+ * Starts the application: turns on visual styles and default text rendering, then runs the
+ * main window until it closes.
+ */
+using System;
+using System.Windows.Forms;
+
+namespace IxriTro
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new SDM_Form());
+        }
+    }
+}
