@@ -118,6 +118,7 @@ namespace Valralio.DataTypes
         {
             rx_params_grid.DataSource = null;
             if (Items.Count > 0) rx_params_grid.DataSource = Items;
+            rx_params_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         }
 
         private int Selected_Row()

@@ -484,7 +484,6 @@ namespace IxriTro
                         tempfile = new LogFile(); 
                     }
                     tempfile.Clear_File();
-                    tempfile.dev_file_nu = k;
                     tempfile.start_addr = USB_Comms.file_start_addr[k];
                     tempfile.end_addr = USB_Comms.file_end_addr[k];
                     tempfile.epoch = USB_Comms.file_epoch[k];
@@ -642,6 +641,9 @@ namespace IxriTro
                 tlb_device_status.Enabled = true;
                 tlb_device_status.ForeColor = Color.Green;
                 tlb_device_status.Text = "SDM OK";
+                // The unit holds no files now, so none stays listed for download.
+                clb_LogFiles.Items.Clear();
+                gb_LogFileList.Text = "Log Files: 0";
             }
             else
             {

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using System.Diagnostics;
 
 using DevExpress.XtraEditors.DXErrorProvider;
 using Valralio.FormHelpers;
@@ -19,13 +20,21 @@ namespace IxriTro
 {
     public partial class SDM_Form : Form
     {
+        // Mono's TextBox needs about 15 ms to take the 8000-character log while a bus reports a
+        // message every 2 ms, so the box is refreshed at most every 100 ms and once at the end.
+        Stopwatch can_msgs_shown = Stopwatch.StartNew();
+
         private void backgroundWorker2_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // The whole box text is replaced with USB_Comms.new_can_msg, not appended to. The
             // caret is then moved to the end and scrolled so the newest text stays in view.
-            tb_can_bus_msgs.Text = USB_Comms.new_can_msg;
-            tb_can_bus_msgs.SelectionStart = tb_can_bus_msgs.Text.Length;
-            tb_can_bus_msgs.ScrollToCaret();
+            if (can_msgs_shown.ElapsedMilliseconds >= 100)
+            {
+                can_msgs_shown.Restart();
+                tb_can_bus_msgs.Text = USB_Comms.new_can_msg;
+                tb_can_bus_msgs.SelectionStart = tb_can_bus_msgs.Text.Length;
+                tb_can_bus_msgs.ScrollToCaret();
+            }
             lb_can_msg_cnt.Text = "MSG CNT: " + USB_Comms.com_msg_cnt.ToString() + "   FREQUENCY: " + USB_Comms.freq.ToString() + " Hz";
 
             // The bar steps 0, 1, … 10 and then wraps to 0, so one full sweep takes 11 progress
@@ -48,6 +57,8 @@ namespace IxriTro
             tlb_device_status.Text = "SDM STATUS";
             tpb_com_progress.Value = 0;
             toolStrip1.Refresh();
+
+            tb_can_bus_msgs.Text = USB_Comms.new_can_msg;
 
             // Cleared only after the worker has finished and the status strip has been reset.
             logging_can_msgs = false;

@@ -3,6 +3,7 @@
 // port name and answers the suite's commands (Unit.cs) until stopped. See README.
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Mono.Unix;
@@ -82,6 +83,13 @@ namespace DeviceStandIn
             tcsetattr(slave, 0, tio);
             close(slave);
 
+            // A link to this pseudo-terminal was left by a stand-in that was killed: it is stale (as udev drops an unplugged adapter's links).
+            string[] byIdLinks = Directory.Exists("/dev/serial/by-id") ? Directory.GetFileSystemEntries("/dev/serial/by-id") : new string[0];
+            foreach (string link in Directory.GetFileSystemEntries("/dev", "ttyUSB*").Concat(byIdLinks))
+            {
+                var info = new Mono.Unix.UnixSymbolicLinkInfo(link);
+                if (info.IsSymbolicLink && info.ContentsPath == pts) unlink(link);
+            }
             string port = null;
             for (int n = 0; port == null && n < 256; n++)
             {

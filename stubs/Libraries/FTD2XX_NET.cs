@@ -72,7 +72,7 @@ namespace FTD2XX_NET
             try
             {
                 if (!Directory.Exists(ByIdFolder)) return new string[0];
-                return Directory.GetFileSystemEntries(ByIdFolder, LinkPrefix + "*").OrderBy(p => p, StringComparer.Ordinal).ToArray();
+                return Directory.GetFileSystemEntries(ByIdFolder, LinkPrefix + "*").Where(File.Exists).OrderBy(p => p, StringComparer.Ordinal).ToArray();
             }
             catch (Exception) { return new string[0]; }
         }

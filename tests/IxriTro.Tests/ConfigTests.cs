@@ -12,32 +12,32 @@ namespace IxriTro.Tests
     /// <summary>
     /// Answers the modal dialogs a job opens on this thread: a file dialog gets the given file name
     /// and OK (null: Cancel); a message box gets its default button and its caption is kept in Boxes.
+    /// The click is posted, so that a dialog it opens in turn is answered as well.
     /// </summary>
     internal sealed class Dialogs : IDisposable
     {
         readonly Timer timer = new Timer { Interval = 100 };
+        readonly HashSet<Form> answered = new HashSet<Form>();
         public readonly List<string> Boxes = new List<string>();
-        public string FileName;
 
         public Dialogs(string fileName)
         {
-            FileName = fileName;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
+                    if (!answered.Add(f)) continue;
+                    IButtonControl button = f.AcceptButton;
                     if (f.GetType().Name == "MessageBoxForm")
-                    {
                         Boxes.Add(f.Text);
-                        if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close();
-                    }
-                    else if (f.GetType().Name == "DialogForm")
-                    {
-                        if (FileName == null) { f.CancelButton.PerformClick(); continue; }
+                    else if (f.GetType().Name != "DialogForm")
+                        continue;
+                    else if (fileName == null)
+                        button = f.CancelButton;
+                    else
                         foreach (Control c in f.Controls)
-                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = FileName;
-                        f.AcceptButton.PerformClick();
-                    }
+                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = fileName;
+                    f.BeginInvoke(new Action(() => { if (button != null) button.PerformClick(); else f.Close(); }));
                 }
             };
             timer.Start();
@@ -71,6 +71,7 @@ namespace IxriTro.Tests
         public void Configuration_saved_and_reopened_comes_back_the_same()
         {
             var config = new SDM_500GPS_Config();
+            foreach (Valralio_Device_Setting setting in config.Settings) setting.Verify_Setting();     // pick-list limits, as reopening sets them
             ((Valralio_Device_Setting)config.Settings[1]).Set_Values(6500, 0, 9000, 100);
             var an = (ANALOG_Input)config.AN_Inputs[0];
             an.enabled = 1;

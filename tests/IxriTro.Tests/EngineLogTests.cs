@@ -11,7 +11,6 @@ namespace IxriTro.Tests
     /// The engine log view and the performance measurements form, from their buttons against the
     /// device stand-in.
     /// </summary>
-    [Collection("serial")]
     public class EngineLogTests : IDisposable
     {
         readonly SDM_Form form = new SDM_Form();

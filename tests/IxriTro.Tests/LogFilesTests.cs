@@ -15,7 +15,6 @@ namespace IxriTro.Tests
     /// The log files tab against the device stand-in holding two log files: list, download to
     /// .sdl / CSV, Download &amp; Open, the "Open log file" command, cancel and erase.
     /// </summary>
-    [Collection("serial")]
     public class LogFilesTests : IDisposable
     {
         internal const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -226,7 +225,9 @@ namespace IxriTro.Tests
             Assert.Equal(2, USB_Comms.files_count);
             Invoke("bt_clear_logfiles_Click");
             Assert.Equal("SDM OK", Get<ToolStripLabel>("tlb_device_status").Text);
+            Assert.Equal(0, Files.Items.Count);
             Invoke("bt_GetLogFileList_Click");
+            Assert.Equal(0, USB_Comms.files_count);
             Assert.Equal("Log Files: 0", Get<GroupBox>("gb_LogFileList").Text);
         }
     }

@@ -13,7 +13,6 @@ namespace IxriTro.Tests
     /// The main window's jobs, driven through its own controls and handlers. Dialogs are answered
     /// by a timer that runs while the modal loop of the dialog is up.
     /// </summary>
-    [Collection("serial")]
     public class MainWindowTests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -79,7 +78,8 @@ namespace IxriTro.Tests
             var owner = f.GetType().GetField("owner", Any)?.GetValue(f) as FileDialog;
             if (owner == null) return false;
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = path;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick();
+            // Clicked after this tick, so a prompt that the click opens is answered by the next ones.
+            f.BeginInvoke((Action)((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick);
             return true;
         }
 
@@ -111,6 +111,7 @@ namespace IxriTro.Tests
         public void A_saved_pdc_opens_again_with_the_same_pages_and_settings_and_unticked_parts_stay()
         {
             string path = Path.Combine(Path.GetTempPath(), "ixritro_test.pdc");
+            File.Delete(path);
             Get<ToolStripMenuItem>("tls_SDM300").PerformClick();
             var setting = FirstNumericSetting();
             short min = setting.Get_num_Min();
@@ -298,13 +299,19 @@ namespace IxriTro.Tests
             using (var dev = new TestDevice("SDM500"))
             {
                 USB_Comms.communications_port = dev.Port;
-                bool stayed_open = false;
+                bool clicked = false, stayed_open = false;
                 With(f =>
                 {
                     if (!(f is OptionsUnlock)) return false;
-                    ((ComboBox)f.GetType().GetField("cb_option", Any).GetValue(f)).SelectedIndex = 1;
-                    ((NumericUpDown)f.GetType().GetField("nm_code0", Any).GetValue(f)).Value = 12;
-                    ((Button)f.GetType().GetField("bt_enable_device_options", Any).GetValue(f)).PerformClick();
+                    if (!clicked)
+                    {
+                        ((ComboBox)f.GetType().GetField("cb_option", Any).GetValue(f)).SelectedIndex = 1;
+                        ((NumericUpDown)f.GetType().GetField("nm_code0", Any).GetValue(f)).Value = 12;
+                        f.BeginInvoke((Action)((Button)f.GetType().GetField("bt_enable_device_options", Any).GetValue(f)).PerformClick);
+                        clicked = true;
+                        return false;
+                    }
+                    if (messages.Count == 0) return false;
                     stayed_open = f.Visible;
                     f.Close();
                     return true;
