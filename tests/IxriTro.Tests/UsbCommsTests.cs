@@ -15,7 +15,7 @@ namespace IxriTro.Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "usb" + Guid.NewGuid().ToString("N"));
         TestDevice device;
-        ToolStripProgressBar bar = new ToolStripProgressBar();
+        ToolStripProgressBar bar;
 
         public UsbCommsTests() { Directory.CreateDirectory(dir); }
 
@@ -56,6 +56,7 @@ namespace IxriTro.Tests
             ((Valralio_Device_Setting)config.Settings[1]).Set_Values(7200, 0, 9000, 100);
             config.Convert_Settings_To_Array(ref config.fram_buffer_config_write);
             int length = config.ADDR_SETTINGS_RANGE_END - config.ADDR_SETTINGS_RANGE_START;
+            bar = new ToolStripProgressBar();
 
             Assert.Equal(1, USB_Comms.Find_and_Identify_Device());
             Assert.Equal(1, USB_Comms.newWrite_Device_Config(config.fram_buffer_config_write, config.ADDR_SETTINGS_RANGE_START, length, ref bar));
@@ -135,6 +136,7 @@ namespace IxriTro.Tests
             string traffic = Path.Combine(dir, "can1.txt");
             File.WriteAllLines(traffic, new[] { "18FF010A 6A 01 02 03 04 05 06 07" });
             Start("SDM300", "--can1", traffic);
+            // no control is made on this thread here: the worker would post its reports to it
             var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
             var finished = new ManualResetEvent(false);
             worker.DoWork += (s, e) => { USB_Comms.Start_CAN_msg_logging(ref worker, 1); finished.Set(); };
@@ -153,6 +155,7 @@ namespace IxriTro.Tests
         bool Update_Firmware(BackgroundWorker worker)
         {
             var notes = new TextBox();
+            bar = new ToolStripProgressBar();
             USB_Comms.programming_log = "";
             if (!USB_Comms.Update_Firmware(ref notes, ref bar, device.Port)) return false;
             USB_Comms.Complete_Firmware_Update(worker);
