@@ -9,6 +9,8 @@
  *    with an infinite timeout and reads that count);
  *  - the receive buffer holds RXSIZE bytes, not the 4095 of the tty layer: the bytes are drained
  *    from the fd into a buffer here, and FIONREAD, poll, read and tcflush are answered from it.
+ * On the machine's own serial ports (/dev/ttyS<n>), where no unit answers, only the second of these
+ * applies, as the driver the code was written for returns such a read at once.
  * Every other file descriptor is passed straight to libc.
  */
 #define _GNU_SOURCE
@@ -31,7 +33,8 @@
 #define RXSIZE 65536
 
 struct port {
-    int ours;            /* 1 once the fd is known to be the stand-in's pty */
+    int ours;            /* 1 once the fd is known to be the stand-in's pty or a serial port */
+    int pty;             /* 1 for the stand-in's pty, 0 for /dev/ttyS<n> */
     int modem;           /* modem-line bits as last set */
     int empty_asked;     /* FIONREAD answered 0: the next poll returns at once */
     int fake_timeout;    /* poll timeout to apply in read after a poll that returned at once */
@@ -87,8 +90,9 @@ static struct port *lookup(int fd, int probe)
     ssize_t n = readlink(path, target, sizeof target - 1);
     if (n <= 0) return NULL;
     target[n] = 0;
-    if (strncmp(target, "/dev/pts/", 9) != 0) return NULL;
-    if (!linked_from("/dev", "ttyUSB", target) && !linked_from("/dev/serial/by-id", "usb-", target))
+    int pty = strncmp(target, "/dev/pts/", 9) == 0;
+    if (!pty && strncmp(target, "/dev/ttyS", 9) != 0) return NULL;
+    if (pty && !linked_from("/dev", "ttyUSB", target) && !linked_from("/dev/serial/by-id", "usb-", target))
         return NULL;
     static struct port pool[MAXPORTS];
     static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
@@ -98,6 +102,7 @@ static struct port *lookup(int fd, int probe)
         if (!pool[i].ours) {
             memset(&pool[i], 0, sizeof pool[i]);
             pool[i].ours = 1;
+            pool[i].pty = pty;
             pool[i].fake_timeout = -2;
             pool[i].modem = TIOCM_DSR | TIOCM_CTS | TIOCM_CD;
             pool[i].ser.baud_base = 24000000;
@@ -132,7 +137,7 @@ int ioctl(int fd, unsigned long req, ...)
     int serial_req = req == FIONREAD || req == TIOCMGET || req == TIOCMSET || req == TIOCMBIS ||
                      req == TIOCMBIC || req == TIOCGSERIAL || req == TIOCSSERIAL;
     struct port *p = serial_req ? lookup(fd, 1) : NULL;
-    if (!p) return real_ioctl(fd, req, arg);
+    if (!p || (!p->pty && req != FIONREAD)) return real_ioctl(fd, req, arg);
     switch (req) {
     case FIONREAD:
         drain(fd, p);
