@@ -20,8 +20,8 @@ namespace IxriTro
 {
     public partial class SDM_Form : Form
     {
-        // Mono's TextBox needs about 15 ms to take the 8000-character log while a bus reports a
-        // message every 2 ms, so the box is refreshed at most every 100 ms and once at the end.
+        // Under Mono the TextBox takes longer to take the 8000-character log than a busy bus takes
+        // to send the next message, so the box is refreshed at most every 100 ms and once at the end.
         Stopwatch can_msgs_shown = Stopwatch.StartNew();
 
         private void backgroundWorker2_ProgressChanged(object sender, ProgressChangedEventArgs e)

@@ -158,7 +158,7 @@ namespace DeviceStandIn
                 if (unit.Streaming)
                 {
                     if (nextMessage < clock.ElapsedMilliseconds - 20) nextMessage = clock.ElapsedMilliseconds;
-                    for (; nextMessage <= clock.ElapsedMilliseconds && unit.Streaming; nextMessage += 2) unit.StreamNext();
+                    for (; nextMessage <= clock.ElapsedMilliseconds && unit.Streaming; nextMessage += 20) unit.StreamNext();
                     Flush(master, unit);
                 }
             }

@@ -334,6 +334,12 @@ namespace IxriTro.Tests
                 Click("bt_start_stop_can_msg_logging");
                 Wait(() => box.Text.Contains("18FF010A 6A 01 02 03 04 05 06 07"));
                 Assert.Contains("CF00400 11 22", box.Text);
+                // The window must keep up with a full log, or the Stop click waits behind the messages: then
+                // the pump below does not return until a watchdog ends the logging after 30 s.
+                var worker = Get<System.ComponentModel.BackgroundWorker>("backgroundWorker2");
+                using (new System.Threading.Timer(_ => worker.CancelAsync(), null, 30000, -1))
+                    Wait(() => box.Text.Length > 7500, 30000);
+                Assert.True(Get<bool>("logging_can_msgs"));
                 Click("bt_start_stop_can_msg_logging");
                 Wait(() => !Get<bool>("logging_can_msgs"));
                 Assert.False(Get<bool>("logging_can_msgs"));
