@@ -1328,6 +1328,7 @@ namespace Valralio.SDM
                     // replaced by "txt". For example, fw.hex becomes fw.txt.
                     firmware_release_notes_filename = firmware_release_notes_filename.Remove(firmware_release_notes_filename.Length - 3);
                     firmware_release_notes_filename += "txt";
+                    Open_Release_Notes(ref mytext);
 
                     programming_log += "Firmware file loaded:" + filePath + "\r\n";
                 }

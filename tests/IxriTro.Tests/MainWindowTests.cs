@@ -359,6 +359,7 @@ namespace IxriTro.Tests
             string hex = Path.GetTempFileName(), received = Path.GetTempFileName();
             var lines = Enumerable.Range(0, 150).Select(i => ":10" + (i * 16).ToString("X4") + "00" + new string('A', 32) + (i % 256).ToString("X2")).ToArray();
             File.WriteAllLines(hex, lines);
+            File.WriteAllText(Path.ChangeExtension(hex, "txt"), "Release notes: new page types.");
             using (var dev = new TestDevice("SDM500GPS", "--hex-out", received))
             {
                 var ports = Get<ComboBox>("cb_update_com_port_selection");
@@ -372,6 +373,7 @@ namespace IxriTro.Tests
                     Click("bt_update_firmware");
                     Wait(() => Get<Button>("bt_update_firmware").Enabled, 30000);
                 });
+                Assert.StartsWith("Release notes: new page types.", Get<TextBox>("tb_firmware_notes").Text);
                 Assert.Contains("Device programmed correctly.", Get<TextBox>("tb_firmware_notes").Text);
                 Assert.Contains(messages, m => m.Contains("Device Programmed successfully!"));
                 Assert.Equal(lines, File.ReadAllLines(received));
