@@ -21,7 +21,8 @@ namespace IxriTro
     public partial class SDM_Form : Form
     {
         // Under Mono the TextBox takes longer to take the 8000-character log than a busy bus takes
-        // to send the next message, so the box is refreshed at most every 100 ms and once at the end.
+        // to send the next message, so the box is refreshed only once 100 ms have passed since the
+        // last refresh ended, and once at the end.
         Stopwatch can_msgs_shown = Stopwatch.StartNew();
 
         private void backgroundWorker2_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -30,10 +31,10 @@ namespace IxriTro
             // caret is then moved to the end and scrolled so the newest text stays in view.
             if (can_msgs_shown.ElapsedMilliseconds >= 100)
             {
-                can_msgs_shown.Restart();
                 tb_can_bus_msgs.Text = USB_Comms.new_can_msg;
                 tb_can_bus_msgs.SelectionStart = tb_can_bus_msgs.Text.Length;
                 tb_can_bus_msgs.ScrollToCaret();
+                can_msgs_shown.Restart();
             }
             lb_can_msg_cnt.Text = "MSG CNT: " + USB_Comms.com_msg_cnt.ToString() + "   FREQUENCY: " + USB_Comms.freq.ToString() + " Hz";
 
