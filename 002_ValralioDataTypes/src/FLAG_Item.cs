@@ -16,5 +16,11 @@ namespace Valralio.DataTypes
             type = (byte)_type;
             internal_units = 49;    // "FLAG / STATUS"
         }
+
+        // Called by GENERIC_List_FORM on double-click or Enter. The flags listed are internal
+        // (type 8), and like Edit_Label for that type no dialog opens and the flag stays as it is.
+        public void Edit()
+        {
+        }
     }
 }

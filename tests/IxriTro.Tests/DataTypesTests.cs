@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Valralio.DataTypes;
 using Valralio.SDM;
@@ -126,6 +127,27 @@ namespace IxriTro.Tests
             Answer<RX_Protocol_Setup_FORM>(f => { f.mycanprotocol.rx_list[0].label = "NEW"; f.Save_and_Exit(); }, config.Show_CAN1RX);
             Assert.Equal("NEW", ((CAN_Protocol)config.CAN_Buses[0]).rx_list.Single().label);
             Assert.Equal("KEEP", bus.rx_list.Single().label);
+        }
+
+        [Fact]
+        public void Enter_on_a_custom_alarm_flag_leaves_the_list_open_and_the_flag_as_it_is()
+        {
+            var config = new SDM_500GPS_Config();
+            var flag = (FLAG_Item)config.INT_Flags[0];
+            string label = flag.label;
+            MethodInfo keyPress = typeof(GENERIC_List_FORM).GetMethod("GENERIC_List_FORM_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            Exception error = null;
+            bool open = false;
+            Answer<GENERIC_List_FORM>(f =>
+            {
+                try { keyPress.Invoke(f, new object[] { f, new KeyPressEventArgs('\r') }); }
+                catch (TargetInvocationException e) { error = e.InnerException; }
+                open = f.Visible;
+                keyPress.Invoke(f, new object[] { f, new KeyPressEventArgs((char)27) });
+            }, config.Show_Custom_Alarms);
+            Assert.Null(error);
+            Assert.True(open);
+            Assert.Equal(label, flag.label);
         }
     }
 }
