@@ -1752,6 +1752,7 @@ namespace Valralio.SDM
             {
                 MessageBox.Show(Excep.Message, "Error Message", MessageBoxButtons.OK,
                     MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                result = 0;
             }
 
             return result;

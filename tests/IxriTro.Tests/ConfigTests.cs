@@ -133,7 +133,7 @@ namespace IxriTro.Tests
             File.WriteAllLines(file, new[] { "SDM100", "0001", "0002", new string('2', 32), new string('Z', 32), new string('4', 32) });
             byte[] raw = new byte[65536];
             var dialogs = new Dialogs(file);
-            Load(raw, dialogs);
+            Assert.Equal(0, Load(raw, dialogs));
             Assert.Equal(new[] { "Error Message" }, dialogs.Boxes);
             Assert.All(raw.Take(16), b => Assert.Equal(0x22, b));
             Assert.All(raw.Skip(16).Take(32), b => Assert.Equal(0, b));
