@@ -121,8 +121,13 @@ namespace SDM700_Firmware_Loader
             {
 
                 textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Testing " + sdm_port + "\r\n";
-                // The name can only be changed while the port is closed, so an already open port
-                // keeps the name it was opened with.
+                // The name can only be changed while the port is closed, so a port left open by an
+                // earlier check or update is closed first when another port has been selected
+                // since, or when it runs at a raised speed.
+                if ((sp.IsOpen == true) && ((sp.PortName != sdm_port) || (sp.BaudRate != mybaudrate)))
+                {
+                    sp.Close();
+                }
                 if (sp.IsOpen != true)
                 {
                     sp.PortName = sdm_port;
@@ -234,9 +239,9 @@ namespace SDM700_Firmware_Loader
                 {
 
                     textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Unknown Error!\r\n";
-                    // Rethrows after logging. The finally block still runs first and closes the
-                    // port, because the status is still 0.
-                    throw (excep);
+                    // Logged, not rethrown, so a busy or unplugged port ends the check with status 0.
+                    // The finally block then closes the port.
+                    textBox1.Text += excep.Message + "\r\n";
                 }
                 finally
                 {
@@ -400,7 +405,7 @@ namespace SDM700_Firmware_Loader
 
                 
                 // Gives the device time to act on the command before the port is closed.
-                // Programming then reopens the port with its current settings.
+                // Programming then reopens the port at the speed set for the model found.
                 Thread.Sleep(200);
                 Close_Serial_Port();
 
@@ -428,6 +433,7 @@ namespace SDM700_Firmware_Loader
             int no_timeouts = 0;
             int total_chunks = 1;
             int chunks_sent = 0;
+            BinaryReader b = null;
             try
             {
 
@@ -435,6 +441,8 @@ namespace SDM700_Firmware_Loader
 
                 if (sp.IsOpen != true)
                 {
+                    // The speed raised for the model found applies from this reopen on.
+                    sp.BaudRate = (int)mybaudrate;
                     sp.Open();
                 }
 
@@ -488,7 +496,7 @@ namespace SDM700_Firmware_Loader
 
 
 
-                        BinaryReader b = new BinaryReader(File.Open(filePath, FileMode.Open));
+                        b = new BinaryReader(File.Open(filePath, FileMode.Open));
                         int length = (int)b.BaseStream.Length;
                         // The page count for progress and the final check always uses 256 bytes
                         // per page, a short last page counting as one. Example: a 65,536-byte file
@@ -526,7 +534,7 @@ namespace SDM700_Firmware_Loader
                             if (bytes_per_tranfer == 128)
                             {
                                 newdata = b.ReadBytes(bytes_per_tranfer);
-                                sp.Write(newdata, 0, bytes_per_tranfer);
+                                sp.Write(newdata, 0, newdata.Length);
                             }
 
                             chunks_sent++;
@@ -595,14 +603,13 @@ namespace SDM700_Firmware_Loader
             {
                 textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Error!\r\n";
                textBox1.Text += Ex.Message + "\r\n";
-                throw (Ex);
             }
 
             finally
             {
-                
+                if (b != null) b.Close();
 
-                // Runs even when an exception is being rethrown. Example: 256 pages all
+                // Runs after an error too. Example: 256 pages all
                 // acknowledged in the loop, with no timeouts and nothing collected late, give
                 // "programmed correctly". The same total with late bytes gives the
                 // delays-and-timeouts message, and a mismatched total reports errors.

@@ -20,7 +20,7 @@ namespace DeviceStandIn
         {
             { "SDM100", "SDM100" }, { "SDM102", "SDM102" }, { "SDM300", "SDM300" }, { "SDM301", "SDM301" },
             { "SDM500", "SDM500" }, { "SDM500GPS", "SDM501" }, { "SDM500PRO", "SDM502" }, { "SDM700", "SDM700" },
-            { "VMU900", "VMU900" },
+            { "SDM550", "SDM550" }, { "VMU900", "VMU900" },
         };
 
         public string Name;
@@ -70,7 +70,7 @@ namespace DeviceStandIn
                 if (received % 256 == 0 || received == dfuLength)
                 {
                     image?.Flush();
-                    Send(Ack);
+                    if (!Name.EndsWith("SDM550")) Send(Ack); // the SDM550 loader acknowledges no page
                 }
                 if (received == dfuLength) EndImage();
                 return;

@@ -84,6 +84,28 @@ namespace IxriTro.Tests
         }
 
         [Fact]
+        public void Check_connection_tests_the_port_selected_now_and_logs_an_unplugged_one()
+        {
+            using (var other = new TestDevice("SDM100"))
+            using (var form = new Form1())
+            {
+                using (var unit = new TestDevice("SDM700"))
+                {
+                    Select(form, unit.Port);
+                    Assert.Equal(1, form.Identify_Device());
+
+                    Select(form, other.Port);
+                    Assert.Equal(0, form.Identify_Device());
+                    Assert.Contains("Unknown Device!", Log(form));
+
+                    Select(form, unit.Port);
+                }
+                Assert.Equal(0, form.Identify_Device());
+                Assert.Contains("Unknown Error!", Log(form));
+            }
+        }
+
+        [Fact]
         public void Update_firmware_programs_the_image_into_the_unit()
         {
             string bin = Path.GetTempFileName(), kept = Path.GetTempFileName();
@@ -109,6 +131,32 @@ namespace IxriTro.Tests
             {
                 File.Delete(bin);
                 File.Delete(kept);
+            }
+        }
+
+        [Fact]
+        public void Update_firmware_of_an_SDM550_sends_the_pages_at_its_raised_speed()
+        {
+            string bin = Path.GetTempFileName();
+            File.WriteAllBytes(bin, new byte[1000]);
+            try
+            {
+                using (var unit = new TestDevice("SDM550"))
+                using (var form = new Form1())
+                {
+                    Select(form, unit.Port);
+                    Assert.Equal(1, form.Identify_Device());
+                    AnswerFileDialog(bin);
+                    Assert.True(form.Update_Firmware_SDM700('N', 'R'));
+                    typeof(Form1).GetMethod("Device_Program_SDM700", Any).Invoke(form, null);
+                    var port = (System.IO.Ports.SerialPort)typeof(Form1).GetField("sp", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    Assert.Equal(3000000, port.BaudRate);
+                    form.Close_Serial_Port();
+                }
+            }
+            finally
+            {
+                File.Delete(bin);
             }
         }
     }
