@@ -205,9 +205,10 @@ namespace Valralio.DataTypes
         {
 
 
-            // Speed is capped at 4 ("1Mbit"). The other fields fall back to fixed values:
-            // extended, silent and autoretransmit to 0, editable and visible to 1.
-            if (CAN_Speed > 4)
+            // A speed past the last option (5, "1.333Mbit Syvecs Edition Only") falls back to 4
+            // ("1Mbit"). The other fields fall back to fixed values: extended, silent and
+            // autoretransmit to 0, editable and visible to 1.
+            if (CAN_Speed > 5)
             {
                 CAN_Speed = 4;
             }

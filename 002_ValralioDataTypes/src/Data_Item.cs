@@ -421,7 +421,7 @@ namespace Valralio.DataTypes
             }
             else if (base_units >= 6 && base_units <= 7)
             {
-                display_units = "Hz,kHz,kHz,kHz";
+                display_units = "Hz,Hz,kHz,kHz";
             }
             else if (base_units >= 8 && base_units <= 9)
             {
@@ -745,7 +745,7 @@ namespace Valralio.DataTypes
                             temp = data * 1.0;
                             break;
                         case 1:
-                            temp = data * 1000.0;
+                            temp = data * 1.0;
                             break;
                         case 2:
                             temp = data * 1000.0;
@@ -765,7 +765,7 @@ namespace Valralio.DataTypes
                             temp = data * 10.0;
                             break;
                         case 1:
-                            temp = data * 10000.0;
+                            temp = data * 10.0;
                             break;
                         case 2:
                             temp = data * 10000.0;
@@ -1142,9 +1142,9 @@ namespace Valralio.DataTypes
                     break;
 
                 case 23: // ANGLE x 0.000001deg
-                    // The micro-degree unit has no display-index branches and stores the typed
-                    // number unchanged.
-                    temp = data;
+                    // The micro-degree unit has no display-index branches: typed degrees are
+                    // stored in millionths.
+                    temp = data * 1000000.0;
                     break;
 
                 case 24: // VOLTAGE x 0.01V
@@ -1384,11 +1384,11 @@ namespace Valralio.DataTypes
                             break;
 
                         case 1:
-                            temp = data * 10.0;
+                            temp = data * 1.0;
                             break;
 
                         case 2:
-                            temp = data * 10.0;
+                            temp = data * 1.0;
                             break;
 
                         case 3:
@@ -2986,7 +2986,7 @@ namespace Valralio.DataTypes
                             unit_text = "Hz";
                             break;
                         case 1:
-                            unit_text = "kHz";
+                            unit_text = "Hz";
                             break;
                         case 2:
                             unit_text = "kHz";
@@ -3006,7 +3006,7 @@ namespace Valralio.DataTypes
                             unit_text = "Hz";
                             break;
                         case 1:
-                            unit_text = "kHz";
+                            unit_text = "Hz";
                             break;
                         case 2:
                             unit_text = "kHz";

@@ -109,7 +109,7 @@ namespace Valralio.DataTypes
                 myboldstyle.Font = new Font("Microsoft Sans Serif", this.font_size, FontStyle.Bold);
                 myboldstyle.BackColor = Color.LightGreen;
 
-                if (alignement_middle) { myboldstyle.Alignment = DataGridViewContentAlignment.MiddleLeft; }
+                if (alignement_middle) { myboldstyle.Alignment = DataGridViewContentAlignment.MiddleCenter; }
                 else { myboldstyle.Alignment = DataGridViewContentAlignment.MiddleLeft; }
                 foreach (int colidx in bold_columns)
                 {
@@ -190,9 +190,10 @@ namespace Valralio.DataTypes
                 FormDim fd = new FormDim(this, 0.6);
                 fd.Shadow();
                 dynamic myobj = mylist[generic_grid.CurrentCell.RowIndex];
-                // Resolved at run time; an item without an Edit method throws here, because this
-                // call is not wrapped in a try.
-                myobj.Edit(); //dynamic type works here.
+                // Resolved at run time; an item without an Edit method throws here, and the
+                // overlay is closed before the error leaves.
+                try { myobj.Edit(); } //dynamic type works here.
+                catch (Exception) { fd.Close(); throw; }
                 generic_grid.Refresh();
                 // The edit may change cell text, so columns are resized and rows renumbered again.
                 generic_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
@@ -298,7 +299,7 @@ namespace Valralio.DataTypes
             {
                 if (generic_grid.Rows.Count > 0
                     && e.RowIndex >= 0 && e.RowIndex < generic_grid.Rows.Count
-                    && e.ColumnIndex < generic_grid.Columns.Count)
+                    && e.ColumnIndex >= 0 && e.ColumnIndex < generic_grid.Columns.Count)
                 {
                     // Sets the clicked cell as current first, because Toggle_Enable reads
                     // CurrentCell.
@@ -335,7 +336,7 @@ namespace Valralio.DataTypes
         }
         private void generic_grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (single_click_editing)
+            if (single_click_editing && generic_grid.CurrentCell != null)
             {
                 // Passes the current column's bound property name to the item; exceptions are
                 // swallowed and the grid is not refreshed here.

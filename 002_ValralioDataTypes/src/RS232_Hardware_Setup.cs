@@ -158,8 +158,8 @@ namespace Valralio.DataTypes
 
         public void Verify_Settings()
         {
-            // Only values above the option count (8) are reset, so 8 itself still passes.
-            if (RS232_Speed > speed_options.Count())
+            // Values from the option count (8) up name no option and are reset.
+            if (RS232_Speed >= speed_options.Count())
             {
                 RS232_Speed = 2;
             }

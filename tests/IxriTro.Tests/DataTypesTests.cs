@@ -77,6 +77,7 @@ namespace IxriTro.Tests
             aux.condition_en[3] = 1; aux.compare_type[3] = 2; aux.compare_value[3] = -7;
             var can = new CAN_Data_Item { label = "ECT", id = 0x18FEEE00, start_byte = 3, length = 2, maskhex = 0xFF00, offset = -40, compound_idx = 4, CAN_Item_Editable = 0, enabled = 1, internal_units = 13 };
             ((CAN_Protocol)config.CAN_Buses[1]).rx_list.Add(can);
+            ((CAN_Protocol)config.CAN_Buses[1]).hardware.CAN_Speed = 5; // 1.333Mbit, the last option
             var rs = new RS232_Data_Item { label = "TPS", start_byte = 9, maskhex = 0x0FF0, display_units = 1 };
             ((RS232_Protocol)config.RS232_Buses[0]).rx_list.Add(rs);
             config.MATH_Channels.Add(new MATH_Channel { label = "SUM", enabled = 1, function = 7 });
@@ -97,12 +98,64 @@ namespace IxriTro.Tests
             var aux2 = (AUX_Output)back.AUX_Outputs[0];
             Assert.Equal(new object[] { 1, 2, -7, 0 }, new object[] { (int)aux2.condition_en[3], (int)aux2.compare_type[3], (int)aux2.compare_value[3], (int)aux2.parameter[3] });
             var can2 = ((CAN_Protocol)back.CAN_Buses[1]).rx_list.Single();
+            Assert.Equal(5, ((CAN_Protocol)back.CAN_Buses[1]).hardware.CAN_Speed);
             Assert.Equal(new object[] { "ECT", 0x18FEEE00u, 3, 2, 0xFF00u, -40, 4, 0, 1, 1, 13, 4 },
                          new object[] { can2.label.Trim(), can2.id, (int)can2.start_byte, (int)can2.length, can2.maskhex, (int)can2.offset, (int)can2.compound_idx, (int)can2.CAN_Item_Editable, (int)can2.CAN_Item_Visible, (int)can2.enabled, (int)can2.internal_units, (int)can2.type });
             var rs2 = ((RS232_Protocol)back.RS232_Buses[0]).rx_list.Single();
             Assert.Equal(new object[] { "TPS", 9, 0x0FF0u, 1 }, new object[] { rs2.label.Trim(), (int)rs2.start_byte, rs2.maskhex, (int)rs2.display_units });
             var math2 = (MATH_Channel)back.MATH_Channels[0];
             Assert.Equal(new object[] { "SUM", 1, 7 }, new object[] { math2.label.Trim(), (int)math2.enabled, (int)math2.function });
+        }
+
+        [Theory]
+        [InlineData(35, 1, "12")]       // FLOW MASS x 1g/sec shown in g/s
+        [InlineData(7, 1, "1500.5")]    // FREQUENCY x 0.1Hz shown in Hz with one decimal
+        [InlineData(6, 1, "150.0")]     // FREQUENCY x 1Hz likewise
+        [InlineData(23, 0, "0.012500")] // ANGLE x 0.000001deg shown in degrees
+        public void A_value_typed_in_its_display_unit_reads_back_the_same(int internal_units, int display_units, string typed)
+        {
+            Int16 raw = Data_Item.Get_Base_Value_from_Display(double.Parse(typed, System.Globalization.CultureInfo.InvariantCulture), internal_units, display_units);
+            Assert.Equal(typed, Data_Item.Get_Real_Value_without_Units(raw, internal_units, display_units));
+            if (internal_units == 7) Assert.Equal("1500.5 Hz", Data_Item.Get_Real_Value_with_Units(raw, internal_units, display_units));
+        }
+
+        public class FailingItem
+        {
+            public string label { get; set; } = "X";
+            public void Edit() { throw new IOException("edit failed"); }
+        }
+
+        [Fact]
+        public void List_form_ignores_header_clicks_and_takes_its_overlay_away_when_an_edit_fails()
+        {
+            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+            var right = new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0);
+            var empty = new System.Collections.Generic.List<Object>();
+            using (var form = new GENERIC_List_FORM(ref empty) { single_click_editing = true })
+            {
+                form.Show();
+                typeof(GENERIC_List_FORM).GetMethod("generic_grid_CellMouseClick", Any).Invoke(form, new object[] { form, new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            }
+            var items = new System.Collections.Generic.List<Object> { new ANALOG_Input() };
+            using (var form = new GENERIC_List_FORM(ref items))
+            {
+                form.column_headers.Add("label");
+                form.Show();
+                Application.DoEvents();
+                byte enabled = ((ANALOG_Input)items[0]).enabled;
+                typeof(GENERIC_List_FORM).GetMethod("generic_grid_CellMouseDown", Any).Invoke(form, new object[] { form, new DataGridViewCellMouseEventArgs(-1, 0, 0, 0, right) });
+                Assert.Equal(enabled, ((ANALOG_Input)items[0]).enabled);
+            }
+            items = new System.Collections.Generic.List<Object> { new FailingItem() };
+            using (var form = new GENERIC_List_FORM(ref items))
+            {
+                form.column_headers.Add("label");
+                form.Show();
+                Application.DoEvents();
+                var error = Assert.Throws<TargetInvocationException>(() => typeof(GENERIC_List_FORM).GetMethod("GENERIC_List_FORM_KeyPress", Any).Invoke(form, new object[] { form, new KeyPressEventArgs('\r') }));
+                Assert.IsType<IOException>(error.InnerException);
+                Assert.Empty(Application.OpenForms.OfType<Valralio.FormHelpers.FormDim>());
+            }
         }
 
         [Fact]
