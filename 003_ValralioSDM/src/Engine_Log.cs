@@ -107,6 +107,7 @@ namespace Valralio.SDM
 
             odometer = (uint)(engine_log_raw[0xff7] * 0x1000000 + engine_log_raw[0xff6] * 0x10000 + engine_log_raw[0xff5] * 0x100 + engine_log_raw[0xff4]);
             tripmeter1 = (uint)(engine_log_raw[0xffb] * 0x1000000 + engine_log_raw[0xffa] * 0x10000 + engine_log_raw[0xff9] * 0x100 + engine_log_raw[0xff8]);
+            tripmeter2 = (uint)(engine_log_raw[0xfff] * 0x1000000 + engine_log_raw[0xffe] * 0x10000 + engine_log_raw[0xffd] * 0x100 + engine_log_raw[0xffc]);
         }
 
 

@@ -153,10 +153,12 @@ namespace Valralio.SDM
                try
                {
                    // FileMode.Create overwrites an existing file of the same name.
-                   Stream stream = File.Open(saveFormDialog.FileName, FileMode.Create);
-                   XmlSerializer serializer = new XmlSerializer(typeof(Performance_LOGS));
-                   serializer.Serialize(stream, myperformance);
-                   stream.Close();
+                   using (Stream stream = File.Open(saveFormDialog.FileName, FileMode.Create))
+                   {
+                       XmlSerializer serializer = new XmlSerializer(typeof(Performance_LOGS));
+                       serializer.Serialize(stream, myperformance);
+                       stream.Close();
+                   }
                    result = 1;
                }
                catch (Exception ex)
@@ -208,6 +210,8 @@ namespace Valralio.SDM
                        // external entities or definitions during deserialization.
                        settings.DtdProcessing = DtdProcessing.Prohibit;
                        settings.XmlResolver = null;
+                       // The reader closes the file when it is disposed, also when Deserialize throws.
+                       settings.CloseInput = true;
                        XmlSerializer serializer = new XmlSerializer(typeof(Performance_LOGS));
                        using (XmlReader reader = XmlReader.Create(stream, settings))
                        {

@@ -223,7 +223,7 @@ namespace Valralio.SDM
             // no function.
             myDigital1.enabled = (byte)0;
             myDigital1.pin = 11;
-            myDigital1.input_number = (byte)2;
+            myDigital1.input_number = (byte)1;
             myDigital1.pull_up_available = (byte)1;
             myDigital1.pull_up_enabled = (byte)0;
             myDigital1.function = (byte)0;

@@ -294,9 +294,9 @@ namespace Valralio.SDM
                 Encode_and_Send_Serial_Command(ser_command_buffer, 3);
                 Stopwatch mywatch = new Stopwatch();
                 mywatch.Start();
-                // The loop runs until a byte has arrived and at least 30 ms have passed, so it
-                // always waits at least 30 ms. With no reply it spins forever.
-                while (sp.BytesToRead < 1 || mywatch.ElapsedMilliseconds < 30)
+                // The loop runs until a byte has arrived or 30 ms have passed, so with no reply
+                // it gives up after 30 ms.
+                while (sp.BytesToRead < 1 && mywatch.ElapsedMilliseconds < 30)
                 {
                 }
                 if (sp.BytesToRead > 0)
@@ -312,8 +312,8 @@ namespace Valralio.SDM
             return return_value;
         }
         /// <summary>
-        /// Sends "RCS" and works the same way as newReload_Display_Settings, including the minimum
-        /// 30 ms wait and the endless spin if no reply comes.
+        /// Sends "RCS" and works the same way as newReload_Display_Settings, including the wait of
+        /// at most 30 ms for the reply.
         /// </summary>
         static public int newReload_Configuration_Settings()
         {
@@ -327,7 +327,7 @@ namespace Valralio.SDM
                 Encode_and_Send_Serial_Command(ser_command_buffer, 3);
                 Stopwatch mywatch = new Stopwatch();
                 mywatch.Start();
-                while (sp.BytesToRead < 1 || mywatch.ElapsedMilliseconds < 30)
+                while (sp.BytesToRead < 1 && mywatch.ElapsedMilliseconds < 30)
                 {
                 }
                 if (sp.BytesToRead > 0)
@@ -1381,6 +1381,8 @@ namespace Valralio.SDM
                     }
                     datareceived1 = sp.ReadExisting();
                     sp.Write(command);
+                    // Waits for the erase as long as the SDM550/700 loader waits for its own.
+                    sp.ReadTimeout = 150000;
                     answer = (char)sp.ReadChar();
                     if (answer == 'E')
                     {
@@ -1404,6 +1406,7 @@ namespace Valralio.SDM
                         // Closing here means Device_Program must open its own port, which it does
                         // through a new SerialPort on sdm_boot_port.
                         sp.Dispose();
+                        sp.ReadTimeout = SerialPort.InfiniteTimeout;
                     }
                 }
 
@@ -1451,7 +1454,9 @@ namespace Valralio.SDM
                     sr = new StreamReader(filePath);
                     List<string> lines = new List<string>();
                     // Reads exactly FileLines lines, which were counted earlier. If the file
-                    // changed since then, the list can be shorter or truncated.
+                    // changed since then, the list can be shorter or truncated. The file is
+                    // closed as soon as they are read, so an error later leaves it closed.
+                    using (sr)
                     for (int i = 0; i < FileLines; i++)
                     {
                         string line = sr.ReadLine();
@@ -1569,9 +1574,9 @@ namespace Valralio.SDM
                         }
                         myserport.Dispose();
                     }
-                    // Only the count of lines sent decides success. In fast mode that count can
-                    // still match when bad_reply was set by the response length check.
-                    if (LinesOk == FileLines)
+                    // Success needs every line sent and no bad reply: a line without its 'O' in
+                    // slow mode, or a failed reply check in fast mode, is a failure.
+                    if (LinesOk == FileLines && bad_reply == 0)
                     {
                         programming_log += "Device programmed correctly.\r\n";
                         MessageBox.Show("Remove USB cable and restart device", " Device Programmed successfully! ", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -175,15 +175,16 @@ namespace Valralio.SDM
 
             // The page count is a single byte, and the page list holds one REF_IDX byte per page.
             // Page configs are DEVICE_bytes_per_page_configuration bytes each, indexed by page
-            // position.
-            target[ADDR_PAGES_TOTAL] = (byte)Display_Pages.Count;
-            for (i = 0; i < Display_Pages.Count; i++)
+            // position. Only the first DEVICE_max_pages_number pages fit their regions.
+            int pages = Math.Min(Display_Pages.Count, DEVICE_max_pages_number);
+            target[ADDR_PAGES_TOTAL] = (byte)pages;
+            for (i = 0; i < pages; i++)
             {
                 idx = ADDR_PAGE_LIST + i;                                  // handle variable int settings_number
                 target[idx] = (byte)((Display_Page_300_500)Display_Pages[i]).REF_IDX;
             }
 
-            for (i = 0; i < Display_Pages.Count; i++)
+            for (i = 0; i < pages; i++)
             {
                 for (j = 0; j < DEVICE_bytes_per_page_configuration; j++)
                 {

@@ -156,10 +156,12 @@ namespace Valralio.SDM
                         fDropBox.Add_Item(((DataTypes.Data_Item)refBuffer[count]).label);
                     }
                     // The dropdown has "NONE" at index 0, so a buffer entry is shown one position
-                    // up. Value 128 or more opens on "NONE".
-                    if ((value < 128) && (value <= fDropBox.cb_data.Items.Count))
+                    // up. A type 0 value is the entry's reference_idx, a type 1 value its position.
+                    // Value 128 or more, or a value with no entry, opens on "NONE".
+                    int position = (type == 0) ? refBuffer.FindIndex(item => ((DataTypes.Data_Item)item).reference_idx == value) : value;
+                    if ((value < 128) && (position + 1 < fDropBox.cb_data.Items.Count))
                     {
-                        fDropBox.initial_selected_index = (ushort)(value + 1);
+                        fDropBox.initial_selected_index = (ushort)(position + 1);
                     }
                     else
                     {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Valralio.DataTypes;
 using Valralio.SDM;
+using Valralio.SDM.Display_Pages;
 using Xunit;
 
 namespace IxriTro.Tests
@@ -65,6 +66,61 @@ namespace IxriTro.Tests
         static Valralio_Display_Page_Setting_300_500 Slot(Valralio_Config config, int page, int slot)
         {
             return (Valralio_Display_Page_Setting_300_500)((Display_Page_300_500)config.Display_Pages[page]).Settings[slot];
+        }
+
+        // Opens the slot's list and leaves it with Escape, as a user who only looks.
+        static string Escaped(Valralio_Display_Page_Setting_300_500 slot)
+        {
+            LogFilesTests.With(f =>
+            {
+                if (!(f is Data_Input_Window_dropbox)) return false;
+                f.GetType().GetMethod("Data_Input_Window_dropbox_KeyDown", LogFilesTests.Any).Invoke(f, new object[] { f, new KeyEventArgs(Keys.Escape) });
+                return true;
+            }, () => slot.Edit_Value("VALUE"));
+            return slot.VALUE;
+        }
+
+        static Valralio_Display_Page_Setting_300_500 Slot(int type, byte value, params byte[] refs)
+        {
+            var buffer = refs.Select(r => (object)new Data_Item { label = "CH" + r, reference_idx = r }).ToList();
+            var slot = new Valralio_Display_Page_Setting_300_500("slot", type);
+            slot.Set_Reference_Buffer(ref buffer);
+            slot.Set_Value(value);
+            return slot;
+        }
+
+        [Fact]
+        public void Channel_list_opens_on_the_slot_channel_when_an_earlier_channel_takes_two_places()
+        {
+            Assert.Equal("CH2", Escaped(Slot(0, 2, 0, 2, 3)));
+        }
+
+        [Fact]
+        public void Channel_list_of_a_removed_channel_opens_on_NONE()
+        {
+            Assert.Equal("NONE", Escaped(Slot(0, 2, 0, 1)));
+        }
+
+        [Fact]
+        public void Page_edits_with_no_current_cell_do_nothing()
+        {
+            var grid = new DataGridView();
+            Valralio_Config config = new SDM_500GPS_Config();
+            Display_Page_Grid_Functions.Page_Label_Edit(ref grid, ref config);
+            Display_Page_Grid_Functions.Page_Edit(ref grid, ref config);
+        }
+
+        [Fact]
+        public void Pages_past_the_device_maximum_are_not_written_over_the_next_regions()
+        {
+            var config = new SDM_500GPS_Config();
+            while (config.Display_Pages.Count < config.DEVICE_max_pages_number)
+                config.Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)config.Pages_Selection[2]));
+            byte[] full = new byte[65536], over = new byte[65536];
+            config.Convert_Settings_To_Array(ref full);
+            for (int i = 0; i < 6; i++) config.Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)config.Pages_Selection[3]));
+            config.Convert_Settings_To_Array(ref over);
+            Assert.Equal(full, over);
         }
 
         [Fact]

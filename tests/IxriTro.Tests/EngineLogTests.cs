@@ -40,6 +40,17 @@ namespace IxriTro.Tests
         void Click(string handler) => typeof(SDM_Form).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty });
 
         [Fact]
+        public void Both_trip_meters_are_decoded()
+        {
+            var log = new Engine_Log();
+            log.engine_log_raw[0xFF8] = 0x10;                             // tripmeter1 16
+            log.engine_log_raw[0xFFC] = 0x20; log.engine_log_raw[0xFFD] = 0x01;   // tripmeter2 288
+            log.Process_Engine_Log_Raw();
+            Assert.Equal(16u, log.tripmeter1);
+            Assert.Equal(288u, log.tripmeter2);
+        }
+
+        [Fact]
         public void The_engine_log_is_decoded_shown_and_cleared()
         {
             var log = new byte[4096];

@@ -181,6 +181,43 @@ namespace IxriTro.Tests
         }
 
         [Fact]
+        public void Firmware_run_whose_replies_stop_is_not_reported_as_programmed()
+        {
+            string[] lines = Enumerable.Range(0, 100).Select(i => ":10" + (i * 16).ToString("X4") + "00" + new string('A', 32) + "FF").ToArray();
+            string hex = Path.Combine(dir, "fw.hex");
+            File.WriteAllLines(hex, lines);
+            Start("SDM500");
+            USB_Comms.boot_fast_mode = true;
+            var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            worker.ProgressChanged += (s, e) => device.Pause();      // the unit falls silent after the first line
+
+            using (var dialogs = new Dialogs(hex))
+            {
+                Assert.True(Update_Firmware(worker));
+                Assert.Equal(new[] { " Device NOT programmed! " }, dialogs.Boxes);
+            }
+        }
+
+        [Fact]
+        public void Firmware_erase_that_gets_no_reply_ends_with_an_error()
+        {
+            string hex = Path.Combine(dir, "fw.hex");
+            File.WriteAllLines(hex, new[] { ":00000001FF" });
+            Start("SDM500");
+            var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            var notes = new TextBox();
+            bar = new ToolStripProgressBar();
+
+            using (var dialogs = new Dialogs(hex))
+            {
+                Assert.True(USB_Comms.Update_Firmware(ref notes, ref bar, device.Port));
+                device.Pause();
+                USB_Comms.Complete_Firmware_Update(worker);                // waits out the erase timeout (150 s)
+                Assert.Equal(new[] { "Valralio device not found" }, dialogs.Boxes);
+            }
+        }
+
+        [Fact]
         public void Firmware_update_without_a_file_erases_nothing()
         {
             string received = Path.Combine(dir, "received.hex");

@@ -146,10 +146,10 @@ namespace Valralio.SDM.Display_Pages
         public static void Page_Label_Edit(ref DataGridView mygrid, ref Valralio_Config myconfig)
         {
 
-            // CurrentCell is null when the grid has no current cell, and reading RowIndex would
-            // then throw before these bounds checks run. When Display_Pages is empty, the
-            // upper-bound check already rejects every index.
-            if ((mygrid.CurrentCell.RowIndex >= 0) && (mygrid.CurrentCell.RowIndex < myconfig.Display_Pages.Count) && (myconfig.Display_Pages.Count > 0))
+            // CurrentCell is null when the grid has no current cell, so it is checked before
+            // RowIndex is read. When Display_Pages is empty, the upper-bound check already rejects
+            // every index.
+            if ((mygrid.CurrentCell != null) && (mygrid.CurrentCell.RowIndex >= 0) && (mygrid.CurrentCell.RowIndex < myconfig.Display_Pages.Count) && (myconfig.Display_Pages.Count > 0))
             {
                 try
                 {
@@ -158,11 +158,11 @@ namespace Valralio.SDM.Display_Pages
                     dynamic item = myconfig.Display_Pages[mygrid.CurrentCell.RowIndex];
                     item.Edit_Label();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // Any exception raised inside Edit_Label is caught here as well as a missing
-                    // method, so all of them show this same message.
-                    MessageBox.Show("Edit method not found for item.");
+                    // A missing method shows this message; any exception raised inside Edit_Label
+                    // shows its own.
+                    MessageBox.Show(ex is Microsoft.CSharp.RuntimeBinder.RuntimeBinderException ? "Edit method not found for item." : ex.Message);
                 }
 
 
@@ -172,16 +172,16 @@ namespace Valralio.SDM.Display_Pages
 
         public static void Page_Edit(ref DataGridView mygrid, ref Valralio_Config myconfig)
         {
-            if ((mygrid.CurrentCell.RowIndex >= 0) && (mygrid.CurrentCell.RowIndex < myconfig.Display_Pages.Count) && (myconfig.Display_Pages.Count > 0))
+            if ((mygrid.CurrentCell != null) && (mygrid.CurrentCell.RowIndex >= 0) && (mygrid.CurrentCell.RowIndex < myconfig.Display_Pages.Count) && (myconfig.Display_Pages.Count > 0))
             {
                 try
                 {
                     dynamic item = myconfig.Display_Pages[mygrid.CurrentCell.RowIndex];
                     item.Edit();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    MessageBox.Show("Edit method not found for item.");
+                    MessageBox.Show(ex is Microsoft.CSharp.RuntimeBinder.RuntimeBinderException ? "Edit method not found for item." : ex.Message);
                 }
 
 
