@@ -23,8 +23,8 @@ namespace IxriTro
             //Iterate through all the pages of data and add them to the chart
             foreach (LogPage thispage in myfile.Data)
             {
-                // A page is plotted only if its logging_time is later than the last plotted one
-                // and less than 50 ticks after it. If the last plotted time is 1000, then 1049 is
+                // A page is plotted only if its logging_time is later than the previous page's
+                // and less than 50 ticks after it. If the previous time is 1000, then 1049 is
                 // kept, while 1050 and 990 are skipped and counted in missedpts. The start value
                 // of -1 accepts a first page only below 49.
                 if ((thispage.logging_time > time) && (thispage.logging_time < time + 50))
@@ -37,14 +37,14 @@ namespace IxriTro
                         // 12.34 and labelled "12.34".
                         mychart.Series(j).AddXY(thispage.logging_time / 100.0, thispage.Value(ref myconfig, paramsarray[j]), (thispage.logging_time / 100.0).ToString(), (uint)System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Yellow));
                     }
-                    // Only accepted pages move the reference time, so the 50-tick gap is always
-                    // measured from the last plotted point.
-                    time = (int)thispage.logging_time;
                 }
                 else
                 {
                     missedpts++;
                 }
+                // Every page moves the reference time, so after a gap or a late first page the
+                // pages that follow on from it are plotted again.
+                time = (int)thispage.logging_time;
 
             }
 
@@ -77,12 +77,12 @@ namespace IxriTro
                 if ((thispage.logging_time > time) && (thispage.logging_time < time + 50))
                 {
                     mychart.Series(0).AddXY(thispage.logging_time / 100.0, thispage.Value(ref myconfig, paramnumber), (thispage.logging_time / 100.0).ToString(), (uint)System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Yellow));
-                    time = (int)thispage.logging_time;
                 }
                 else
                 {
                     missedpts++;
                 }
+                time = (int)thispage.logging_time;
 
             }
 
@@ -166,10 +166,10 @@ namespace IxriTro
                             mychart.Tools[i + 1].asRectangle.Shape.Font.Color = recordcolour[i];
                             mychart.Tools[i + 1].asRectangle.Shape.RoundSize = 4;
                             mychart.Tools[i + 1].asRectangle.Text = temp;
-                            // Each readout is offset 2 px from the mouse, so readouts for
-                            // different series share the same spot.
+                            // Each readout is offset 2 px right of the mouse and follows its
+                            // series' located point vertically, so readouts do not share one spot.
                             mychart.Tools[i + 1].asRectangle.Left = e.x + 2;
-                            mychart.Tools[i + 1].asRectangle.Top = e.y + 2;
+                            mychart.Tools[i + 1].asRectangle.Top = mychart.Series(i).CalcYPos(pos) + 2;
                         }
                     }
                 }

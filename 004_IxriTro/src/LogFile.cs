@@ -164,14 +164,15 @@ namespace IxriTro
             {
                 try
                 {
-                    // FileMode.Create truncates an existing file. The stream is closed only on the
-                    // success path, so a failure in Serialize leaves the file open until it is
-                    // collected.
-                    System.IO.Stream myfile = System.IO.File.Open(save_file_dialog.FileName, System.IO.FileMode.Create);
-                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter myBinaryFormat = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                    myBinaryFormat.Serialize(myfile, this);
+                    // FileMode.Create truncates an existing file. The using block closes the stream
+                    // on a failure in Serialize as well.
+                    using (System.IO.Stream myfile = System.IO.File.Open(save_file_dialog.FileName, System.IO.FileMode.Create))
+                    {
+                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter myBinaryFormat = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        myBinaryFormat.Serialize(myfile, this);
 
-                    myfile.Close();
+                        myfile.Close();
+                    }
                     // The method returns 1 only after a completed save. A cancelled dialog or an
                     // error both give 0.
                     return_value = 1;
@@ -1130,7 +1131,7 @@ namespace IxriTro
         }
 
         // Only lets log file data types through when reading a saved log
-        sealed class LogFileBinder : System.Runtime.Serialization.SerializationBinder
+        internal sealed class LogFileBinder : System.Runtime.Serialization.SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {

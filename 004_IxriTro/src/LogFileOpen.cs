@@ -29,10 +29,13 @@ namespace IxriTro
 		            string file_name = open_dialog.FileName;
 		            filename = open_dialog.FileName;
 
-		            Stream open_data = File.Open(filename, FileMode.Open);
-		            BinaryFormatter bformatter = new BinaryFormatter();
-		            newlogfile = (LogFile)bformatter.Deserialize(open_data);
-		            open_data.Close();
+		            using (Stream open_data = File.Open(filename, FileMode.Open))
+		            {
+		                BinaryFormatter bformatter = new BinaryFormatter();
+		                bformatter.Binder = new LogFile.LogFileBinder();
+		                newlogfile = (LogFile)bformatter.Deserialize(open_data);
+		                open_data.Close();
+		            }
 		            result = 1;//done
 	            }
 	            else

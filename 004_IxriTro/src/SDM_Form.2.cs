@@ -32,13 +32,16 @@ namespace IxriTro
                 // help are left as they are.
                 if (grid_pages_events)
                 {
+                    // The previous preview is released first, so its file is not held open.
+                    pictureBox1.Image?.Dispose();
+                    pictureBox1.Image = null;
                     switch (sel_page)
                     {
                         case 0: //warmup
                             pictureBox1.Visible = true;
                             // Images load from the Images folder next to the executable. A missing
-                            // file throws here. FromFile keeps the file open and each call
-                            // replaces the image without disposing the previous one.
+                            // file throws here. FromFile keeps the file open until the image is
+                            // disposed, which the next selection does.
                             pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "warmup.jpg"));
                             rtPagesHelp.Text = "Warmup Page Features: \r\nThe page can display max and min values with the press of the 'Enter' button. \r\n \r\nSETTINGS: \r\n1. Tachometer Range setting. \r\n2. Mid left Flag indicator parameter. \r\n3. Bottom left Numeric indicator parameter. \r\n4. Mid right Numeric with chart indicator parameter. \r\n5. Bottom right Numeric with chart indicator parameter. \r\n";
                             break;
@@ -593,9 +596,9 @@ namespace IxriTro
 
                         while ((start_row < grid_Settings.Rows.Count) && (grid_Settings.Rows[start_row].Cells[0].Value.ToString().StartsWith(" ")))
                         {
-                            // Rows with three or more leading spaces stay hidden when a group
+                            // Rows with two or more leading spaces stay hidden when a group
                             // opens; they only appear when their level-2 parent is clicked.
-                            if (!grid_Settings.Rows[start_row].Cells[0].Value.ToString().StartsWith("   "))
+                            if (!grid_Settings.Rows[start_row].Cells[0].Value.ToString().StartsWith("  "))
                             {
                                 grid_Settings.Rows[start_row].Visible = true;
                             }

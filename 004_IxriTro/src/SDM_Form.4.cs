@@ -225,10 +225,10 @@ namespace IxriTro
             // ---------------------------------
 
             cnt1 = 0;
-            // cnt3 is the index of the last log buffer entry; with one or no entries nothing is
-            // counted and the total stays 0.
+            // cnt3 is the index of the last log buffer entry; with no entries nothing is counted
+            // and the total stays 0.
             int cnt3 = loaded_config.LogBuffer.Count - 1;
-            if (cnt3 > 0) 
+            if (cnt3 >= 0) 
             {
                 // The used-slot count is taken from the last entry's reference_idx: +1 below
                 // internal_units 100, +2 at 100 or above. Example: reference_idx 41 gives 42, or
@@ -319,7 +319,7 @@ namespace IxriTro
         enum FileMode { bin, csv, bin_and_pca }
 
         /// <summary>
-        /// The list box is replaced only when the device returns files, so an empty or failed read
+        /// The list box is replaced when the device returns files or reports none, so a failed read
         /// leaves the old entries; the header count comes from USB_Comms.files_count, not from this
         /// list.
         /// </summary>
@@ -347,7 +347,7 @@ namespace IxriTro
                 tpb_com_progress.Value = 0;
             }
 
-            if (filelist.Count > 0)
+            if (filelist.Count > 0 || Valralio.SDM.USB_Comms.files_count == 0)
             {
                 clb_LogFiles.Items.Clear();
 

@@ -88,10 +88,13 @@ namespace IxriTro
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 // StreamWriter replaces any existing file at this path. WriteLine adds a trailing
-                // newline after the log text. Write errors are not caught here.
-                TextWriter tw = new StreamWriter(sfd.FileName);
-                tw.WriteLine(tb_can_bus_msgs.Text);
-                tw.Close();
+                // newline after the log text. Write errors are not caught here; the using block
+                // still closes the file.
+                using (TextWriter tw = new StreamWriter(sfd.FileName))
+                {
+                    tw.WriteLine(tb_can_bus_msgs.Text);
+                    tw.Close();
+                }
 
                 MessageBox.Show("Saved to " + sfd.FileName, "Saved Log File",MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }

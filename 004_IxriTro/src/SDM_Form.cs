@@ -218,12 +218,13 @@ namespace IxriTro
                 }
                 catch (System.Exception)
                 {
+                    Valralio.SDM.USB_Comms.Close_Serial_Port();
                     throw;
                 }
             }
 
             // The port is closed on every path that returns normally, whether or not a device was
-            // found. An exception rethrown from the try skips this close.
+            // found. An exception rethrown from the try closes it in the catch above.
             Valralio.SDM.USB_Comms.Close_Serial_Port();
 
             if (written_ok)

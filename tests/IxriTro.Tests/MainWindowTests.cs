@@ -380,6 +380,19 @@ namespace IxriTro.Tests
             }
         }
 
+        [Fact]
+        public void The_log_window_charts_the_pages_after_a_gap()
+        {
+            var file = new LogFile();
+            foreach (uint t in new uint[] { 10, 20, 30, 200, 210, 220 }) file.Data.Add(new LogPage { logging_time = t });
+            Invoke("Show_Log_File", file);
+            var view = Application.OpenForms.OfType<LogViewForm>().Single();
+            var series = view.chart_log.Series(0);
+            double[] x = Enumerable.Range(0, series.Count).Select(i => series.XValues[i]).ToArray();
+            view.Close();
+            Assert.Equal(new[] { 0.1, 0.2, 0.3, 2.1, 2.2 }, x);
+        }
+
         static bool Next(Form f, bool untick_settings)
         {
             if (untick_settings) ((CheckBox)f.GetType().GetField("cb_settings", Any).GetValue(f)).Checked = false;
