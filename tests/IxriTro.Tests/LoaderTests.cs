@@ -41,6 +41,16 @@ namespace IxriTro.Tests
             timer.Start();
         }
 
+        // The steps of the Update Firmware button: identify, choose the .bin and send the update command, program.
+        static void UpdateFirmware(Form1 form, string port, string bin)
+        {
+            Select(form, port);
+            Assert.Equal(1, form.Identify_Device());
+            AnswerFileDialog(bin);
+            Assert.True(form.Update_Firmware_SDM700('N', 'R'));
+            typeof(Form1).GetMethod("Device_Program_SDM700", Any).Invoke(form, null);
+        }
+
         static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
         {
             foreach (Control child in c.Controls)
@@ -117,11 +127,7 @@ namespace IxriTro.Tests
                 using (var unit = new TestDevice("SDM700", "--image-out", kept))
                 using (var form = new Form1())
                 {
-                    Select(form, unit.Port);
-                    Assert.Equal(1, form.Identify_Device());
-                    AnswerFileDialog(bin);
-                    Assert.True(form.Update_Firmware_SDM700('N', 'R'));
-                    typeof(Form1).GetMethod("Device_Program_SDM700", Any).Invoke(form, null);
+                    UpdateFirmware(form, unit.Port, bin);
                     Assert.Contains("Device programmed correctly.", Log(form));
                     form.Close_Serial_Port();
                 }
@@ -144,11 +150,7 @@ namespace IxriTro.Tests
                 using (var unit = new TestDevice("SDM550"))
                 using (var form = new Form1())
                 {
-                    Select(form, unit.Port);
-                    Assert.Equal(1, form.Identify_Device());
-                    AnswerFileDialog(bin);
-                    Assert.True(form.Update_Firmware_SDM700('N', 'R'));
-                    typeof(Form1).GetMethod("Device_Program_SDM700", Any).Invoke(form, null);
+                    UpdateFirmware(form, unit.Port, bin);
                     var port = (System.IO.Ports.SerialPort)typeof(Form1).GetField("sp", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                     Assert.Equal(3000000, port.BaudRate);
                     form.Close_Serial_Port();
