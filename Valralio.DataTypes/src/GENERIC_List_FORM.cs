@@ -66,33 +66,33 @@ namespace Valralio.DataTypes
 
             if (row_header_indexes_visible)
             {
-                DataGridViewTextBoxColumn myview = new DataGridViewTextBoxColumn();
-                myview.DataPropertyName = "row index";
-                myview.HeaderText = " ";
-                myview.SortMode = DataGridViewColumnSortMode.NotSortable;
-                generic_grid.Columns.Add(myview);
+                DataGridViewTextBoxColumn mycolumn = new DataGridViewTextBoxColumn();
+                mycolumn.DataPropertyName = "row index";
+                mycolumn.HeaderText = " ";
+                mycolumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+                generic_grid.Columns.Add(mycolumn);
             }
 
             // Each name is bound as a property name, and only its header text is changed, for
             // example "unit_price" is shown as "unit price".
             foreach (String name in column_headers)
             {
-                DataGridViewTextBoxColumn myview = new DataGridViewTextBoxColumn();
-                myview.DataPropertyName = name;
+                DataGridViewTextBoxColumn mycolumn = new DataGridViewTextBoxColumn();
+                mycolumn.DataPropertyName = name;
                 string newname = name.Replace("_", " ");
-                myview.HeaderText = newname;
-                myview.SortMode = DataGridViewColumnSortMode.NotSortable;
-                generic_grid.Columns.Add(myview);
+                mycolumn.HeaderText = newname;
+                mycolumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+                generic_grid.Columns.Add(mycolumn);
             }
 
-            DataGridViewCellStyle hcelemstyle = new DataGridViewCellStyle();
-            hcelemstyle.Font = new Font("Microsoft Sans Serif", this.font_size, FontStyle.Regular);
-            hcelemstyle.BackColor = Color.DimGray;
-            hcelemstyle.ForeColor = Color.White;
-            hcelemstyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            if (wrap_column_header_text) { hcelemstyle.WrapMode = DataGridViewTriState.True; }
-            else { hcelemstyle.WrapMode = DataGridViewTriState.False; }
-            generic_grid.ColumnHeadersDefaultCellStyle = hcelemstyle;
+            DataGridViewCellStyle myheaderstyle = new DataGridViewCellStyle();
+            myheaderstyle.Font = new Font("Microsoft Sans Serif", this.font_size, FontStyle.Regular);
+            myheaderstyle.BackColor = Color.DimGray;
+            myheaderstyle.ForeColor = Color.White;
+            myheaderstyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            if (wrap_column_header_text) { myheaderstyle.WrapMode = DataGridViewTriState.True; }
+            else { myheaderstyle.WrapMode = DataGridViewTriState.False; }
+            generic_grid.ColumnHeadersDefaultCellStyle = myheaderstyle;
 
 
             // Bound after the columns exist and before the per-row styling below, which loops over
@@ -134,15 +134,15 @@ namespace Valralio.DataTypes
                 if (alignement_middle) { mylinestyle.Alignment = DataGridViewContentAlignment.MiddleCenter; }
                 else { mylinestyle.Alignment = DataGridViewContentAlignment.MiddleLeft; }
 
-                DataGridViewCellStyle mylinestyle2 = new DataGridViewCellStyle();
-                mylinestyle2.Font = new Font("Microsoft Sans Serif", this.font_size, FontStyle.Regular);
-                mylinestyle2.BackColor = Color.LightGray;
+                DataGridViewCellStyle myalternatelinestyle = new DataGridViewCellStyle();
+                myalternatelinestyle.Font = new Font("Microsoft Sans Serif", this.font_size, FontStyle.Regular);
+                myalternatelinestyle.BackColor = Color.LightGray;
 
-                if (alignement_middle) { mylinestyle2.Alignment = DataGridViewContentAlignment.MiddleCenter; }
-                else { mylinestyle2.Alignment = DataGridViewContentAlignment.MiddleLeft; }
+                if (alignement_middle) { myalternatelinestyle.Alignment = DataGridViewContentAlignment.MiddleCenter; }
+                else { myalternatelinestyle.Alignment = DataGridViewContentAlignment.MiddleLeft; }
 
                 generic_grid.DefaultCellStyle = mylinestyle;
-                generic_grid.AlternatingRowsDefaultCellStyle = mylinestyle2;
+                generic_grid.AlternatingRowsDefaultCellStyle = myalternatelinestyle;
             }
 
             // Columns are sized to their contents before the form is sized, because the form width
@@ -318,9 +318,9 @@ namespace Valralio.DataTypes
                 this.Close();
             }
             else if (e.KeyChar == 13 && generic_grid.CurrentCell != null) { /*ENTER*/
-                int cidx = generic_grid.CurrentCell.RowIndex;
-                int cidy = generic_grid.CurrentCell.ColumnIndex;
-                bool isvalidcell = cidx >= 0 && cidy >= 0;
+                int rowidx = generic_grid.CurrentCell.RowIndex;
+                int colidx = generic_grid.CurrentCell.ColumnIndex;
+                bool isvalidcell = rowidx >= 0 && colidx >= 0;
                 if (isvalidcell) Edit_Item();
             }
             else if (e.KeyChar == ' ' && generic_grid.CurrentCell != null)
