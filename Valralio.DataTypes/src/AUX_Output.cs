@@ -80,7 +80,7 @@ namespace Valralio.DataTypes
                 // outside either list leaves the name empty, so the text starts with the operator.
                 if (parameter[idx] < 128 && parameter[idx] < LogBuffer_Items.Count)
                 {
-                    condition = LogBuffer_Items[(int)parameter[idx]];
+                    condition = LogBuffer_Items[parameter[idx]];
                 }
                 else if (parameter[idx] >= 128 && parameter[idx] < 128 + FlagBuffer_Items.Count)
                 {
@@ -205,9 +205,9 @@ namespace Valralio.DataTypes
         {
             // The form receives a reference to this same instance, so edits made in the dialog
             // apply to this object.
-            AUX_Output this_copy = this;
-            AUX_Output_Setup_FORM aosf = new AUX_Output_Setup_FORM(ref this_copy);
-            aosf.ShowDialog();
+            AUX_Output output = this;
+            AUX_Output_Setup_FORM setup_form = new AUX_Output_Setup_FORM(ref output);
+            setup_form.ShowDialog();
         }
 
     }
