@@ -104,8 +104,8 @@ namespace Valralio.DataTypes
             CAN_Details_Visible = (byte)((raw[1] & 0x10) >> 4);
 
             // Most significant byte first, so bytes 12 34 56 78 give 0x12345678.
-            Can_Filter1_ID = (UInt32)(((UInt32)raw[2]) * 0x1000000) + (UInt32)(((UInt32)raw[3]) * 0x10000) + (UInt32)(((UInt32)raw[4]) * 0x100) + (UInt32)raw[5];
-            Can_Filter1_Mask = (UInt32)(((UInt32)raw[6]) * 0x1000000) + (UInt32)(((UInt32)raw[7]) * 0x10000) + (UInt32)(((UInt32)raw[8]) * 0x100) + (UInt32)raw[9];
+            Can_Filter1_ID = ((UInt32)raw[2]) * 0x1000000 + ((UInt32)raw[3]) * 0x10000 + ((UInt32)raw[4]) * 0x100 + (UInt32)raw[5];
+            Can_Filter1_Mask = ((UInt32)raw[6]) * 0x1000000 + ((UInt32)raw[7]) * 0x10000 + ((UInt32)raw[8]) * 0x100 + (UInt32)raw[9];
 
           
             CAN_RX_Items = raw[10];

@@ -116,7 +116,7 @@ public void Build_Item_From_Raw_Data(byte[] raw)
     port = (byte)(raw[4] >> 1);
 
     frequency_10ms  = raw[5];
-    dlc = (byte)(raw[6]);
+    dlc = raw[6];
 
     // Byte 7 carries one fixed flag per data byte, bit n for data byte n.
     is_fixed[0] = (byte)(raw[7] & 0x01);

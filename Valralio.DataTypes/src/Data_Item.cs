@@ -8,7 +8,7 @@ using Valralio.XMLHelpers;
 namespace Valralio.DataTypes
 {
     /// <summary>
-    /// Instances can be serialized, but the static lists above are class-wide and are not part of
+    /// Instances can be serialized, but the static lists below are class-wide and are not part of
     /// an instance's serialized state. They have to be filled in the receiving process before
     /// Get_Function or REF_BITFIELD give anything but the fallback.
     /// </summary>
@@ -593,9 +593,7 @@ namespace Valralio.DataTypes
         /// </summary>
         public static double Get_Display_Value_from_Base(int data, int base_units, int display_units)
         {
-            double output = 0.0;
-
-            return output;
+            return 0.0;
         }
 
         /// <summary>
@@ -607,8 +605,6 @@ namespace Valralio.DataTypes
         /// </summary>
         public static Int16 Get_Base_Value_from_Display(double data, int base_units, int display_units)
         {
-            Int16 value = 0;
-
             double temp = 0.0;
 
             // An internal unit code of 100 or more is folded back by 100. Code 113 is handled
@@ -1692,9 +1688,7 @@ namespace Valralio.DataTypes
             // The cast truncates toward zero rather than rounding. So 100.9 stores as 100 and -0.9
             // stores as 0. The display side uses "0" style formats that round, so a stored value
             // and the text shown for it can differ by one step.
-            value = (Int16)temp;
-
-            return value;
+            return (Int16)temp;
         }
 
 
@@ -3951,9 +3945,7 @@ namespace Valralio.DataTypes
         /// </summary>
         public static double Get_Real_Value_Double(int data, int base_units, int display_units)
         {
-            double real_value = 0.0;
-
-            return real_value;
+            return 0.0;
         }
 
 
@@ -4018,7 +4010,7 @@ namespace Valralio.DataTypes
         {
             String label_out = label;
            
-            if (type == 3 || type == 4) // CAN channel
+            if (type == (byte)channel_type.paxCanBus1 || type == (byte)channel_type.paxCanBus2) // CAN channel
             {
                 if (enabled == 1)
                 {
@@ -4142,8 +4134,7 @@ namespace Valralio.DataTypes
             NumericDataEdit numeric = new NumericDataEdit(value, internal_units, display_units);
             numeric.ShowDialog();
 
-            // The cast drops any part of result that does not fit an Int16.
-            return (System.Int16)numeric.result;
+            return numeric.result;
         }
 
         private void Edit_Review()
