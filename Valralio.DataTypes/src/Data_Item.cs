@@ -404,7 +404,7 @@ namespace Valralio.DataTypes
         /// </summary>
         public String Display_Units_String(int base_units)
         {
-            string display_units = "";
+            string unit_names = "";
 
             if (base_units >= 100)
             {
@@ -413,103 +413,103 @@ namespace Valralio.DataTypes
 
             if (base_units >= 0 && base_units <= 3)
             {
-                display_units = " , , , ";
+                unit_names = " , , , ";
             }
             else if (base_units >= 4 && base_units <= 5)
             {
-                display_units = "RPM,x100 RPM,x1000 RPM";
+                unit_names = "RPM,x100 RPM,x1000 RPM";
             }
             else if (base_units >= 6 && base_units <= 7)
             {
-                display_units = "Hz,Hz,kHz,kHz";
+                unit_names = "Hz,Hz,kHz,kHz";
             }
             else if (base_units >= 8 && base_units <= 9)
             {
-                display_units = "%,%";
+                unit_names = "%,%";
             }
             else if (base_units >= 10 && base_units <= 12)
             {
-                display_units = "kPa,kPa,bar,bar,bar,bar,mbar,psi,psi";
+                unit_names = "kPa,kPa,bar,bar,bar,bar,mbar,psi,psi";
             }
             else if (base_units >= 13 && base_units <= 14)
             {
-                display_units = "deg C,deg C,deg F,deg F";
+                unit_names = "deg C,deg C,deg F,deg F";
             }
             else if (base_units == 15)
             {
-                display_units = "lambda,lambda,AFR GASOLINE,AFR ETHANOL,AFR METHANOL";
+                unit_names = "lambda,lambda,AFR GASOLINE,AFR ETHANOL,AFR METHANOL";
             }
             else if (base_units >= 16 && base_units <= 17)
             {
-                display_units = "kph,kph,m/s,mph,mph";
+                unit_names = "kph,kph,m/s,mph,mph";
             }
             else if (base_units >= 18 && base_units <= 20)
             {
-                display_units = "km,km,km,m,m,mm,mi,mi,ft,in,in";
+                unit_names = "km,km,km,m,m,mm,mi,mi,ft,in,in";
             }
             else if (base_units >= 21 && base_units <= 23)
             {
-                display_units = "deg,deg,deg";
+                unit_names = "deg,deg,deg";
             }
             else if (base_units >= 24 && base_units <= 25)
             {
-                display_units = "V,V,V,mV";
+                unit_names = "V,V,V,mV";
             }
             else if (base_units == 26)
             {
-                display_units = "A,A,A,mA";
+                unit_names = "A,A,A,mA";
             }
             else if (base_units >= 27 && base_units <= 31)
             {
-                display_units = "h:m:s,m:s,s,s,s,ms,us";
+                unit_names = "h:m:s,m:s,s,s,s,ms,us";
             }
             else if (base_units == 32)
             {
-                display_units = "g,mg";
+                unit_names = "g,mg";
             }
             else if (base_units == 33)
             {
-                display_units = "%/sec";
+                unit_names = "%/sec";
             }
             else if (base_units == 34)
             {
-                display_units = "deg/sec";
+                unit_names = "deg/sec";
             }
             else if (base_units >= 35 && base_units <= 36)
             {
-                display_units = "kg/hr,g/sec,g/sec,lb/hr,oz/sec";
+                unit_names = "kg/hr,g/sec,g/sec,lb/hr,oz/sec";
             }
             else if (base_units >= 37 && base_units <= 40)
             {
-                display_units = "lit/sec,lit/hr,lit/hr,cc/min";
+                unit_names = "lit/sec,lit/hr,lit/hr,cc/min";
             }
             else if (base_units == 41)
             {
-                display_units = "lt/100 km,mpg";
+                unit_names = "lt/100 km,mpg";
             }
             else if (base_units >= 42 && base_units <= 43)
             {
-                display_units = "lit,lit,cbft,cbin";
+                unit_names = "lit,lit,cbft,cbin";
             }
             else if (base_units == 44)
             {
-                display_units = "Nm,ft-lb";
+                unit_names = "Nm,ft-lb";
             }
             else if (base_units == 45)
             {
-                display_units = "kW,Hp";
+                unit_names = "kW,Hp";
             }
             else if (base_units >= 46 && base_units <= 48)
             {
-                display_units = "Binary,Decimal,Hexadecimal";
+                unit_names = "Binary,Decimal,Hexadecimal";
             }
             else if (base_units == 49)
             {
-                display_units = "BOOL";
+                unit_names = "BOOL";
             }
 
 
-            return display_units;
+            return unit_names;
         }
 
         /// <summary>
