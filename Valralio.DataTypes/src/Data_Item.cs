@@ -30,7 +30,7 @@ namespace Valralio.DataTypes
         /// <summary>
         /// The position of an entry is the internal_units code stored per channel, and every switch
         /// below is keyed on it. Entries may only be appended. Inserting one shifts every code
-        /// after it. 49 entries run from 0 to 49 with 49 being "FLAG / STATUS".
+        /// after it. 50 entries run from 0 to 49 with 49 being "FLAG / STATUS".
         /// </summary>
         public static string[] internal_units_options = new string[] { "COUNT x 1", "COUNT x 0.1", "COUNT x 0.01", "COUNT x 0.001", 
                                                                         "RPM x 100", "RPM x 1", 
