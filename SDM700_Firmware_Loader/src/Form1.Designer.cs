@@ -29,22 +29,22 @@ namespace SDM700_Firmware_Loader
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.tb_log = new System.Windows.Forms.TextBox();
             this.cb_com_port = new System.Windows.Forms.ComboBox();
             this.bt_erase_flash = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.bt_check_connection = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // textBox1
+            // tb_log
             // 
-            this.textBox1.Location = new System.Drawing.Point(142, 29);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.textBox1.Size = new System.Drawing.Size(384, 220);
-            this.textBox1.TabIndex = 1;
+            this.tb_log.Location = new System.Drawing.Point(142, 29);
+            this.tb_log.Multiline = true;
+            this.tb_log.Name = "tb_log";
+            this.tb_log.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.tb_log.Size = new System.Drawing.Size(384, 220);
+            this.tb_log.TabIndex = 1;
             // 
             // cb_com_port
             // 
@@ -83,27 +83,27 @@ namespace SDM700_Firmware_Loader
             this.label2.TabIndex = 6;
             this.label2.Text = "Log";
             // 
-            // button1
+            // bt_check_connection
             // 
-            this.button1.Location = new System.Drawing.Point(12, 56);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(124, 23);
-            this.button1.TabIndex = 7;
-            this.button1.Text = "Check Connection";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.bt_check_connection.Location = new System.Drawing.Point(12, 56);
+            this.bt_check_connection.Name = "bt_check_connection";
+            this.bt_check_connection.Size = new System.Drawing.Size(124, 23);
+            this.bt_check_connection.TabIndex = 7;
+            this.bt_check_connection.Text = "Check Connection";
+            this.bt_check_connection.UseVisualStyleBackColor = true;
+            this.bt_check_connection.Click += new System.EventHandler(this.bt_check_connection_Click);
             // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(538, 261);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.bt_check_connection);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.bt_erase_flash);
             this.Controls.Add(this.cb_com_port);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.tb_log);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -118,11 +118,11 @@ namespace SDM700_Firmware_Loader
 
         #endregion
 
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox tb_log;
         private System.Windows.Forms.ComboBox cb_com_port;
         private System.Windows.Forms.Button bt_erase_flash;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button bt_check_connection;
     }
 }

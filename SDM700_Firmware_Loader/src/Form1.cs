@@ -78,7 +78,7 @@ namespace SDM700_Firmware_Loader
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bt_check_connection_Click(object sender, EventArgs e)
         {
 
             Identify_Device();
@@ -116,11 +116,11 @@ namespace SDM700_Firmware_Loader
             // The selection is null when no port has been picked, which leads to the error branch
             // at the end of this method.
             sdm_port = (string)cb_com_port.SelectedItem;
-            textBox1.Text = "";
+            tb_log.Text = "";
             if (sdm_port != null)
             {
 
-                textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Testing " + sdm_port + "\r\n";
+                tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Testing " + sdm_port + "\r\n";
                 // The name can only be changed while the port is closed, so a port left open by an
                 // earlier check or update is closed first when another port has been selected
                 // since, or when it runs at a raised speed.
@@ -189,8 +189,8 @@ namespace SDM700_Firmware_Loader
                         // between pages.
                         if ((answer == "PLEXSDM550") || (answer.StartsWith("SDM550")))
                         {
-                            textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Found SDM550\r\n";
-                            textBox1.Refresh();
+                            tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Found SDM550\r\n";
+                            tb_log.Refresh();
 
                             status = 1;
                             bytes_per_tranfer = 256; //length of data blocks to transfer
@@ -204,8 +204,8 @@ namespace SDM700_Firmware_Loader
                         // This model acknowledges every page, so no delay between pages is needed.
                         if (answer == "PLEXSDM700")
                         {
-                            textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Found SDM700\r\n";
-                            textBox1.Refresh();
+                            tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Found SDM700\r\n";
+                            tb_log.Refresh();
 
                             status = 1;
                             bytes_per_tranfer = 256; //length of data blocks to transfer
@@ -218,19 +218,19 @@ namespace SDM700_Firmware_Loader
                         // status still 0.
                         if (status == 0) // no known device found
                         {
-                            textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Unknown Device!\r\n";
+                            tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Unknown Device!\r\n";
                         }
 
                     }
                     else if (sp.BytesToRead == 0)
                     {
 
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   No response received.\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   No response received.\r\n";
 
                     }
                     else
                     {
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Incorrect response received.\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Incorrect response received.\r\n";
                     }
 
                 }
@@ -238,10 +238,10 @@ namespace SDM700_Firmware_Loader
                 catch (System.Exception excep)
                 {
 
-                    textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Unknown Error!\r\n";
+                    tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Unknown Error!\r\n";
                     // Logged, not rethrown, so a busy or unplugged port ends the check with status 0.
                     // The finally block then closes the port.
-                    textBox1.Text += excep.Message + "\r\n";
+                    tb_log.Text += excep.Message + "\r\n";
                 }
                 finally
                 {
@@ -264,7 +264,7 @@ namespace SDM700_Firmware_Loader
             else
             {
 
-                textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   ERROR: COM Port not selected!\r\n";
+                tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   ERROR: COM Port not selected!\r\n";
             }
 
 
@@ -287,7 +287,7 @@ namespace SDM700_Firmware_Loader
                     if (sp.IsOpen == true)
                     {
 
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Closing " + sdm_port + ".\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Closing " + sdm_port + ".\r\n";
                         // Pending input and output are discarded before closing so that leftover
                         // bytes do not carry into the next session.
                         sp.DiscardInBuffer();
@@ -302,7 +302,7 @@ namespace SDM700_Firmware_Loader
             {
                 // A failure while closing is only logged. The method returns 0 in every case, so
                 // callers cannot tell whether the close succeeded.
-                textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Error Closing " + sdm_port + ".\r\n";
+                tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Error Closing " + sdm_port + ".\r\n";
             }
 
             return status;
@@ -448,7 +448,7 @@ namespace SDM700_Firmware_Loader
 
                 sp.ReadExisting();
 
-                textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Sending ERASE command\r\n";
+                tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Sending ERASE command\r\n";
 
                 // The erase request is one raw byte, sent without the framing used for commands.
                 sp.Write("P");
@@ -463,7 +463,7 @@ namespace SDM700_Firmware_Loader
                 Stopwatch ack_timeout = new Stopwatch();
                 ack_timeout.Restart();
 
-                textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Waiting for ERASE confirmation\r\n";
+                tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Waiting for ERASE confirmation\r\n";
 
 
                 //massive timeout for erase flash take a while
@@ -471,7 +471,7 @@ namespace SDM700_Firmware_Loader
                 {
                     if (ack_timeout.ElapsedMilliseconds > 150000)
                     {
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Timeout: confirmation not received\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Timeout: confirmation not received\r\n";
                         break;
                         
 
@@ -485,7 +485,7 @@ namespace SDM700_Firmware_Loader
                     // with the error summary.
                     if (res == 'E')
                     {
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Device ERASED!\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Device ERASED!\r\n";
 
                         // Discards the rest of the erase reply so that the acknowledgement count
                         // starts from clean input.
@@ -504,7 +504,7 @@ namespace SDM700_Firmware_Loader
                         total_chunks = (length + 255) / 256;
                         chunks_sent = 0;
 
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   File length:" + b.BaseStream.Length.ToString() + " bytes\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   File length:" + b.BaseStream.Length.ToString() + " bytes\r\n";
 
 
                         while (b.BaseStream.Position < length)
@@ -513,7 +513,7 @@ namespace SDM700_Firmware_Loader
                             newdata = b.ReadBytes(bytes_per_tranfer);
 
 
-                            textBox1.AppendText(eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Sending page:" + (chunks_sent + 1).ToString() + " of " + total_chunks.ToString() + "\r\n");
+                            tb_log.AppendText(eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Sending page:" + (chunks_sent + 1).ToString() + " of " + total_chunks.ToString() + "\r\n");
 
 
                             // The acknowledgement timer is restarted again after the page delay,
@@ -552,7 +552,7 @@ namespace SDM700_Firmware_Loader
                                     Application.DoEvents();
                                     if (ack_timeout.ElapsedMilliseconds > 100) // did not receive response within 100ms
                                     {
-                                        textBox1.AppendText(eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   TIMEOUT ERROR!\r\n");
+                                        tb_log.AppendText(eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   TIMEOUT ERROR!\r\n");
                                         no_timeouts++;
                                         break;
                                     }
@@ -601,8 +601,8 @@ namespace SDM700_Firmware_Loader
             }
             catch (Exception Ex)
             {
-                textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Error!\r\n";
-               textBox1.Text += Ex.Message + "\r\n";
+                tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Error!\r\n";
+               tb_log.Text += Ex.Message + "\r\n";
             }
 
             finally
@@ -618,18 +618,18 @@ namespace SDM700_Firmware_Loader
 
                     if ((no_timeouts == 0) && (delay_count == 0))
                     {
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Device programmed correctly.\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Device programmed correctly.\r\n";
                     }
                     else
                     {
-                        textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Device programmed with " + delay_count.ToString() + " delays and " + no_timeouts.ToString() + " timeouts.\r\n";
+                        tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Device programmed with " + delay_count.ToString() + " delays and " + no_timeouts.ToString() + " timeouts.\r\n";
                     }
 
                 }
                 else
                 {
 
-                    textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Errors in programming with " + delay_count.ToString() + " delays and " + no_timeouts.ToString() + " timeouts.\r\n";
+                    tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Errors in programming with " + delay_count.ToString() + " delays and " + no_timeouts.ToString() + " timeouts.\r\n";
 
                 }
             }
@@ -662,8 +662,8 @@ namespace SDM700_Firmware_Loader
 
             Encode_and_Send_Serial_Command(ser_command_buffer, 8);
 
-            textBox1.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   DFU Command sent\r\n";
-            textBox1.Refresh();
+            tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   DFU Command sent\r\n";
+            tb_log.Refresh();
 
         }
 

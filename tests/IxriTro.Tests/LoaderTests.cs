@@ -14,7 +14,7 @@ namespace IxriTro.Tests
 
         static T Field<T>(Form1 form, string name) { return (T)typeof(Form1).GetField(name, Any).GetValue(form); }
 
-        static string Log(Form1 form) { return Field<TextBox>(form, "textBox1").Text; }
+        static string Log(Form1 form) { return Field<TextBox>(form, "tb_log").Text; }
 
         // Picks the port the way a user does: from the list the combo box is filled with.
         static void Select(Form1 form, string port)
