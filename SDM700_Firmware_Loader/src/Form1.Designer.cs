@@ -31,7 +31,7 @@ namespace SDM700_Firmware_Loader
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.tb_log = new System.Windows.Forms.TextBox();
             this.cb_com_port = new System.Windows.Forms.ComboBox();
-            this.bt_erase_flash = new System.Windows.Forms.Button();
+            this.bt_update_firmware = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.bt_check_connection = new System.Windows.Forms.Button();
@@ -55,15 +55,15 @@ namespace SDM700_Firmware_Loader
             this.cb_com_port.TabIndex = 2;
             this.cb_com_port.Click += new System.EventHandler(this.comboBox1_Click);
             // 
-            // bt_erase_flash
+            // bt_update_firmware
             // 
-            this.bt_erase_flash.Location = new System.Drawing.Point(12, 111);
-            this.bt_erase_flash.Name = "bt_erase_flash";
-            this.bt_erase_flash.Size = new System.Drawing.Size(124, 23);
-            this.bt_erase_flash.TabIndex = 3;
-            this.bt_erase_flash.Text = "Update Firmware";
-            this.bt_erase_flash.UseVisualStyleBackColor = true;
-            this.bt_erase_flash.Click += new System.EventHandler(this.bt_erase_flash_Click);
+            this.bt_update_firmware.Location = new System.Drawing.Point(12, 111);
+            this.bt_update_firmware.Name = "bt_update_firmware";
+            this.bt_update_firmware.Size = new System.Drawing.Size(124, 23);
+            this.bt_update_firmware.TabIndex = 3;
+            this.bt_update_firmware.Text = "Update Firmware";
+            this.bt_update_firmware.UseVisualStyleBackColor = true;
+            this.bt_update_firmware.Click += new System.EventHandler(this.bt_update_firmware_Click);
             // 
             // label1
             // 
@@ -101,7 +101,7 @@ namespace SDM700_Firmware_Loader
             this.Controls.Add(this.bt_check_connection);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.bt_erase_flash);
+            this.Controls.Add(this.bt_update_firmware);
             this.Controls.Add(this.cb_com_port);
             this.Controls.Add(this.tb_log);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -120,7 +120,7 @@ namespace SDM700_Firmware_Loader
 
         private System.Windows.Forms.TextBox tb_log;
         private System.Windows.Forms.ComboBox cb_com_port;
-        private System.Windows.Forms.Button bt_erase_flash;
+        private System.Windows.Forms.Button bt_update_firmware;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button bt_check_connection;

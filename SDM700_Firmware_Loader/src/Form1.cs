@@ -65,7 +65,7 @@ namespace SDM700_Firmware_Loader
         /// Each step runs only when the one before it succeeded. A failed identification or a
         /// cancelled file dialog stops here before anything is erased.
         /// </summary>
-        private void bt_erase_flash_Click(object sender, EventArgs e)
+        private void bt_update_firmware_Click(object sender, EventArgs e)
         {
 
             if (Identify_Device() == 1)
