@@ -32,8 +32,8 @@ namespace SDM700_Firmware_Loader
             this.tb_log = new System.Windows.Forms.TextBox();
             this.cb_com_port = new System.Windows.Forms.ComboBox();
             this.bt_update_firmware = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lb_com_port = new System.Windows.Forms.Label();
+            this.lb_log = new System.Windows.Forms.Label();
             this.bt_check_connection = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -53,7 +53,7 @@ namespace SDM700_Firmware_Loader
             this.cb_com_port.Name = "cb_com_port";
             this.cb_com_port.Size = new System.Drawing.Size(124, 21);
             this.cb_com_port.TabIndex = 2;
-            this.cb_com_port.Click += new System.EventHandler(this.comboBox1_Click);
+            this.cb_com_port.Click += new System.EventHandler(this.cb_com_port_Click);
             // 
             // bt_update_firmware
             // 
@@ -65,23 +65,23 @@ namespace SDM700_Firmware_Loader
             this.bt_update_firmware.UseVisualStyleBackColor = true;
             this.bt_update_firmware.Click += new System.EventHandler(this.bt_update_firmware_Click);
             // 
-            // label1
+            // lb_com_port
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 9);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(83, 13);
-            this.label1.TabIndex = 5;
-            this.label1.Text = "Select Com Port";
+            this.lb_com_port.AutoSize = true;
+            this.lb_com_port.Location = new System.Drawing.Point(12, 9);
+            this.lb_com_port.Name = "lb_com_port";
+            this.lb_com_port.Size = new System.Drawing.Size(83, 13);
+            this.lb_com_port.TabIndex = 5;
+            this.lb_com_port.Text = "Select Com Port";
             // 
-            // label2
+            // lb_log
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(150, 9);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(25, 13);
-            this.label2.TabIndex = 6;
-            this.label2.Text = "Log";
+            this.lb_log.AutoSize = true;
+            this.lb_log.Location = new System.Drawing.Point(150, 9);
+            this.lb_log.Name = "lb_log";
+            this.lb_log.Size = new System.Drawing.Size(25, 13);
+            this.lb_log.TabIndex = 6;
+            this.lb_log.Text = "Log";
             // 
             // bt_check_connection
             // 
@@ -99,8 +99,8 @@ namespace SDM700_Firmware_Loader
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(538, 261);
             this.Controls.Add(this.bt_check_connection);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lb_log);
+            this.Controls.Add(this.lb_com_port);
             this.Controls.Add(this.bt_update_firmware);
             this.Controls.Add(this.cb_com_port);
             this.Controls.Add(this.tb_log);
@@ -121,8 +121,8 @@ namespace SDM700_Firmware_Loader
         private System.Windows.Forms.TextBox tb_log;
         private System.Windows.Forms.ComboBox cb_com_port;
         private System.Windows.Forms.Button bt_update_firmware;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lb_com_port;
+        private System.Windows.Forms.Label lb_log;
         private System.Windows.Forms.Button bt_check_connection;
     }
 }

@@ -669,7 +669,7 @@ namespace SDM700_Firmware_Loader
 
 
 
-        private void comboBox1_Click(object sender, EventArgs e)
+        private void cb_com_port_Click(object sender, EventArgs e)
         {
             // add all ports found on the PC to the combo box for selection in case we want special adapters
             cb_com_port.Items.Clear();
