@@ -276,8 +276,6 @@ namespace SDM700_Firmware_Loader
         public int Close_Serial_Port()
         {
 
-            int status = 0;
-
             try
             {
                 if (sp != null)
@@ -305,7 +303,7 @@ namespace SDM700_Firmware_Loader
                 tb_log.Text += eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Error Closing " + sdm_port + ".\r\n";
             }
 
-            return status;
+            return 0;
 
         }
 
@@ -326,14 +324,14 @@ namespace SDM700_Firmware_Loader
             // Opens the port if needed, so callers may send without opening it first.
             if (sp.IsOpen == false) sp.Open();
 
-            sendbuffer[0] = (byte)2;
+            sendbuffer[0] = 2;
             sendbuffer_idx++;
 
             for (int i = 0; i < bytes_count; i++)
             {
                 if (command_buf[i] <= 16) // we need to encode this byte
                 {
-                    sendbuffer[sendbuffer_idx] = (byte)16;
+                    sendbuffer[sendbuffer_idx] = 16;
                     sendbuffer_idx++;
                     sendbuffer[sendbuffer_idx] = (byte)(command_buf[i] + 16);
                     sendbuffer_idx++;
@@ -345,7 +343,7 @@ namespace SDM700_Firmware_Loader
                 }
             }
 
-            sendbuffer[sendbuffer_idx] = (byte)3;
+            sendbuffer[sendbuffer_idx] = 3;
             sendbuffer_idx++;
 
             sp.Write(sendbuffer, 0, sendbuffer_idx);
@@ -381,7 +379,7 @@ namespace SDM700_Firmware_Loader
 
 
             OpenBin.ShowDialog();
-            filePath = OpenBin.FileName.ToString();
+            filePath = OpenBin.FileName;
 
             if (File.Exists(filePath))
             {
@@ -509,8 +507,7 @@ namespace SDM700_Firmware_Loader
 
                         while (b.BaseStream.Position < length)
                         {
-                            byte[] newdata = new byte[bytes_per_tranfer];
-                            newdata = b.ReadBytes(bytes_per_tranfer);
+                            byte[] newdata = b.ReadBytes(bytes_per_tranfer);
 
 
                             tb_log.AppendText(eventtimer.Elapsed.ToString(@"mm\:ss\.ffff") + "   Sending page:" + (chunks_sent + 1).ToString() + " of " + total_chunks.ToString() + "\r\n");
