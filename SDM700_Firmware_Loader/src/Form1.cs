@@ -33,7 +33,7 @@ namespace SDM700_Firmware_Loader
         private string sdm_port;
         private string sdm_boot_port;
         public int byteswaiting;
-        private bool device_found = false;
+        private bool update_command_sent = false;
         public string last_com_status = "";
         private byte[] ser_command_buffer = new byte[1024];
         private byte[] ser_buffer1 = new byte[6000];
@@ -352,7 +352,7 @@ namespace SDM700_Firmware_Loader
 
         public bool Update_Firmware_SDM700(char cmd1, char cmd2)
         {
-            device_found = false;
+            update_command_sent = false;
 
 
 
@@ -387,10 +387,10 @@ namespace SDM700_Firmware_Loader
                 FileInfo f = new FileInfo(filePath);
                 // The file size goes to the device inside the update command, before any data is
                 // sent.
-                long s1 = f.Length;
+                long file_length = f.Length;
 
 
-                device_found = true;
+                update_command_sent = true;
                 sdm_boot_port = sdm_port;
 
                 // Drains pending input so the reply to the update command does not mix with
@@ -398,7 +398,7 @@ namespace SDM700_Firmware_Loader
                 readdata = sp.ReadExisting();
 
 
-                Send_Command(s1, cmd1, cmd2);
+                Send_Command(file_length, cmd1, cmd2);
 
 
                 
@@ -412,7 +412,7 @@ namespace SDM700_Firmware_Loader
 
             }
 
-            return device_found;
+            return update_command_sent;
         }
 
 
