@@ -97,9 +97,9 @@ namespace IxriTro
             this.maskedTextBox1 = new System.Windows.Forms.MaskedTextBox();
             this.lb_can_msg_cnt = new System.Windows.Forms.Label();
             this.tb_can_bus_msgs = new System.Windows.Forms.TextBox();
-            this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            this.backgroundWorker2 = new System.ComponentModel.BackgroundWorker();
-            this.backgroundWorker3 = new System.ComponentModel.BackgroundWorker();
+            this.firmware_update_worker = new System.ComponentModel.BackgroundWorker();
+            this.com_msg_logging_worker = new System.ComponentModel.BackgroundWorker();
+            this.logfile_download_worker = new System.ComponentModel.BackgroundWorker();
             this.automaticUpdater1 = new wyDay.Controls.AutomaticUpdater();
             this.toolStrip1.SuspendLayout();
             this.xtraTabControl1.SuspendLayout();
@@ -614,28 +614,28 @@ namespace IxriTro
             this.tb_can_bus_msgs.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.tb_can_bus_msgs.Size = new System.Drawing.Size(1000, 680);
             // 
-            // backgroundWorker1
+            // firmware_update_worker
             // 
-            this.backgroundWorker1.WorkerReportsProgress = true;
-            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
-            this.backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker1_ProgressChanged);
-            this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
+            this.firmware_update_worker.WorkerReportsProgress = true;
+            this.firmware_update_worker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.firmware_update_worker_DoWork);
+            this.firmware_update_worker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.firmware_update_worker_ProgressChanged);
+            this.firmware_update_worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.firmware_update_worker_RunWorkerCompleted);
             // 
-            // backgroundWorker2
+            // com_msg_logging_worker
             // 
-            this.backgroundWorker2.WorkerReportsProgress = true;
-            this.backgroundWorker2.WorkerSupportsCancellation = true;
-            this.backgroundWorker2.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker2_DoWork);
-            this.backgroundWorker2.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker2_ProgressChanged);
-            this.backgroundWorker2.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker2_RunWorkerCompleted);
+            this.com_msg_logging_worker.WorkerReportsProgress = true;
+            this.com_msg_logging_worker.WorkerSupportsCancellation = true;
+            this.com_msg_logging_worker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.com_msg_logging_worker_DoWork);
+            this.com_msg_logging_worker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.com_msg_logging_worker_ProgressChanged);
+            this.com_msg_logging_worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.com_msg_logging_worker_RunWorkerCompleted);
             // 
-            // backgroundWorker3
+            // logfile_download_worker
             // 
-            this.backgroundWorker3.WorkerReportsProgress = true;
-            this.backgroundWorker3.WorkerSupportsCancellation = true;
-            this.backgroundWorker3.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker3_DoWork);
-            this.backgroundWorker3.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker3_ProgressChanged);
-            this.backgroundWorker3.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker3_RunWorkerCompleted);
+            this.logfile_download_worker.WorkerReportsProgress = true;
+            this.logfile_download_worker.WorkerSupportsCancellation = true;
+            this.logfile_download_worker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.logfile_download_worker_DoWork);
+            this.logfile_download_worker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.logfile_download_worker_ProgressChanged);
+            this.logfile_download_worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.logfile_download_worker_RunWorkerCompleted);
             // 
             // automaticUpdater1
             // 
@@ -743,9 +743,9 @@ namespace IxriTro
         private System.Windows.Forms.MaskedTextBox maskedTextBox1;
         private System.Windows.Forms.Label lb_can_msg_cnt;
         private System.Windows.Forms.TextBox tb_can_bus_msgs;
-        private System.ComponentModel.BackgroundWorker backgroundWorker1;
-        private System.ComponentModel.BackgroundWorker backgroundWorker2;
-        private System.ComponentModel.BackgroundWorker backgroundWorker3;
+        private System.ComponentModel.BackgroundWorker firmware_update_worker;
+        private System.ComponentModel.BackgroundWorker com_msg_logging_worker;
+        private System.ComponentModel.BackgroundWorker logfile_download_worker;
         private wyDay.Controls.AutomaticUpdater automaticUpdater1;
     }
 }

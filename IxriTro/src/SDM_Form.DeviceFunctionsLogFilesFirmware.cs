@@ -394,7 +394,7 @@ namespace IxriTro
             toolStrip1.Refresh();
 
             save_mode = (uint)FileMode.bin_and_pca;
-            backgroundWorker3.RunWorkerAsync();
+            logfile_download_worker.RunWorkerAsync();
         }
         /// <summary>
         /// When no configuration is loaded it is read first, because the CSV path uses
@@ -422,7 +422,7 @@ namespace IxriTro
             toolStrip1.Refresh();
 
             save_mode = (uint)FileMode.bin;
-            backgroundWorker3.RunWorkerAsync();
+            logfile_download_worker.RunWorkerAsync();
         }
         private void bt_DownloadLogFiles_Click(object sender, EventArgs e)
         {
@@ -453,7 +453,7 @@ namespace IxriTro
                 toolStrip1.Refresh();
 
                 save_mode = (uint)FileMode.csv;
-                backgroundWorker3.RunWorkerAsync();
+                logfile_download_worker.RunWorkerAsync();
             }
         }
         private void bt_DownloadExportCSV_Click(object sender, EventArgs e)
@@ -473,7 +473,7 @@ namespace IxriTro
         /// saves that file and restarts this worker while any item stays checked, so files are
         /// handled one per run.
         /// </summary>
-        private void backgroundWorker3_DoWork(object sender, DoWorkEventArgs e)
+        private void logfile_download_worker_DoWork(object sender, DoWorkEventArgs e)
         {
             for (int k = 0; k < clb_LogFiles.Items.Count; k++)
             {
@@ -500,7 +500,7 @@ namespace IxriTro
         /// <summary>
         /// The value is clamped to Maximum because ProgressBar throws if Value goes above it.
         /// </summary>
-        private void backgroundWorker3_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void logfile_download_worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             if (e.ProgressPercentage <= tpb_com_progress.Maximum)
             {
@@ -513,7 +513,7 @@ namespace IxriTro
         /// is initialised, holds data and the transfer was not cancelled; otherwise nothing is
         /// written.
         /// </summary>
-        private void backgroundWorker3_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void logfile_download_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             tlb_device_status.Enabled = false;
             tlb_device_status.ForeColor = Color.Black;
@@ -589,7 +589,7 @@ namespace IxriTro
                     {
                         // Called from the completed handler, so the worker is no longer busy and
                         // RunWorkerAsync does not throw here.
-                        backgroundWorker3.RunWorkerAsync();
+                        logfile_download_worker.RunWorkerAsync();
                         break; // only download one at a time
                     }
                 }
@@ -601,7 +601,7 @@ namespace IxriTro
         /// </summary>
         private void bt_cancel_downloads_Click(object sender, EventArgs e)
         {
-            backgroundWorker3.CancelAsync();
+            logfile_download_worker.CancelAsync();
             for (int cnt = 0; cnt < clb_LogFiles.Items.Count; cnt++)
             {
                 if (clb_LogFiles.Items[cnt].CheckState == CheckState.Checked)
@@ -694,7 +694,7 @@ namespace IxriTro
 
                 if (USB_Comms.Update_Firmware(ref tb_firmware_notes, ref tpb_com_progress, forced_com) == true)
                 {
-                    // The button stays disabled until backgroundWorker1 completes, so a second
+                    // The button stays disabled until firmware_update_worker completes, so a second
                     // update cannot start while one is running.
                     bt_update_firmware.Enabled = false;
                     tlb_device_status.ForeColor = Color.Green;
@@ -707,7 +707,7 @@ namespace IxriTro
                     tpb_com_progress.Maximum = (int)USB_Comms.FileLines;
 
                     lb_firmware_version_notes.Focus();
-                    backgroundWorker1.RunWorkerAsync();
+                    firmware_update_worker.RunWorkerAsync();
                 }
                 else
                 {
@@ -715,9 +715,9 @@ namespace IxriTro
                 }
             }
         }
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void firmware_update_worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            USB_Comms.Complete_Firmware_Update(backgroundWorker1);
+            USB_Comms.Complete_Firmware_Update(firmware_update_worker);
             e.Result = 1;
         }
         Stopwatch stopwatch1 = new Stopwatch();
@@ -730,7 +730,7 @@ namespace IxriTro
         /// old one. Example: 4000 ms, 3000 lines left and an old value of 80 give (80*7 + 600)/8 =
         /// 145 s, shown as "2:25".
         /// </summary>
-        private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void firmware_update_worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             long total_elapsed = stopwatch1.ElapsedMilliseconds;
             long seconds_remain;
@@ -757,7 +757,7 @@ namespace IxriTro
             seconds_remain = disp_firmware_seconds_remaining - (mins_remain * 60);
             tlb_device_status.Text = "Finish in " + mins_remain + ":" + seconds_remain.ToString("D2");
         }
-        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void firmware_update_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             bt_update_firmware.Enabled = true;
             bt_update_firmware.Refresh();
@@ -840,25 +840,25 @@ namespace IxriTro
                 toolStrip1.Refresh();
 
                 logging_can_msgs = true;
-                backgroundWorker2.RunWorkerAsync();
+                com_msg_logging_worker.RunWorkerAsync();
 
                 // This blocks the UI thread for 200 ms after the worker is started.
                 Thread.Sleep(200);  // force system to wait whilst thread starts from setting logging_can_msgs = true;
             }
             else
             {
-                backgroundWorker2.CancelAsync();
+                com_msg_logging_worker.CancelAsync();
             }
         }
         int can_rx_cnt;
         int can_tx_cnt;
-        private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
+        private void com_msg_logging_worker_DoWork(object sender, DoWorkEventArgs e)
         {
             can_rx_cnt = 0;
             can_tx_cnt = 0;
-            // backgroundWorker2 is passed by ref so USB_Comms can report progress and check for
+            // com_msg_logging_worker is passed by ref so USB_Comms can report progress and check for
             // cancellation on it.
-            USB_Comms.Start_CAN_msg_logging(ref backgroundWorker2, (int)com_diagnostics_mode);
+            USB_Comms.Start_CAN_msg_logging(ref com_msg_logging_worker, (int)com_diagnostics_mode);
         }
         #endregion
     }

@@ -1,5 +1,5 @@
 /*
- * Shows the CAN log that backgroundWorker2 reports, and handles the log buttons, bracket-key tab
+ * Shows the CAN log that com_msg_logging_worker reports, and handles the log buttons, bracket-key tab
  * stepping and first-time setup of the settings grid. Each progress report copies the message
  * text, count and frequency held in USB_Comms into the log box and label, and advances a looping
  * progress bar. When the worker ends, the status strip is reset and logging_can_msgs is cleared.
@@ -25,7 +25,7 @@ namespace IxriTro
         // last refresh ended, and once at the end.
         Stopwatch can_msgs_shown = Stopwatch.StartNew();
 
-        private void backgroundWorker2_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void com_msg_logging_worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // The whole box text is replaced with USB_Comms.new_can_msg, not appended to. The
             // caret is then moved to the end and scrolled so the newest text stays in view.
@@ -51,7 +51,7 @@ namespace IxriTro
 
         }
 
-        private void backgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void com_msg_logging_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             tlb_device_status.Enabled = false;
             tlb_device_status.ForeColor = Color.Black;

@@ -99,7 +99,7 @@ namespace IxriTro.Tests
             Invoke("bt_GetLogFileList_Click");
             foreach (int i in files) Files.SetItemChecked(i, true);
             int dialogs = 0;
-            var worker = Get<BackgroundWorker>("backgroundWorker3");
+            var worker = Get<BackgroundWorker>("logfile_download_worker");
             With(f => FileDialogWith(f, path) && ++dialogs > 0, () =>
             {
                 Invoke(button);
@@ -203,7 +203,7 @@ namespace IxriTro.Tests
             Files.SetItemChecked(0, true);
             Files.SetItemChecked(1, true);
             int dialogs = 0;
-            var worker = Get<BackgroundWorker>("backgroundWorker3");
+            var worker = Get<BackgroundWorker>("logfile_download_worker");
             With(f => FileDialogWith(f, path) && ++dialogs > 0, () =>
             {
                 worker.ProgressChanged += (s, e) => { if (worker.IsBusy && !worker.CancellationPending) Invoke("bt_cancel_downloads_Click"); };

@@ -336,7 +336,7 @@ namespace IxriTro.Tests
                 Assert.Contains("CF00400 11 22", box.Text);
                 // The window must keep up with a full log, or the Stop click waits behind the messages: then
                 // the pump below does not return until a watchdog ends the logging after 30 s.
-                var worker = Get<System.ComponentModel.BackgroundWorker>("backgroundWorker2");
+                var worker = Get<System.ComponentModel.BackgroundWorker>("com_msg_logging_worker");
                 using (new System.Threading.Timer(_ => worker.CancelAsync(), null, 30000, -1))
                     Wait(() => box.Text.Length > 7500, 30000);
                 Assert.True(Get<bool>("logging_can_msgs"));
