@@ -35,7 +35,7 @@ namespace IxriTro
             this.tls_AdvancedSettings = new System.Windows.Forms.ToolStripButton();
             this.tlb_device_status = new System.Windows.Forms.ToolStripLabel();
             this.tpb_com_progress = new System.Windows.Forms.ToolStripProgressBar();
-            this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
+            this.tc_main = new DevExpress.XtraTab.XtraTabControl();
             this.tabPagesConfig = new DevExpress.XtraTab.XtraTabPage();
             this.tabSettings = new DevExpress.XtraTab.XtraTabPage();
             this.tabDeviceConfig = new DevExpress.XtraTab.XtraTabPage();
@@ -94,7 +94,7 @@ namespace IxriTro
             this.bt_start_stop_rs232_msg_logging = new System.Windows.Forms.Button();
             this.bt_clear_logged_can_msgs = new System.Windows.Forms.Button();
             this.bt_save_logged_can_msgs = new System.Windows.Forms.Button();
-            this.maskedTextBox1 = new System.Windows.Forms.MaskedTextBox();
+            this.mtb_hex_input = new System.Windows.Forms.MaskedTextBox();
             this.lb_can_msg_cnt = new System.Windows.Forms.Label();
             this.tb_can_bus_msgs = new System.Windows.Forms.TextBox();
             this.firmware_update_worker = new System.ComponentModel.BackgroundWorker();
@@ -102,7 +102,7 @@ namespace IxriTro
             this.logfile_download_worker = new System.ComponentModel.BackgroundWorker();
             this.automaticUpdater1 = new wyDay.Controls.AutomaticUpdater();
             this.toolStrip1.SuspendLayout();
-            this.xtraTabControl1.SuspendLayout();
+            this.tc_main.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Pages)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Settings)).BeginInit();
@@ -219,18 +219,18 @@ namespace IxriTro
             this.tpb_com_progress.Name = "tpb_com_progress";
             this.tpb_com_progress.Size = new System.Drawing.Size(200, 22);
             // 
-            // xtraTabControl1
+            // tc_main
             // 
-            this.xtraTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.xtraTabControl1.Name = "xtraTabControl1";
-            this.xtraTabControl1.TabPages.Add(this.tabPagesConfig);
-            this.xtraTabControl1.TabPages.Add(this.tabSettings);
-            this.xtraTabControl1.TabPages.Add(this.tabDeviceConfig);
-            this.xtraTabControl1.TabPages.Add(this.tabDeviceFunctions);
-            this.xtraTabControl1.TabPages.Add(this.tabLogFiles);
-            this.xtraTabControl1.TabPages.Add(this.tabFirmware);
-            this.xtraTabControl1.TabPages.Add(this.tab_COM_diag);
-            this.xtraTabControl1.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.xtraTabControl1_SelectedPageChanged);
+            this.tc_main.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tc_main.Name = "tc_main";
+            this.tc_main.TabPages.Add(this.tabPagesConfig);
+            this.tc_main.TabPages.Add(this.tabSettings);
+            this.tc_main.TabPages.Add(this.tabDeviceConfig);
+            this.tc_main.TabPages.Add(this.tabDeviceFunctions);
+            this.tc_main.TabPages.Add(this.tabLogFiles);
+            this.tc_main.TabPages.Add(this.tabFirmware);
+            this.tc_main.TabPages.Add(this.tab_COM_diag);
+            this.tc_main.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.tc_main_SelectedPageChanged);
             // 
             // tabPagesConfig
             // 
@@ -568,7 +568,7 @@ namespace IxriTro
             this.tab_COM_diag.Controls.Add(this.bt_start_stop_rs232_msg_logging);
             this.tab_COM_diag.Controls.Add(this.bt_clear_logged_can_msgs);
             this.tab_COM_diag.Controls.Add(this.bt_save_logged_can_msgs);
-            this.tab_COM_diag.Controls.Add(this.maskedTextBox1);
+            this.tab_COM_diag.Controls.Add(this.mtb_hex_input);
             this.tab_COM_diag.Controls.Add(this.lb_can_msg_cnt);
             this.tab_COM_diag.Controls.Add(this.tb_can_bus_msgs);
             this.tab_COM_diag.Name = "tab_COM_diag";
@@ -599,10 +599,10 @@ namespace IxriTro
             this.bt_save_logged_can_msgs.Size = new System.Drawing.Size(120, 30);
             this.bt_save_logged_can_msgs.Text = "Save";
             this.bt_save_logged_can_msgs.Click += new System.EventHandler(this.bt_save_logged_can_msgs_Click);
-            this.maskedTextBox1.Location = new System.Drawing.Point(906, 20);
-            this.maskedTextBox1.Name = "maskedTextBox1";
-            this.maskedTextBox1.Size = new System.Drawing.Size(120, 24);
-            this.maskedTextBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.maskedTextBox1_KeyPress);
+            this.mtb_hex_input.Location = new System.Drawing.Point(906, 20);
+            this.mtb_hex_input.Name = "mtb_hex_input";
+            this.mtb_hex_input.Size = new System.Drawing.Size(120, 24);
+            this.mtb_hex_input.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.mtb_hex_input_KeyPress);
             this.lb_can_msg_cnt.Location = new System.Drawing.Point(16, 56);
             this.lb_can_msg_cnt.Name = "lb_can_msg_cnt";
             this.lb_can_msg_cnt.Size = new System.Drawing.Size(600, 20);
@@ -644,7 +644,7 @@ namespace IxriTro
             // SDM_Form
             // 
             this.ClientSize = new System.Drawing.Size(1280, 860);
-            this.Controls.Add(this.xtraTabControl1);
+            this.Controls.Add(this.tc_main);
             this.Controls.Add(this.toolStrip1);
             this.KeyPreview = true;
             this.Name = "SDM_Form";
@@ -652,7 +652,7 @@ namespace IxriTro
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SDM_Form_KeyDown);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
-            this.xtraTabControl1.ResumeLayout(false);
+            this.tc_main.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.grid_Pages)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Settings)).EndInit();
@@ -681,7 +681,7 @@ namespace IxriTro
         private System.Windows.Forms.ToolStripButton tls_AdvancedSettings;
         private System.Windows.Forms.ToolStripLabel tlb_device_status;
         private System.Windows.Forms.ToolStripProgressBar tpb_com_progress;
-        private DevExpress.XtraTab.XtraTabControl xtraTabControl1;
+        private DevExpress.XtraTab.XtraTabControl tc_main;
         private DevExpress.XtraTab.XtraTabPage tabPagesConfig;
         private DevExpress.XtraTab.XtraTabPage tabSettings;
         private DevExpress.XtraTab.XtraTabPage tabDeviceConfig;
@@ -740,7 +740,7 @@ namespace IxriTro
         private System.Windows.Forms.Button bt_start_stop_rs232_msg_logging;
         private System.Windows.Forms.Button bt_clear_logged_can_msgs;
         private System.Windows.Forms.Button bt_save_logged_can_msgs;
-        private System.Windows.Forms.MaskedTextBox maskedTextBox1;
+        private System.Windows.Forms.MaskedTextBox mtb_hex_input;
         private System.Windows.Forms.Label lb_can_msg_cnt;
         private System.Windows.Forms.TextBox tb_can_bus_msgs;
         private System.ComponentModel.BackgroundWorker firmware_update_worker;

@@ -100,7 +100,7 @@ namespace IxriTro
             }
         }
 
-        private void maskedTextBox1_KeyPress(object sender, KeyPressEventArgs e)
+        private void mtb_hex_input_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only hex digits pass; every other character is discarded, Backspace included.
             String goodkeys = "0123456789abcdefABCDEF";
@@ -117,26 +117,26 @@ namespace IxriTro
               // example, from index 0, '[' gives -1 and nothing changes.
               if (e.KeyCode == Keys.OemOpenBrackets)
             {
-                int index = xtraTabControl1.SelectedTabPageIndex;
+                int index = tc_main.SelectedTabPageIndex;
                 index--;
                 if (index >= 0)
                 {
-                    if (xtraTabControl1.TabPages[index].PageVisible == true)
-                        xtraTabControl1.SelectedTabPageIndex = index;
+                    if (tc_main.TabPages[index].PageVisible == true)
+                        tc_main.SelectedTabPageIndex = index;
                 }
             }
             else if (e.KeyCode == Keys.OemCloseBrackets)
             {
-                int index = xtraTabControl1.SelectedTabPageIndex;
+                int index = tc_main.SelectedTabPageIndex;
                 index++;
-                if (index < xtraTabControl1.TabPages.Count)
+                if (index < tc_main.TabPages.Count)
                 {
-                    if (xtraTabControl1.TabPages[index].PageVisible == true)
-                        xtraTabControl1.SelectedTabPageIndex = index;
+                    if (tc_main.TabPages[index].PageVisible == true)
+                        tc_main.SelectedTabPageIndex = index;
                 }
             }
 
-            if (xtraTabControl1.SelectedTabPage == tabPagesConfig)
+            if (tc_main.SelectedTabPage == tabPagesConfig)
             {
                 
                 if (e.KeyCode == Keys.PageUp)
@@ -162,9 +162,9 @@ namespace IxriTro
             return ret_bool;
         }
 
-        private void xtraTabControl1_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
+        private void tc_main_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
         {
-            if (xtraTabControl1.SelectedTabPage == tabSettings)
+            if (tc_main.SelectedTabPage == tabSettings)
             {
                 // The grid is built only on the first visit to the settings tab; later visits just
                 // redraw it. The flag is set after Initialise_Settings_Grid returns.

@@ -495,7 +495,7 @@ namespace IxriTro
         {
             // Styling is applied only while the settings tab is shown. A binding that finishes on
             // another tab leaves the rows unstyled and uncollapsed.
-            if (xtraTabControl1.SelectedTabPage == tabSettings)
+            if (tc_main.SelectedTabPage == tabSettings)
             {
                 DataGridViewCellStyle style_1 = new DataGridViewCellStyle();
                 style_1.Font = new Font("DejaVu Sans", 10, FontStyle.Regular);

@@ -44,7 +44,7 @@ namespace IxriTro
 
             // The settings grid is rebuilt for the new model, now if it is shown, else on its next visit.
             grid_settings_initialised = false;
-            if (xtraTabControl1.SelectedTabPage == tabSettings)
+            if (tc_main.SelectedTabPage == tabSettings)
             {
                 Initialise_Settings_Grid();
                 grid_settings_initialised = true;

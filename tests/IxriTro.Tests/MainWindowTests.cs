@@ -42,7 +42,7 @@ namespace IxriTro.Tests
         {
             var b = Get<Button>(button);
             for (Control c = b; c != null; c = c.Parent)
-                if (c is DevExpress.XtraTab.XtraTabPage page) Get<DevExpress.XtraTab.XtraTabControl>("xtraTabControl1").SelectedTabPage = page;
+                if (c is DevExpress.XtraTab.XtraTabPage page) Get<DevExpress.XtraTab.XtraTabControl>("tc_main").SelectedTabPage = page;
             Application.DoEvents();
             b.PerformClick();
         }
@@ -170,7 +170,7 @@ namespace IxriTro.Tests
         public void The_settings_grid_edits_a_value_of_the_current_model()
         {
             Get<ToolStripMenuItem>("tls_SDM300").PerformClick();
-            var tabs = Get<DevExpress.XtraTab.XtraTabControl>("xtraTabControl1");
+            var tabs = Get<DevExpress.XtraTab.XtraTabControl>("tc_main");
             tabs.SelectedTabPage = Get<DevExpress.XtraTab.XtraTabPage>("tabSettings");
             Application.DoEvents();
             var grid = Get<DataGridView>("grid_Settings");
@@ -202,7 +202,7 @@ namespace IxriTro.Tests
         [Fact]
         public void Brackets_step_through_the_shown_tabs_and_advanced_mode_shows_com_diagnostics()
         {
-            var tabs = Get<DevExpress.XtraTab.XtraTabControl>("xtraTabControl1");
+            var tabs = Get<DevExpress.XtraTab.XtraTabControl>("tc_main");
             int last = tabs.TabPages.Count - 1;
             Assert.Same(Get<DevExpress.XtraTab.XtraTabPage>("tab_COM_diag"), tabs.TabPages[last]);
             tabs.SelectedTabPageIndex = last - 1;
