@@ -50,7 +50,7 @@ namespace IxriTro
             this.lb_maxegt1 = new System.Windows.Forms.Label();
             this.groupBox10 = new System.Windows.Forms.GroupBox();
             this.lb_maxegt2 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.bt_exit_no_clear = new System.Windows.Forms.Button();
             this.groupBox11 = new System.Windows.Forms.GroupBox();
             this.bt_select_egt2 = new System.Windows.Forms.Button();
             this.bt_select_egt1 = new System.Windows.Forms.Button();
@@ -60,8 +60,8 @@ namespace IxriTro
             this.bt_select_tps = new System.Windows.Forms.Button();
             this.bt_select_map = new System.Windows.Forms.Button();
             this.bt_select_rpm_hot = new System.Windows.Forms.Button();
-            this.axTChart1 = new AxTeeChart.AxTChart();
-            this.button2 = new System.Windows.Forms.Button();
+            this.chart_histogram = new AxTeeChart.AxTChart();
+            this.bt_set_password = new System.Windows.Forms.Button();
             this.lb_last_cleared = new System.Windows.Forms.Label();
             this.groupBox12 = new System.Windows.Forms.GroupBox();
             this.groupBox13 = new System.Windows.Forms.GroupBox();
@@ -72,7 +72,7 @@ namespace IxriTro
             this.lb_tripmeter = new System.Windows.Forms.Label();
             this.bt_clear_trip = new System.Windows.Forms.Button();
             this.groupBox15 = new System.Windows.Forms.GroupBox();
-            this.maskedTextBox1 = new System.Windows.Forms.MaskedTextBox();
+            this.mtb_password = new System.Windows.Forms.MaskedTextBox();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox3.SuspendLayout();
@@ -84,7 +84,7 @@ namespace IxriTro
             this.groupBox9.SuspendLayout();
             this.groupBox10.SuspendLayout();
             this.groupBox11.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.axTChart1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chart_histogram)).BeginInit();
             this.groupBox12.SuspendLayout();
             this.groupBox13.SuspendLayout();
             this.groupBox14.SuspendLayout();
@@ -333,16 +333,16 @@ namespace IxriTro
             this.lb_maxegt2.TabIndex = 0;
             this.lb_maxegt2.Text = "label10";
             // 
-            // button1
+            // bt_exit_no_clear
             // 
-            this.button1.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new System.Drawing.Point(849, 12);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(161, 28);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Exit";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.bt_exit_no_clear_Click);
+            this.bt_exit_no_clear.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.bt_exit_no_clear.Location = new System.Drawing.Point(849, 12);
+            this.bt_exit_no_clear.Name = "bt_exit_no_clear";
+            this.bt_exit_no_clear.Size = new System.Drawing.Size(161, 28);
+            this.bt_exit_no_clear.TabIndex = 0;
+            this.bt_exit_no_clear.Text = "Exit";
+            this.bt_exit_no_clear.UseVisualStyleBackColor = true;
+            this.bt_exit_no_clear.Click += new System.EventHandler(this.bt_exit_no_clear_Click);
             // 
             // groupBox11
             // 
@@ -354,7 +354,7 @@ namespace IxriTro
             this.groupBox11.Controls.Add(this.bt_select_tps);
             this.groupBox11.Controls.Add(this.bt_select_map);
             this.groupBox11.Controls.Add(this.bt_select_rpm_hot);
-            this.groupBox11.Controls.Add(this.axTChart1);
+            this.groupBox11.Controls.Add(this.chart_histogram);
             this.groupBox11.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.groupBox11.ForeColor = System.Drawing.Color.Blue;
             this.groupBox11.Location = new System.Drawing.Point(12, 118);
@@ -468,25 +468,25 @@ namespace IxriTro
             this.bt_select_rpm_hot.UseVisualStyleBackColor = false;
             this.bt_select_rpm_hot.Click += new System.EventHandler(this.bt_select_rpm_hot_Click);
             // 
-            // axTChart1
+            // chart_histogram
             // 
-            this.axTChart1.Enabled = true;
-            this.axTChart1.Location = new System.Drawing.Point(10, 57);
-            this.axTChart1.Name = "axTChart1";
-            this.axTChart1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axTChart1.OcxState")));
-            this.axTChart1.Size = new System.Drawing.Size(967, 299);
-            this.axTChart1.TabIndex = 0;
+            this.chart_histogram.Enabled = true;
+            this.chart_histogram.Location = new System.Drawing.Point(10, 57);
+            this.chart_histogram.Name = "chart_histogram";
+            this.chart_histogram.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axTChart1.OcxState")));
+            this.chart_histogram.Size = new System.Drawing.Size(967, 299);
+            this.chart_histogram.TabIndex = 0;
             // 
-            // button2
+            // bt_set_password
             // 
-            this.button2.Enabled = false;
-            this.button2.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button2.Location = new System.Drawing.Point(849, 84);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(161, 28);
-            this.button2.TabIndex = 16;
-            this.button2.Text = "Set Password";
-            this.button2.UseVisualStyleBackColor = true;
+            this.bt_set_password.Enabled = false;
+            this.bt_set_password.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.bt_set_password.Location = new System.Drawing.Point(849, 84);
+            this.bt_set_password.Name = "bt_set_password";
+            this.bt_set_password.Size = new System.Drawing.Size(161, 28);
+            this.bt_set_password.TabIndex = 16;
+            this.bt_set_password.Text = "Set Password";
+            this.bt_set_password.UseVisualStyleBackColor = true;
             // 
             // lb_last_cleared
             // 
@@ -592,7 +592,7 @@ namespace IxriTro
             // 
             // groupBox15
             // 
-            this.groupBox15.Controls.Add(this.maskedTextBox1);
+            this.groupBox15.Controls.Add(this.mtb_password);
             this.groupBox15.Enabled = false;
             this.groupBox15.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.groupBox15.ForeColor = System.Drawing.Color.Blue;
@@ -604,17 +604,17 @@ namespace IxriTro
             this.groupBox15.TabStop = false;
             this.groupBox15.Text = "PASSWORD";
             // 
-            // maskedTextBox1
+            // mtb_password
             // 
-            this.maskedTextBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.maskedTextBox1.Enabled = false;
-            this.maskedTextBox1.Location = new System.Drawing.Point(10, 19);
-            this.maskedTextBox1.Mask = "&&&&";
-            this.maskedTextBox1.Name = "maskedTextBox1";
-            this.maskedTextBox1.PasswordChar = '*';
-            this.maskedTextBox1.Size = new System.Drawing.Size(95, 23);
-            this.maskedTextBox1.TabIndex = 0;
-            this.maskedTextBox1.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.mtb_password.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mtb_password.Enabled = false;
+            this.mtb_password.Location = new System.Drawing.Point(10, 19);
+            this.mtb_password.Mask = "&&&&";
+            this.mtb_password.Name = "mtb_password";
+            this.mtb_password.PasswordChar = '*';
+            this.mtb_password.Size = new System.Drawing.Size(95, 23);
+            this.mtb_password.TabIndex = 0;
+            this.mtb_password.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // Engine_Log_Form
             // 
@@ -627,9 +627,9 @@ namespace IxriTro
             this.Controls.Add(this.groupBox14);
             this.Controls.Add(this.groupBox13);
             this.Controls.Add(this.groupBox12);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.bt_set_password);
             this.Controls.Add(this.groupBox11);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.bt_exit_no_clear);
             this.Controls.Add(this.groupBox10);
             this.Controls.Add(this.groupBox9);
             this.Controls.Add(this.groupBox8);
@@ -669,7 +669,7 @@ namespace IxriTro
             this.groupBox10.ResumeLayout(false);
             this.groupBox10.PerformLayout();
             this.groupBox11.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.axTChart1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chart_histogram)).EndInit();
             this.groupBox12.ResumeLayout(false);
             this.groupBox13.ResumeLayout(false);
             this.groupBox14.ResumeLayout(false);
@@ -705,10 +705,10 @@ namespace IxriTro
         private System.Windows.Forms.Label lb_maxegt1;
         private System.Windows.Forms.GroupBox groupBox10;
         private System.Windows.Forms.Label lb_maxegt2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button bt_exit_no_clear;
         private System.Windows.Forms.GroupBox groupBox11;
-        private AxTeeChart.AxTChart axTChart1;
-        private System.Windows.Forms.Button button2;
+        private AxTeeChart.AxTChart chart_histogram;
+        private System.Windows.Forms.Button bt_set_password;
         private System.Windows.Forms.Button bt_select_map;
         private System.Windows.Forms.Button bt_select_rpm_hot;
         private System.Windows.Forms.Button bt_select_egt2;
@@ -727,6 +727,6 @@ namespace IxriTro
         private System.Windows.Forms.Label lb_tripmeter;
         private System.Windows.Forms.Button bt_clear_trip;
         private System.Windows.Forms.GroupBox groupBox15;
-        private System.Windows.Forms.MaskedTextBox maskedTextBox1;
+        private System.Windows.Forms.MaskedTextBox mtb_password;
     }
 }

@@ -100,15 +100,15 @@ namespace IxriTro
         {
             int i;
 
-            barcolor = axTChart1.Series(0).Color;
-            axTChart1.Axis.Bottom.AutomaticMaximum = false;
-            axTChart1.Axis.Bottom.AutomaticMinimum = false;
-            axTChart1.Axis.Bottom.Maximum = 12000;
-            axTChart1.Axis.Bottom.Minimum = 2000;
-            axTChart1.Header.Text.Clear();
-            axTChart1.Series(0).Active = true;
-            axTChart1.Header.Text.Add("Time spent within each RPM range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "rpm";
+            barcolor = chart_histogram.Series(0).Color;
+            chart_histogram.Axis.Bottom.AutomaticMaximum = false;
+            chart_histogram.Axis.Bottom.AutomaticMinimum = false;
+            chart_histogram.Axis.Bottom.Maximum = 12000;
+            chart_histogram.Axis.Bottom.Minimum = 2000;
+            chart_histogram.Header.Text.Clear();
+            chart_histogram.Series(0).Active = true;
+            chart_histogram.Header.Text.Add("Time spent within each RPM range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "rpm";
             for (i = 0; i < 20; i++)
             {
                 // Each bin is divided by 10 before plotting, under a header that says seconds.
@@ -117,11 +117,11 @@ namespace IxriTro
                 // 2.
                 if (history_file.histogram_rpm_hot[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY(((i * 500) + 2000), (double)history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY(((i * 500) + 2000), (double)history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY(((i * 500) + 2000), history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY(((i * 500) + 2000), history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
                 }
             }
         }
@@ -137,33 +137,33 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_rpm_hot.BackColor = Color.Blue;
             bt_select_rpm_hot.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
+            chart_histogram.Series(0).Clear();
             // The order of the two axis writes keeps Minimum no greater than Maximum after each
             // write. If the current minimum is below the new maximum, Maximum is set first: from
             // EGT's 650–1150 the axis goes 650–12000, then 2000–12000. Otherwise Minimum is
             // lowered first.
-            if (axTChart1.Axis.Bottom.Minimum < 12000)
+            if (chart_histogram.Axis.Bottom.Minimum < 12000)
             {
-                axTChart1.Axis.Bottom.Maximum = 12000;
-                axTChart1.Axis.Bottom.Minimum = 2000;
+                chart_histogram.Axis.Bottom.Maximum = 12000;
+                chart_histogram.Axis.Bottom.Minimum = 2000;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 2000;
-                axTChart1.Axis.Bottom.Maximum = 12000;
+                chart_histogram.Axis.Bottom.Minimum = 2000;
+                chart_histogram.Axis.Bottom.Maximum = 12000;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each RPM range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "rpm";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each RPM range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "rpm";
             for (i = 0; i < 20; i++)
             {
                 if (history_file.histogram_rpm_hot[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY(((i * 500) + 2000), (double)history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY(((i * 500) + 2000), (double)history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY(((i * 500) + 2000), history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY(((i * 500) + 2000), history_file.histogram_rpm_hot[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
                 }
             }
         }
@@ -178,29 +178,29 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_rpm_cold.BackColor = Color.Blue;
             bt_select_rpm_cold.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
-            if (axTChart1.Axis.Bottom.Minimum < 12000)
+            chart_histogram.Series(0).Clear();
+            if (chart_histogram.Axis.Bottom.Minimum < 12000)
             {
-                axTChart1.Axis.Bottom.Maximum = 12000;
-                axTChart1.Axis.Bottom.Minimum = 2000;
+                chart_histogram.Axis.Bottom.Maximum = 12000;
+                chart_histogram.Axis.Bottom.Minimum = 2000;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 2000;
-                axTChart1.Axis.Bottom.Maximum = 12000;
+                chart_histogram.Axis.Bottom.Minimum = 2000;
+                chart_histogram.Axis.Bottom.Maximum = 12000;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each RPM range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "rpm";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each RPM range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "rpm";
             for (i = 0; i < 20; i++)
             {
                 if (history_file.histogram_rpm_cold[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY(((i * 500) + 2000), (double)history_file.histogram_rpm_cold[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY(((i * 500) + 2000), (double)history_file.histogram_rpm_cold[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY(((i * 500) + 2000), history_file.histogram_rpm_cold[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY(((i * 500) + 2000), history_file.histogram_rpm_cold[i] / 10, ((i * 500) + 2000).ToString(), barcolor);
                 }
             }
         }
@@ -215,29 +215,29 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_map.BackColor = Color.Blue;
             bt_select_map.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
-            if (axTChart1.Axis.Bottom.Minimum < 400)
+            chart_histogram.Series(0).Clear();
+            if (chart_histogram.Axis.Bottom.Minimum < 400)
             {
-                axTChart1.Axis.Bottom.Maximum = 400;
-                axTChart1.Axis.Bottom.Minimum = 0;
+                chart_histogram.Axis.Bottom.Maximum = 400;
+                chart_histogram.Axis.Bottom.Minimum = 0;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 0;
-                axTChart1.Axis.Bottom.Maximum = 400;
+                chart_histogram.Axis.Bottom.Minimum = 0;
+                chart_histogram.Axis.Bottom.Maximum = 400;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each MAP range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "kPa";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each MAP range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "kPa";
             for (i = 0; i < 20; i++)
             {
                 if (history_file.histogram_map[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY((i * 20), (double)history_file.histogram_map[i] / 10, (i * 20).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 20), (double)history_file.histogram_map[i] / 10, (i * 20).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY((i * 20), history_file.histogram_map[i] / 10, (i * 20).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 20), history_file.histogram_map[i] / 10, (i * 20).ToString(), barcolor);
                 }
             }
         }
@@ -253,29 +253,29 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_tps.BackColor = Color.Blue;
             bt_select_tps.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
-            if (axTChart1.Axis.Bottom.Minimum < 100)
+            chart_histogram.Series(0).Clear();
+            if (chart_histogram.Axis.Bottom.Minimum < 100)
             {
-                axTChart1.Axis.Bottom.Maximum = 100;
-                axTChart1.Axis.Bottom.Minimum = 0;
+                chart_histogram.Axis.Bottom.Maximum = 100;
+                chart_histogram.Axis.Bottom.Minimum = 0;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 0;
-                axTChart1.Axis.Bottom.Maximum = 100;
+                chart_histogram.Axis.Bottom.Minimum = 0;
+                chart_histogram.Axis.Bottom.Maximum = 100;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each TPS range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "%";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each TPS range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "%";
             for (i = 0; i < 10; i++)
             {
                 if (history_file.histogram_tps[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY((i * 10), (double)history_file.histogram_tps[i] / 10, (i * 10).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 10), (double)history_file.histogram_tps[i] / 10, (i * 10).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY((i * 10), history_file.histogram_tps[i] / 10, (i * 10).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 10), history_file.histogram_tps[i] / 10, (i * 10).ToString(), barcolor);
                 }
             }
         }
@@ -290,29 +290,29 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_ect.BackColor = Color.Blue;
             bt_select_ect.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
-            if (axTChart1.Axis.Bottom.Minimum < 140)
+            chart_histogram.Series(0).Clear();
+            if (chart_histogram.Axis.Bottom.Minimum < 140)
             {
-                axTChart1.Axis.Bottom.Maximum = 140;
-                axTChart1.Axis.Bottom.Minimum = 40;
+                chart_histogram.Axis.Bottom.Maximum = 140;
+                chart_histogram.Axis.Bottom.Minimum = 40;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 40;
-                axTChart1.Axis.Bottom.Maximum = 140;
+                chart_histogram.Axis.Bottom.Minimum = 40;
+                chart_histogram.Axis.Bottom.Maximum = 140;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each ECT range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "deg";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each ECT range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "deg";
             for (i = 0; i < 10; i++)
             {
                 if (history_file.histogram_ect[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY((i * 10 + 40), (double)history_file.histogram_ect[i] / 10, (i * 10 + 40).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 10 + 40), (double)history_file.histogram_ect[i] / 10, (i * 10 + 40).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY((i * 10 + 40), history_file.histogram_ect[i] / 10, (i * 10 + 40).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 10 + 40), history_file.histogram_ect[i] / 10, (i * 10 + 40).ToString(), barcolor);
                 }
             }
         }
@@ -327,29 +327,29 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_oilt.BackColor = Color.Blue;
             bt_select_oilt.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
-            if (axTChart1.Axis.Bottom.Minimum < 150)
+            chart_histogram.Series(0).Clear();
+            if (chart_histogram.Axis.Bottom.Minimum < 150)
             {
-                axTChart1.Axis.Bottom.Maximum = 150;
-                axTChart1.Axis.Bottom.Minimum = 50;
+                chart_histogram.Axis.Bottom.Maximum = 150;
+                chart_histogram.Axis.Bottom.Minimum = 50;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 50;
-                axTChart1.Axis.Bottom.Maximum = 150;
+                chart_histogram.Axis.Bottom.Minimum = 50;
+                chart_histogram.Axis.Bottom.Maximum = 150;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each OILT range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "deg";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each OILT range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "deg";
             for (i = 0; i < 10; i++)
             {
                 if (history_file.histogram_oilt[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY((i * 10 + 50), (double)history_file.histogram_oilt[i] / 10, (i * 10 + 50).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 10 + 50), (double)history_file.histogram_oilt[i] / 10, (i * 10 + 50).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY((i * 10 + 50), history_file.histogram_oilt[i] / 10, (i * 10 + 50).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 10 + 50), history_file.histogram_oilt[i] / 10, (i * 10 + 50).ToString(), barcolor);
                 }
             }
         }
@@ -364,29 +364,29 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_egt1.BackColor = Color.Blue;
             bt_select_egt1.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
-            if (axTChart1.Axis.Bottom.Minimum < 1150)
+            chart_histogram.Series(0).Clear();
+            if (chart_histogram.Axis.Bottom.Minimum < 1150)
             {
-                axTChart1.Axis.Bottom.Maximum = 1150;
-                axTChart1.Axis.Bottom.Minimum = 650;
+                chart_histogram.Axis.Bottom.Maximum = 1150;
+                chart_histogram.Axis.Bottom.Minimum = 650;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 650;
-                axTChart1.Axis.Bottom.Maximum = 1150;
+                chart_histogram.Axis.Bottom.Minimum = 650;
+                chart_histogram.Axis.Bottom.Maximum = 1150;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each EGT1 range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "deg";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each EGT1 range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "deg";
             for (i = 0; i < 10; i++)
             {
                 if (history_file.histogram_egt1[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY((i * 50 + 650), (double)history_file.histogram_egt1[i] / 10, (i * 50 + 650).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 50 + 650), (double)history_file.histogram_egt1[i] / 10, (i * 50 + 650).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY((i * 50 + 650), history_file.histogram_egt1[i] / 10, (i * 50 + 650).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 50 + 650), history_file.histogram_egt1[i] / 10, (i * 50 + 650).ToString(), barcolor);
                 }
             }
         }
@@ -400,29 +400,29 @@ namespace IxriTro
             All_Buttons_Off();
             bt_select_egt2.BackColor = Color.Blue;
             bt_select_egt2.ForeColor = Color.White;
-            axTChart1.Series(0).Clear();
-            if (axTChart1.Axis.Bottom.Minimum < 1150)
+            chart_histogram.Series(0).Clear();
+            if (chart_histogram.Axis.Bottom.Minimum < 1150)
             {
-                axTChart1.Axis.Bottom.Maximum = 1150;
-                axTChart1.Axis.Bottom.Minimum = 650;
+                chart_histogram.Axis.Bottom.Maximum = 1150;
+                chart_histogram.Axis.Bottom.Minimum = 650;
             }
             else
             {
-                axTChart1.Axis.Bottom.Minimum = 650;
-                axTChart1.Axis.Bottom.Maximum = 1150;
+                chart_histogram.Axis.Bottom.Minimum = 650;
+                chart_histogram.Axis.Bottom.Maximum = 1150;
             }
-            axTChart1.Header.Clear();
-            axTChart1.Header.Text.Add("Time spent within each EGT2 range in seconds");
-            axTChart1.Axis.Bottom.Title.Caption = "deg";
+            chart_histogram.Header.Clear();
+            chart_histogram.Header.Text.Add("Time spent within each EGT2 range in seconds");
+            chart_histogram.Axis.Bottom.Title.Caption = "deg";
             for (i = 0; i < 10; i++)
             {
                 if (history_file.histogram_egt2[i] < 10)
                 {
-                    axTChart1.Series(0).AddXY((i * 50 + 650), (double)history_file.histogram_egt2[i] / 10, (i * 50 + 650).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 50 + 650), (double)history_file.histogram_egt2[i] / 10, (i * 50 + 650).ToString(), barcolor);
                 }
                 else
                 {
-                    axTChart1.Series(0).AddXY((i * 50 + 650), history_file.histogram_egt2[i] / 10, (i * 50 + 650).ToString(), barcolor);
+                    chart_histogram.Series(0).AddXY((i * 50 + 650), history_file.histogram_egt2[i] / 10, (i * 50 + 650).ToString(), barcolor);
                 }
             }
         }
