@@ -312,7 +312,7 @@ namespace IxriTro
             this.grid_Settings.Name = "grid_Settings";
             this.grid_Settings.ReadOnly = true;
             this.grid_Settings.RowHeadersVisible = false;
-            this.grid_Settings.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid_Settings_CellClick_1);
+            this.grid_Settings.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid_Settings_CellClick);
             this.grid_Settings.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.grid_Settings_DataBindingComplete);
             this.grid_Settings.KeyDown += new System.Windows.Forms.KeyEventHandler(this.grid_Settings_KeyDown);
             // 
@@ -387,7 +387,7 @@ namespace IxriTro
             this.bt_analog_inputs_setup.Name = "bt_analog_inputs_setup";
             this.bt_analog_inputs_setup.Size = new System.Drawing.Size(260, 30);
             this.bt_analog_inputs_setup.Text = "Analog Inputs";
-            this.bt_analog_inputs_setup.Click += new System.EventHandler(this.bt_setup_inputs_Click_1);
+            this.bt_analog_inputs_setup.Click += new System.EventHandler(this.bt_analog_inputs_setup_Click);
             this.bt_digital_inputs_setup.Location = new System.Drawing.Point(16, 200);
             this.bt_digital_inputs_setup.Name = "bt_digital_inputs_setup";
             this.bt_digital_inputs_setup.Size = new System.Drawing.Size(260, 30);
@@ -402,7 +402,7 @@ namespace IxriTro
             this.bt_aux_outputs_setup.Name = "bt_aux_outputs_setup";
             this.bt_aux_outputs_setup.Size = new System.Drawing.Size(260, 30);
             this.bt_aux_outputs_setup.Text = "AUX Outputs";
-            this.bt_aux_outputs_setup.Click += new System.EventHandler(this.bt_setup_outputs_Click_1);
+            this.bt_aux_outputs_setup.Click += new System.EventHandler(this.bt_aux_outputs_setup_Click);
             this.bt_internal_channel_setup.Location = new System.Drawing.Point(330, 160);
             this.bt_internal_channel_setup.Name = "bt_internal_channel_setup";
             this.bt_internal_channel_setup.Size = new System.Drawing.Size(260, 30);

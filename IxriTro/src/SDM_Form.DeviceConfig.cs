@@ -224,7 +224,7 @@ namespace IxriTro
 			Display_Configuration_Channel_Usage();
 		}
 
-		private void bt_setup_inputs_Click_1(object sender, EventArgs e)
+		private void bt_analog_inputs_setup_Click(object sender, EventArgs e)
 		{
 			FormDim morph = new FormDim(this, 0.6);
 			morph.Shadow();
@@ -268,7 +268,7 @@ namespace IxriTro
 			Display_Configuration_Channel_Usage();
 		}
 
-		private void bt_setup_outputs_Click_1(object sender, EventArgs e)
+		private void bt_aux_outputs_setup_Click(object sender, EventArgs e)
 		{
 			FormDim morph = new FormDim(this, 0.6);
 			morph.Shadow();

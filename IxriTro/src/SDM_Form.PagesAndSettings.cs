@@ -657,7 +657,7 @@ namespace IxriTro
             }
         }
 
-        private void grid_Settings_CellClick_1(object sender, DataGridViewCellEventArgs e)
+        private void grid_Settings_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             grid_Settings_Act_On_Click_Or_Enter("click");
         }

@@ -181,12 +181,12 @@ namespace IxriTro.Tests
             int header = row;
             while (((Valralio_Device_Setting)Config.Settings[header]).description.StartsWith(" ")) header--;
             grid.CurrentCell = grid.Rows[header].Cells[0];
-            Invoke("grid_Settings_CellClick_1", grid, new DataGridViewCellEventArgs(0, header));
+            Invoke("grid_Settings_CellClick", grid, new DataGridViewCellEventArgs(0, header));
             Assert.True(grid.Rows[row].Visible);
 
             short target = (short)(setting.Get_num_Min() + 1);
             grid.CurrentCell = grid.Rows[row].Cells[1];
-            With(f => f is Valralio.DataTypes.NumericDataEdit && Answer(f, target), () => Invoke("grid_Settings_CellClick_1", grid, new DataGridViewCellEventArgs(1, row)));
+            With(f => f is Valralio.DataTypes.NumericDataEdit && Answer(f, target), () => Invoke("grid_Settings_CellClick", grid, new DataGridViewCellEventArgs(1, row)));
             Assert.Equal(target, setting.Get_num_Value());
         }
 
