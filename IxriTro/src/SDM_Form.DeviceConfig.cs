@@ -144,19 +144,18 @@ namespace IxriTro
 		{
 			// The main window is dimmed to 0.6 while the dialog is open. The Show_ call blocks
 			// until the dialog closes, so the shadow is removed only afterwards.
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-            dynamic loaded_config_dynamic = loaded_config;
            
 
-            try { loaded_config_dynamic.Show_CAN1RX(); }
+            try { loaded_config.Show_CAN1RX(); }
             catch (Exception err) { throw; }           
 
             // The form is brought to the front before the dim overlay closes, so focus goes back
             // to this window rather than to another one.
             BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			// The dialog may change which channels are assigned, so usage is recomputed after it
 			// closes.
 			Display_Configuration_Channel_Usage();
@@ -164,151 +163,141 @@ namespace IxriTro
 
 		private void bt_canbus1_transmit_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-            dynamic loaded_config_dynamic = loaded_config;
 
-            try { loaded_config_dynamic.Show_CAN1TX(); }
+            try { loaded_config.Show_CAN1TX(); }
             catch (Exception err) { throw; }            
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_canbus2_receive_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
 
-            dynamic loaded_config_dynamic = loaded_config;
 
-            try { loaded_config_dynamic.Show_CAN2RX(); }
+            try { loaded_config.Show_CAN2RX(); }
             catch (Exception err) { throw; }           
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_canbus2_transmit_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-               dynamic loaded_config_dynamic = loaded_config;
 
-            try { loaded_config_dynamic.Show_CAN2TX(); }
+            try { loaded_config.Show_CAN2TX(); }
             catch (Exception err) { throw; }        
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_rs232_setup_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-			dynamic loaded_config_dynamic = loaded_config;
             // The RS232 dialog is opened for the first port only.
-            try { loaded_config_dynamic.Show_RS232_1_RX(); }
+            try { loaded_config.Show_RS232_1_RX(); }
             catch (Exception err) { throw; }       
 
 			
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_analog_inputs_setup_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
-                      dynamic loaded_config_dynamic = loaded_config;
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-            try { loaded_config_dynamic.Show_Analog_Inputs(); }
+            try { loaded_config.Show_Analog_Inputs(); }
             catch (Exception err) { throw; }      
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_digital_inputs_setup_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-             dynamic loaded_config_dynamic = loaded_config;
 
-            try { loaded_config_dynamic.Show_Digital_Inputs(); }
+            try { loaded_config.Show_Digital_Inputs(); }
             catch (Exception err) { throw; }          
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_frequency_inputs_setup_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-             dynamic loaded_config_dynamic = loaded_config;
 
-            try { loaded_config_dynamic.Show_Frequency_Inputs(); }
+            try { loaded_config.Show_Frequency_Inputs(); }
             catch (Exception err) { throw; }        
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_aux_outputs_setup_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-            dynamic loaded_config_dynamic = loaded_config;
             
-           try { loaded_config_dynamic.Show_Aux_Outputs(); }
+           try { loaded_config.Show_Aux_Outputs(); }
             catch (Exception err) { throw; }      
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_internal_channel_setup_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
-                      dynamic loaded_config_dynamic = loaded_config;
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-            try { loaded_config_dynamic.Show_Intern_Channels(); }
+            try { loaded_config.Show_Intern_Channels(); }
             catch (Exception err) { throw; }      
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 			Display_Configuration_Channel_Usage();
 		}
 
 		private void bt_math_channel_setup_Click(object sender, EventArgs e)
 		{
-			FormDim morph = new FormDim(this, 0.6);
-			morph.Shadow();
+			FormDim dim_screen = new FormDim(this, 0.6);
+			dim_screen.Shadow();
 
-                      dynamic loaded_config_dynamic = loaded_config;
 
-            try { loaded_config_dynamic.Show_Math_Channels(); }
+            try { loaded_config.Show_Math_Channels(); }
             catch (Exception err) { throw; }      
 
 			BringToFront();
-			morph.Close();
+			dim_screen.Close();
 		}
 	}
 }
