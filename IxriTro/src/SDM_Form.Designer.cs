@@ -49,7 +49,7 @@ namespace IxriTro
             this.bt_page_remove = new System.Windows.Forms.Button();
             this.bt_page_move_up = new System.Windows.Forms.Button();
             this.bt_page_move_down = new System.Windows.Forms.Button();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.pb_page_image = new System.Windows.Forms.PictureBox();
             this.rtPagesHelp = new System.Windows.Forms.RichTextBox();
             this.grid_Settings = new System.Windows.Forms.DataGridView();
             this.cb_can_1_rx_mode = new System.Windows.Forms.ComboBox();
@@ -104,7 +104,7 @@ namespace IxriTro
             this.toolStrip1.SuspendLayout();
             this.tc_main.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Pages)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pb_page_image)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Settings)).BeginInit();
             this.SuspendLayout();
             // 
@@ -239,7 +239,7 @@ namespace IxriTro
             this.tabPagesConfig.Controls.Add(this.bt_page_remove);
             this.tabPagesConfig.Controls.Add(this.bt_page_move_up);
             this.tabPagesConfig.Controls.Add(this.bt_page_move_down);
-            this.tabPagesConfig.Controls.Add(this.pictureBox1);
+            this.tabPagesConfig.Controls.Add(this.pb_page_image);
             this.tabPagesConfig.Controls.Add(this.rtPagesHelp);
             this.tabPagesConfig.Name = "tabPagesConfig";
             this.tabPagesConfig.Text = "Display Pages";
@@ -284,12 +284,12 @@ namespace IxriTro
             this.bt_page_move_down.Text = "Move Down";
             this.bt_page_move_down.Click += new System.EventHandler(this.bt_page_move_down_Click);
             // 
-            // pictureBox1
+            // pb_page_image
             // 
-            this.pictureBox1.Location = new System.Drawing.Point(720, 56);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(480, 272);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pb_page_image.Location = new System.Drawing.Point(720, 56);
+            this.pb_page_image.Name = "pb_page_image";
+            this.pb_page_image.Size = new System.Drawing.Size(480, 272);
+            this.pb_page_image.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             // 
             // rtPagesHelp
             // 
@@ -654,7 +654,7 @@ namespace IxriTro
             this.toolStrip1.PerformLayout();
             this.tc_main.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.grid_Pages)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pb_page_image)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Settings)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -695,7 +695,7 @@ namespace IxriTro
         private System.Windows.Forms.Button bt_page_remove;
         private System.Windows.Forms.Button bt_page_move_up;
         private System.Windows.Forms.Button bt_page_move_down;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox pb_page_image;
         private System.Windows.Forms.RichTextBox rtPagesHelp;
         private System.Windows.Forms.DataGridView grid_Settings;
         private System.Windows.Forms.ComboBox cb_can_1_rx_mode;

@@ -33,53 +33,53 @@ namespace IxriTro
                 if (grid_pages_events)
                 {
                     // The previous preview is released first, so its file is not held open.
-                    pictureBox1.Image?.Dispose();
-                    pictureBox1.Image = null;
+                    pb_page_image.Image?.Dispose();
+                    pb_page_image.Image = null;
                     switch (sel_page)
                     {
                         case 0: //warmup
-                            pictureBox1.Visible = true;
+                            pb_page_image.Visible = true;
                             // Images load from the Images folder next to the executable. A missing
                             // file throws here. FromFile keeps the file open until the image is
                             // disposed, which the next selection does.
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "warmup.jpg"));
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "warmup.jpg"));
                             rtPagesHelp.Text = "Warmup Page Features: \r\nThe page can display max and min values with the press of the 'Enter' button. \r\n \r\nSETTINGS: \r\n1. Tachometer Range setting. \r\n2. Mid left Flag indicator parameter. \r\n3. Bottom left Numeric indicator parameter. \r\n4. Mid right Numeric with chart indicator parameter. \r\n5. Bottom right Numeric with chart indicator parameter. \r\n";
                             break;
 
                         case 1: //road race 1
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "road_race1.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "road_race1.jpg"));
                             rtPagesHelp.Text = "Road Race 1 Page Features: \r\nThe page can display max and min values with the press of the 'Enter' button. \r\n \r\nSETTINGS: \r\n1. Dial gauge indicator parameter. \r\n2. Bottom left Bargraph indicator parameter. \r\n3. Top right Numeric indicator parameter. \r\n4. Mid right Numeric indicator parameter. \r\n5. Bottom right Numeric indicator parameter. \r\n";
                             break;
 
                         case 2: //road race 2
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "road_race2.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "road_race2.jpg"));
                             rtPagesHelp.Text = "Road Race 2 Page Features: \r\nThe page can display max and min values with the press of the 'Enter' button. \r\n \r\nSETTINGS: \r\n1. Dial gauge indicator parameter. \r\n2. Bottom left Bargraph indicator parameter. \r\n3. Top right Status indicator parameter. \r\n4. Mid right Status indicator parameter. \r\n5. Mid right Numeric indicator parameter. \r\n6. Bottom right Numeric indicator parameter. \r\n";
                             break;
 
                         case 3: //rallye 1
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "rallye1.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "rallye1.jpg"));
                             rtPagesHelp.Text = "Rallye Race 1 Page Features: \r\nThe page can display max and min values with the press of the 'Enter' button. \r\n \r\nSETTINGS: \r\n1. Tachometer Range setting. \r\n2. Mid left Status indicator parameter. \r\n3. Bottom left Numeric indicator parameter. \r\n4. Top Bargraph indicator parameter. \r\n5. 2nd Bargraph indicator parameter. \r\n6. 3rd Bargraph indicator parameter. \r\n7. Bottom Bargraph indicator parameter. \r\n";
                             break;
 
                         case 4: //rallye 2
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "rallye2.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "rallye2.jpg"));
                             rtPagesHelp.Text = "Rallye Race 2 Page Features: \r\nThe page can display max and min values with the press of the 'Enter' button. \r\n \r\nSETTINGS: \r\n1. Tachometer Range setting. \r\n2. Mid left Status indicator parameter. \r\n3. Bottom left Numeric indicator parameter. \r\n4. Mid right Numeric indicator parameter. \r\n5. Bottom right Numeric parameter. \r\n";
                             break;
 
                         case 5: //drag
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "drag.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "drag.jpg"));
                             rtPagesHelp.Text = "Drag Race Page Features: \r\nThe page can display max and min values with the press of the 'Enter' button. \r\n \r\nSETTINGS: \r\n1. Mid left Status indicator parameter. \r\n2. Bottom left Numeric indicator parameter. \r\n";
                             break;
 
                         case 9: // pdm-300
                             // This page has no preview image, so the box is hidden to keep an old
                             // picture from showing.
-                            pictureBox1.Visible = false;
+                            pb_page_image.Visible = false;
                             rtPagesHelp.Text = "PDM Page Features: \r\n \r\nSETTINGS: \r\n" +
                                                             "1 - 3. PDM Output 1 error, status and current \r\n" +
                                                             "4 - 6. PDM Output 2 error, status and current \r\n" +
@@ -90,72 +90,72 @@ namespace IxriTro
                             break;
 
                         case 12: // flag
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "errors.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "errors.jpg"));
                             rtPagesHelp.Text = "Flag Page Features: \r\n \r\nSETTINGS: \r\n1 - 18. Flag indicators parameters";
                             break;
 
                         case 15: // max/min
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "max_min.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "max_min.jpg"));
                             rtPagesHelp.Text = "Max-Min Page Features: \r\n \r\nSETTINGS: \r\n1 - 9. Max-Min Numeric indicators parameters";
                             break;
 
                         case 16: // engine log
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "engine_log.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "engine_log.jpg"));
                             rtPagesHelp.Text = "Engine Log Page Features: \r\n \r\nUse the 'Enter' button to switch between all available Histograms. \r\nHold the 'Back' button to clear the Engine Log Memory.";
                             break;
 
                         case 21: // log files
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "log_files.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "log_files.jpg"));
                             rtPagesHelp.Text = "SDM-500 ONLY! \r\nLog Files Page Features: \r\nUse the 'Enter' and 'Back' buttons to navigate into and out off the log review.";
                             break;
 
                         case 22: // setup
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "setup.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "setup.jpg"));
                             rtPagesHelp.Text = "Setup Page Features: \r\nUse the scroll wheel to navigate to and adjust setting values. \r\nUse the 'Enter' and 'Back' buttons to select and exit each setting.";
                             break;
 
                         case 23: // setup obd
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "setup_obd.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "setup_obd.jpg"));
                             rtPagesHelp.Text = "Setup OBD Page Features: \r\nUse the scroll wheel to navigate to and adjust setting values. \r\nUse the 'Enter' and 'Back' buttons to select and exit each setting.";
                             break;
 
                         case 30: // performance
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "performance.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "performance.jpg"));
                             rtPagesHelp.Text = "SDM-500 ONLY! Requires GPS Upgrade. \r\nPerformance Page Features: \r\nUse the 'Back' button to switch between all available performance measurement views.\r\nUse the 'Enter' button to start and stop performance measurements.";
                             break;
 
                         case 40: // lap timer
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "lap_timing.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "lap_timing.jpg"));
                             rtPagesHelp.Text = "SDM-500 ONLY! \r\nLap Timing Page Features: \r\nHold the 'Enter' button to set track start/finish line.";
                             break;
 
                         case 50: // ecu control
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "VALRALIO_SCIENCE.png"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "VALRALIO_SCIENCE.png"));
                             rtPagesHelp.Text = "ONLY AVAILABLE IN SYVECS EDITION SDM-300/500. \r\nECU Control Page. \r\nAllows sending commands to the ecu to: \r\na) Change the calibration switch position. \r\nb) Set the Launch Control rpm. \r\nc) Switch the Traction Control On and Off \r\nd) Switch the ALS On and Off \r\n* Some of these features are not yet implemented \r\n";
                             break;
 
                         case 200:
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "diagnosis.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "diagnosis.jpg"));
                             rtPagesHelp.Text = "Diagnostics Page Features: \r\nRealtime display of sensor and communication information.";
                             break;
                         case 201:
-                            pictureBox1.Visible = true;
-                            pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "all_data1.jpg"));
+                            pb_page_image.Visible = true;
+                            pb_page_image.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(sdm_path, "Images", "all_data1.jpg"));
                             rtPagesHelp.Text = "All Data Page Features: \r\nUse the 'Back' button to switch between all available parameter pages. \r\nHold the 'Enter' button to to clear the Tripmeter.";
                             break;
 
                         default:
-                            pictureBox1.Visible = false;
+                            pb_page_image.Visible = false;
                             // A single space is written rather than an empty string.
                             rtPagesHelp.Text = " ";
                             break;
