@@ -73,7 +73,7 @@ namespace IxriTro
             // end_addr 0x1300 give 3 pages. The division truncates, so a trailing partial page is
             // dropped. If end_addr is below start_addr the unsigned subtraction wraps and gives a
             // very large page count.
-            UInt32 data_pages = (UInt32)((end_addr - start_addr) / 256);
+            UInt32 data_pages = (end_addr - start_addr) / 256;
 
             if (data_pages != 0)
             {
@@ -474,22 +474,22 @@ namespace IxriTro
             StringBuilder mybuilder = new StringBuilder();
 
             // Work out which channels have data in them
-            bool[] laname = new bool[108];
+            bool[] channel_has_data = new bool[108];
             for (int i = 0; i < 108; i++)
             {
-                laname[i] = false;
+                channel_has_data[i] = false;
             }
 
             // A channel among 0 to 107 is included only if at least one page has a non-zero value
             // in it. An all-zero channel is left out of both the header and the rows, so header
-            // and row columns stay aligned only because both use the same laname flags.
+            // and row columns stay aligned only because both use the same channel_has_data flags.
             foreach (LogPage logpage in Data)
             {
                 for (int i = 0; i < 108; i++)
                 {
                     if (logpage.ecu[i] != 0)
                     {
-                        laname[i] = true;
+                        channel_has_data[i] = true;
                     }
                 }
             }
@@ -507,7 +507,7 @@ namespace IxriTro
             for (int i2 = 0; i2 < 108; i2++)
             {
                 // build Labels line
-                if (laname[i2])
+                if (channel_has_data[i2])
                 {
                     csv_channels += myconfig.ecu_labels[i2];
                     csv_channels += ",";
@@ -542,7 +542,7 @@ namespace IxriTro
                     mybuilder.Append(CSV_Print_Timestamp(logpage.logging_time));
                     for (int i = 0; i < 108; i++)
                     {
-                        if (laname[i])
+                        if (channel_has_data[i])
                         {
                             mybuilder.Append(",");
                             mybuilder.Append(myconfig.GetParameterInRealUnits(i, logpage.ecu[i]));
