@@ -16,7 +16,7 @@ namespace IxriTro
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.ts_main = new System.Windows.Forms.ToolStrip();
             this.tls_OpenConfig = new System.Windows.Forms.ToolStripMenuItem();
             this.tls_SaveConfig = new System.Windows.Forms.ToolStripMenuItem();
             this.tls_ReadConfig = new System.Windows.Forms.ToolStripMenuItem();
@@ -101,23 +101,23 @@ namespace IxriTro
             this.com_msg_logging_worker = new System.ComponentModel.BackgroundWorker();
             this.logfile_download_worker = new System.ComponentModel.BackgroundWorker();
             this.automaticUpdater1 = new wyDay.Controls.AutomaticUpdater();
-            this.toolStrip1.SuspendLayout();
+            this.ts_main.SuspendLayout();
             this.tc_main.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Pages)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pb_page_image)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Settings)).BeginInit();
             this.SuspendLayout();
             // 
-            // toolStrip1
+            // ts_main
             // 
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ts_main.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tls_File,
             this.tls_Model,
             this.tls_AdvancedSettings,
             this.tlb_device_status,
             this.tpb_com_progress});
-            this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Text = "toolStrip1";
+            this.ts_main.Name = "ts_main";
+            this.ts_main.Text = "toolStrip1";
             // 
             // tls_File
             // 
@@ -645,13 +645,13 @@ namespace IxriTro
             // 
             this.ClientSize = new System.Drawing.Size(1280, 860);
             this.Controls.Add(this.tc_main);
-            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.ts_main);
             this.KeyPreview = true;
             this.Name = "SDM_Form";
             this.Text = "IxriTro";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SDM_Form_KeyDown);
-            this.toolStrip1.ResumeLayout(false);
-            this.toolStrip1.PerformLayout();
+            this.ts_main.ResumeLayout(false);
+            this.ts_main.PerformLayout();
             this.tc_main.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.grid_Pages)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pb_page_image)).EndInit();
@@ -662,7 +662,7 @@ namespace IxriTro
 
         #endregion
 
-        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStrip ts_main;
         private System.Windows.Forms.ToolStripMenuItem tls_OpenConfig;
         private System.Windows.Forms.ToolStripMenuItem tls_SaveConfig;
         private System.Windows.Forms.ToolStripMenuItem tls_ReadConfig;

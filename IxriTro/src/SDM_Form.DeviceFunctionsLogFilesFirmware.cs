@@ -39,7 +39,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "Connecting...";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             if(USB_Comms.Sync_Time() == 1)
             {
@@ -63,7 +63,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "Connecting...";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             if (USB_Comms.Calibrate_Accelerometer() == 1)
             {
@@ -276,7 +276,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "Connecting...";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             Engine_Log engine_log = new Engine_Log();
             // The raw log is processed and shown only when the read returns 1.
@@ -329,7 +329,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "Connecting...";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             List<string> filelist = new List<string>();
             if(USB_Comms.Get_Log_File_List_From_Device(ref filelist) == 1)
@@ -368,7 +368,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "Connecting...";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             if (USB_Comms.Erase_All_Log_Files() == 1)
             {
@@ -391,7 +391,7 @@ namespace IxriTro
             tlb_device_status.Text = "Transferring...";
             tpb_com_progress.Value = 0;
             tpb_com_progress.Maximum = 100;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             save_mode = (uint)FileMode.bin_and_pca;
             logfile_download_worker.RunWorkerAsync();
@@ -419,7 +419,7 @@ namespace IxriTro
             tlb_device_status.Text = "Transferring...";
             tpb_com_progress.Value = 0;
             tpb_com_progress.Maximum = 100;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             save_mode = (uint)FileMode.bin;
             logfile_download_worker.RunWorkerAsync();
@@ -450,7 +450,7 @@ namespace IxriTro
                 tlb_device_status.Text = "Transferring...";
                 tpb_com_progress.Value = 0;
                 tpb_com_progress.Maximum = 100;
-                toolStrip1.Refresh();
+                ts_main.Refresh();
 
                 save_mode = (uint)FileMode.csv;
                 logfile_download_worker.RunWorkerAsync();
@@ -519,7 +519,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "SDM STATUS";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
 
 
@@ -634,7 +634,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "Connecting...";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             if (USB_Comms.Erase_All_Log_Files() == 1)
             {
@@ -720,7 +720,7 @@ namespace IxriTro
             USB_Comms.Complete_Firmware_Update(firmware_update_worker);
             e.Result = 1;
         }
-        Stopwatch stopwatch1 = new Stopwatch();
+        Stopwatch firmware_stopwatch = new Stopwatch();
         long firmware_line_cnt = 0;
         long calc_firmware_seconds_remaining = 0;
         long disp_firmware_seconds_remaining = 0;
@@ -732,7 +732,7 @@ namespace IxriTro
         /// </summary>
         private void firmware_update_worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            long total_elapsed = stopwatch1.ElapsedMilliseconds;
+            long total_elapsed = firmware_stopwatch.ElapsedMilliseconds;
             long seconds_remain;
             long mins_remain;
 
@@ -741,7 +741,7 @@ namespace IxriTro
             {
                 // The stopwatch is restarted after it is read, so total_elapsed always covers just
                 // the last block of reports.
-                stopwatch1.Restart();
+                firmware_stopwatch.Restart();
                 firmware_line_cnt = 0;
                 calc_firmware_seconds_remaining = ((calc_firmware_seconds_remaining * 7)
                     + (total_elapsed * ((int)USB_Comms.FileLines - (int)USB_Comms.LinesOk) / (20 * 1000)))/8;
@@ -837,7 +837,7 @@ namespace IxriTro
                 tlb_device_status.Enabled = true;
                 tpb_com_progress.Maximum = 10;
                 tpb_com_progress.Value = 0;
-                toolStrip1.Refresh();
+                ts_main.Refresh();
 
                 logging_can_msgs = true;
                 com_msg_logging_worker.RunWorkerAsync();

@@ -57,7 +57,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = Color.Black;
             tlb_device_status.Text = "SDM STATUS";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             tb_can_bus_msgs.Text = USB_Comms.new_can_msg;
 

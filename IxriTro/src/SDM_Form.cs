@@ -59,7 +59,7 @@ namespace IxriTro
             tlb_device_status.ForeColor = System.Drawing.Color.Black;
             tlb_device_status.Text = "Reading...";
             tpb_com_progress.Value = 0;
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             if (Valralio.SDM.USB_Comms.Find_and_Identify_Device() == 1)
             {
@@ -187,7 +187,7 @@ namespace IxriTro
             tpb_com_progress.Value = 0;
             // Refresh the toolbar now so "Writing..." and the cleared progress bar show before the
             // blocking USB transfer starts.
-            toolStrip1.Refresh();
+            ts_main.Refresh();
 
             if (Valralio.SDM.USB_Comms.Find_and_Identify_Device() == 1)
             {
