@@ -179,7 +179,7 @@ namespace IxriTro
             bool written_ok = false;
             // Sized at 64 KB so any model's settings array fits, since Convert_Settings_To_Array
             // fills it in place for the model of loaded_config.
-            byte[] ct = new byte[65536];
+            byte[] config_image = new byte[65536];
 
             tlb_device_status.Enabled = false;
             tlb_device_status.ForeColor = System.Drawing.Color.Black;
@@ -198,12 +198,12 @@ namespace IxriTro
                     // nothing is written.
                     if (loaded_config.device_type == Valralio.SDM.USB_Comms.device_id)
                     {
-                        loaded_config.Convert_Settings_To_Array(ref ct);
+                        loaded_config.Convert_Settings_To_Array(ref config_image);
 
                         // Only the span from ADDR_SETTINGS_RANGE_START up to END is sent, cast to
                         // ushort, so a span over 65535 bytes would wrap. The end address itself is
                         // not counted, e.g. start 0x0100 and end 0x0400 send 0x0300 bytes.
-                        if (Valralio.SDM.USB_Comms.newWrite_Device_Config(ct, loaded_config.ADDR_SETTINGS_RANGE_START, (ushort)(loaded_config.ADDR_SETTINGS_RANGE_END - loaded_config.ADDR_SETTINGS_RANGE_START), ref tpb_com_progress) == 1)
+                        if (Valralio.SDM.USB_Comms.newWrite_Device_Config(config_image, loaded_config.ADDR_SETTINGS_RANGE_START, (ushort)(loaded_config.ADDR_SETTINGS_RANGE_END - loaded_config.ADDR_SETTINGS_RANGE_START), ref tpb_com_progress) == 1)
                         {
                             written_ok = true;
                         }
