@@ -18,7 +18,7 @@ namespace IxriTro
         private CheckBox cb_datasets;
         private CheckBox cb_settings;
         private CheckBox cb_ecu_channels;
-        private GroupBox groupBox4;
+        private GroupBox gb_options;
         private Button bt_next;
         private CheckBox cb_analog_inputs;
         private CheckBox cb_aux_outputs;
@@ -68,11 +68,11 @@ namespace IxriTro
             this.cb_datasets = new CheckBox();
             this.cb_settings = new CheckBox();
             this.cb_ecu_channels = new CheckBox();
-            this.groupBox4 = new GroupBox();
+            this.gb_options = new GroupBox();
             this.cb_analog_inputs = new CheckBox();
             this.bt_next = new Button();
             this.cb_aux_outputs = new CheckBox();
-            this.groupBox4.SuspendLayout();
+            this.gb_options.SuspendLayout();
             this.SuspendLayout();
             // 
             // cb_pages
@@ -145,23 +145,23 @@ namespace IxriTro
             this.cb_ecu_channels.Text = "Ecu Channel Configuration";
             this.cb_ecu_channels.UseVisualStyleBackColor = true;
             // 
-            // groupBox4
+            // gb_options
             // 
-            this.groupBox4.Controls.Add(this.cb_aux_outputs);
-            this.groupBox4.Controls.Add(this.cb_analog_inputs);
-            this.groupBox4.Controls.Add(this.cb_ecu_channels);
-            this.groupBox4.Controls.Add(this.cb_pages);
-            this.groupBox4.Controls.Add(this.cb_data_items);
-            this.groupBox4.Controls.Add(this.cb_datasets);
-            this.groupBox4.Controls.Add(this.cb_settings);
-            this.groupBox4.Font = new Font("DejaVu Sans", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox4.ForeColor = Color.Blue;
-            this.groupBox4.Location = new Point(5, 6);
-            this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new Size(254, 211);
-            this.groupBox4.TabIndex = 18;
-            this.groupBox4.TabStop = false;
-            this.groupBox4.Text = "Options";
+            this.gb_options.Controls.Add(this.cb_aux_outputs);
+            this.gb_options.Controls.Add(this.cb_analog_inputs);
+            this.gb_options.Controls.Add(this.cb_ecu_channels);
+            this.gb_options.Controls.Add(this.cb_pages);
+            this.gb_options.Controls.Add(this.cb_data_items);
+            this.gb_options.Controls.Add(this.cb_datasets);
+            this.gb_options.Controls.Add(this.cb_settings);
+            this.gb_options.Font = new Font("DejaVu Sans", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.gb_options.ForeColor = Color.Blue;
+            this.gb_options.Location = new Point(5, 6);
+            this.gb_options.Name = "gb_options";
+            this.gb_options.Size = new Size(254, 211);
+            this.gb_options.TabIndex = 18;
+            this.gb_options.TabStop = false;
+            this.gb_options.Text = "Options";
             // 
             // cb_analog_inputs
             // 
@@ -210,13 +210,13 @@ namespace IxriTro
             this.ClientSize = new Size(270, 262);
             this.ControlBox = false;
             this.Controls.Add(this.bt_next);
-            this.Controls.Add(this.groupBox4);
+            this.Controls.Add(this.gb_options);
             this.Name = "Open_Import_Option";
             this.SizeGripStyle = SizeGripStyle.Hide;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Configuration Import";
-            this.groupBox4.ResumeLayout(false);
-            this.groupBox4.PerformLayout();
+            this.gb_options.ResumeLayout(false);
+            this.gb_options.PerformLayout();
             this.ResumeLayout(false);
         }
     }
