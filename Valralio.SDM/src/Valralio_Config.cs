@@ -1147,12 +1147,12 @@ namespace Valralio.SDM
             // update reference index so as to match widget settings
             int currenti = 0;
 
-            // Items whose internal_units is at least DEVICE_TYPE_SDM100 (100) take two reference
+            // Items whose internal_units is at least 100 take two reference
             // slots; all others take one. For example, units 5, 120 and 7 get reference_idx 0, 1
             // and 3. reference_idx is a byte, so a slot count above 255 wraps.
             for (int i = 0; i < LogBuffer.Count; i++)
             {
-                if (((Data_Item)LogBuffer[i]).internal_units >= DEVICE_TYPE_SDM100)
+                if (((Data_Item)LogBuffer[i]).internal_units >= 100)
                 {
                     ((Data_Item)LogBuffer[i]).reference_idx = (byte)currenti;
                     currenti++;
@@ -1274,7 +1274,7 @@ namespace Valralio.SDM
             // label plus a "---" filler, so that list position equals reference_idx.
             for (int i = 0; i < LogBuffer.Count; i++)
             {
-                if (((Data_Item)LogBuffer[i]).internal_units < DEVICE_TYPE_SDM100)
+                if (((Data_Item)LogBuffer[i]).internal_units < 100)
                 {
                     Data_Item.LogBuffer_Items.Add(((Data_Item)LogBuffer[i]).label);
                 }
