@@ -19,7 +19,7 @@ namespace Valralio.SDM
         {
 
             //Parameters
-            device_type = 100;
+            device_type = DEVICE_TYPE_SDM100;
             device_type_str = "SDM100";
 
             //--Channels--
@@ -322,19 +322,16 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting(" Alarm Ecu Sensor Enable      ", "NO,YES", 0));
             
             Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Level Enable      ", "NO,YES", 0));
-            // The plain 21 is FUNC_fuel_level (0x15). The same holds for 22 to 24 below (ecu temp,
-            // gear temp, diff temp). Renumbering the FUNC_* constants does not update these
-            // literals.
-            Settings.Add(new Valralio_Device_Setting("      Fuel Level Min          ", 21));
+            Settings.Add(new Valralio_Device_Setting("      Fuel Level Min          ", FUNC_fuel_level));
 
             Settings.Add(new Valralio_Device_Setting(" + Alarm Ecu Temp Enable        ", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      Ecu Temp Max            ", 22));
+            Settings.Add(new Valralio_Device_Setting("      Ecu Temp Max            ", FUNC_ecu_temp));
 
             Settings.Add(new Valralio_Device_Setting(" + Alarm Gearbox Temp Enable    ", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      Gearbox Temp Max        ", 23));
+            Settings.Add(new Valralio_Device_Setting("      Gearbox Temp Max        ", FUNC_gear_temp));
             
             Settings.Add(new Valralio_Device_Setting(" + Alarm Diff Temp Enable       ", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      Diff Temp Max           ", 24));
+            Settings.Add(new Valralio_Device_Setting("      Diff Temp Max           ", FUNC_diff_temp));
             
             Settings.Add(new Valralio_Device_Setting(" + Alarm Wheel Slip Enable      ", "NO,YES", 0));
             // This option string is the same as the Speed source option string in the odometer
@@ -344,12 +341,12 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting("      Threshold Spin %        ", 0));
 
             Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Pressure Enable   ", "NO,YES", 0));
-            // 31 is 0x1F, FUNC_FL_tyre_pres, the first of the four tyre pressure channels.
-            Settings.Add(new Valralio_Device_Setting("      Low Pressure Threshold  ", 31));
+            // FUNC_FL_tyre_pres is the first of the four tyre pressure channels.
+            Settings.Add(new Valralio_Device_Setting("      Low Pressure Threshold  ", FUNC_FL_tyre_pres));
 
             Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Temperature Enable", "NO,YES", 0));
-            // 35 is 0x23, FUNC_FL_tyre_temp, the first of the four tyre temperature channels.
-            Settings.Add(new Valralio_Device_Setting("      High Temp Threshold     ", 35));
+            // FUNC_FL_tyre_temp is the first of the four tyre temperature channels.
+            Settings.Add(new Valralio_Device_Setting("      High Temp Threshold     ", FUNC_FL_tyre_temp));
 
             Settings.Add(new Valralio_Device_Setting("+ ODOMETER AND TRIPMETER SETUP  ", 0x0000));
             Settings.Add(new Valralio_Device_Setting(" Speed source                 ", "GSPEED,DSPEED,4W AVERAGE,FRONT AVERAGE,REAR AVERAGE", 0));
@@ -546,9 +543,7 @@ namespace Valralio.SDM
         private static byte FUNC_injector_duty = 0x10;
         private static byte FUNC_sensor_fault1 = 0x11;
         /// <summary>
-        /// From here on the values continue the same numbering. FUNC_fuel_level (0x15 = 21) through
-        /// FUNC_RR_tyre_temp (0x26 = 38) are also written as plain decimals in some alarm settings
-        /// in the constructor.
+        /// From here on the values continue the same numbering.
         /// </summary>
         private const byte FUNC_sensor_fault2 = 0x12;
         private const byte FUNC_sensor_fault3 = 0x13;

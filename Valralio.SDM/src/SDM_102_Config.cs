@@ -83,7 +83,7 @@ namespace Valralio.SDM
         {
 
             // device specification
-            device_type = 102; //device type id       
+            device_type = DEVICE_TYPE_SDM102; //device type id       
             device_type_str = "SDM102";
             
             // available functions

@@ -329,15 +329,13 @@ namespace Valralio.SDM
             // where other enable rows use 0.
             Settings.Add(new Valralio_Device_Setting(" Alarm Ecu Sensor Enable      ", "NO,YES", FUNC_sensor_fault1));
             Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Level Enable      ", "NO,YES", 0));
-            // The literal 21 equals FUNC_fuel_level. Likewise 22, 23 and 24 below equal
-            // FUNC_ecu_temp, FUNC_gear_temp and FUNC_diff_temp.
-            Settings.Add(new Valralio_Device_Setting("      Fuel Level Min          ", 21));
+            Settings.Add(new Valralio_Device_Setting("      Fuel Level Min          ", FUNC_fuel_level));
             Settings.Add(new Valralio_Device_Setting(" + Alarm Ecu Temp Enable        ", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      Ecu Temp Max            ", 22));
+            Settings.Add(new Valralio_Device_Setting("      Ecu Temp Max            ", FUNC_ecu_temp));
             Settings.Add(new Valralio_Device_Setting(" + Alarm Gearbox Temp Enable    ", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      Gearbox Temp Max        ", 23));
+            Settings.Add(new Valralio_Device_Setting("      Gearbox Temp Max        ", FUNC_gear_temp));
             Settings.Add(new Valralio_Device_Setting(" + Alarm Diff Temp Enable       ", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      Diff Temp Max           ", 24));
+            Settings.Add(new Valralio_Device_Setting("      Diff Temp Max           ", FUNC_diff_temp));
             Settings.Add(new Valralio_Device_Setting(" + Alarm Wheel Slip Enable      ", "NO,YES", 0));
             // This option list is the same as Speed source in the odometer group. In both, index 0
             // is GSPEED, the FUNC_ground_speed channel.
@@ -345,9 +343,9 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting("      Threshold Lock %        ", 0));
             Settings.Add(new Valralio_Device_Setting("      Threshold Spin %        ", 0));
             Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Pressure Enable   ", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      Low Pressure Threshold  ", 31));
+            Settings.Add(new Valralio_Device_Setting("      Low Pressure Threshold  ", FUNC_FL_tyre_pres));
             Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Temperature Enable", "NO,YES", 0));
-            Settings.Add(new Valralio_Device_Setting("      High Temp Threshold     ", 35));
+            Settings.Add(new Valralio_Device_Setting("      High Temp Threshold     ", FUNC_FL_tyre_temp));
 
             // Tripmeter and odometer values appear as the internal channels TRIP 1, TRIP 2 and
             // ODO.

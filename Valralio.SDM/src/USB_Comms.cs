@@ -461,39 +461,39 @@ namespace Valralio.SDM
                                     {
                                         case "PLEXSDM502":
                                             device_type = "SDM500PRO";
-                                            device_id = 502;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM500PRO;
                                             break;
                                         case "PLEXSDM501":
                                             device_type = "SDM500GPS";
-                                            device_id = 501;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM500GPS;
                                             break;
                                         case "PLEXSDM500":
                                             device_type = "SDM500";
-                                            device_id = 500;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM500;
                                             break;
                                         case "PLEXSDM301":
                                             device_type = "SDM300 + IO";
-                                            device_id = 301;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM301;
                                             break;
                                         case "PLEXSDM300":
                                             device_type = "SDM300";
-                                            device_id = 300;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM300;
                                             break;
                                         case "PLEXSDM102":
                                             device_type = "SDM102";
-                                            device_id = 102;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM102;
                                             break;
                                         case "PLEXSDM100":
                                             device_type = "SDM100";
-                                            device_id = 100;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM100;
                                             break;
                                         case "PLEXSDM700":
                                             device_type = "SDM700";
-                                            device_id = 700;
+                                            device_id = Valralio_Config.DEVICE_TYPE_SDM700;
                                             break;
                                         case "PLEXVMU900":
                                             device_type = "VMU900";
-                                            device_id = 900;
+                                            device_id = Valralio_Config.DEVICE_TYPE_VMU900;
                                             break;
                                         default:
                                             device_id = 0;

@@ -300,17 +300,12 @@ namespace Valralio.SDM
 
             Settings.Add(new Valralio_Device_Setting("+ LOGGING SETUP                 ", 0));
 
-            // Each logging start threshold is tied to a function code. The literals 25 and 42
-            // below equal FUNC_ground_speed and FUNC_accel_long, so they follow the same numbering
-            // as the named constants.
+            // Each logging start threshold is tied to a function code.
             Settings.Add(new Valralio_Device_Setting(" Logging Start if RPM >       ", FUNC_rpm));
             Settings.Add(new Valralio_Device_Setting(" Logging Start if TPS >       ", FUNC_tps));
             Settings.Add(new Valralio_Device_Setting(" Logging Start if MAP >       ", FUNC_map));
-            // 25 is the ground speed function code, the same value as FUNC_ground_speed.
-            Settings.Add(new Valralio_Device_Setting(" Logging Start if SPEED >     ", 25));
-            // 42 is the longitudinal acceleration function code, the same value as
-            // FUNC_accel_long.
-            Settings.Add(new Valralio_Device_Setting(" Logging Start if ACCEL_Long >", 42));
+            Settings.Add(new Valralio_Device_Setting(" Logging Start if SPEED >     ", FUNC_ground_speed));
+            Settings.Add(new Valralio_Device_Setting(" Logging Start if ACCEL_Long >", FUNC_accel_long));
             // Four digital input conditions are listed here, although DI_Inputs holds only two
             // inputs.
             Settings.Add(new Valralio_Device_Setting(" Logging Active if DI1 =      ", "NOT USED,LOW,HIGH", 0));
