@@ -200,7 +200,6 @@ namespace Valralio.SDM
                DialogResult openResult = myOpenFileDialog.ShowDialog();
                if (openResult == DialogResult.OK)
                {
-                   var fileName = myOpenFileDialog.FileName;
                    file_name_only = myOpenFileDialog.FileName;
                    
 

@@ -350,7 +350,6 @@ namespace Valralio.SDM
         /// </summary>
         static public int Find_and_Identify_Device()
         {
-            int myret = 0;
             mybaudrate = 3000000;
             if (Find_Serial_Port_and_Speed() == 1)
             {
@@ -366,7 +365,7 @@ namespace Valralio.SDM
                 }
                 else
                 {
-                    return myret;
+                    return 0;
                 }
             }
         }
@@ -1313,17 +1312,17 @@ namespace Valralio.SDM
                     fd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 }
                 fd.ShowDialog();
-                filePath = fd.FileName.ToString();
+                filePath = fd.FileName;
 
                 if (File.Exists(filePath))
                 {
 
-                    FileLines = CountLinesInFile(fd.FileName.ToString());
+                    FileLines = CountLinesInFile(fd.FileName);
                     mybar.Maximum = Convert.ToInt32(FileLines);
                     mybar.Step = 1;
                     mybar.Value = 0;
 
-                    firmware_release_notes_filename = fd.FileName.ToString();
+                    firmware_release_notes_filename = fd.FileName;
                     // The release notes file is the firmware path with its last three characters
                     // replaced by "txt". For example, fw.hex becomes fw.txt.
                     firmware_release_notes_filename = firmware_release_notes_filename.Remove(firmware_release_notes_filename.Length - 3);
@@ -1677,7 +1676,6 @@ namespace Valralio.SDM
                     int count_mois = 0;
                     int message_count = 0;
                     int length = 0;
-                    int ndx = 0;
                     if (!sp.IsOpen)
                     {
                         sp.Open();

@@ -1312,10 +1312,9 @@ namespace Valralio.SDM
 
         public void Compile_Display_Pages()
         {
-            // This cast requires Pages_Selection to still be the List<object> instance. Each page
-            // setting is pointed at the log buffer when its type is 0, otherwise at the flag
-            // buffer.
-            foreach (Display_Page_300_500 item in (List<Object>)Pages_Selection)
+            // Each page setting is pointed at the log buffer when its type is 0, otherwise at the
+            // flag buffer.
+            foreach (Display_Page_300_500 item in Pages_Selection)
             {
                 foreach (Valralio_Display_Page_Setting_300_500 sett in item.Settings)
                 {
@@ -1645,8 +1644,7 @@ namespace Valralio.SDM
             saveFile.DefaultExt = "pdc";
             saveFile.Filter = "Valralio Device Configuration(.pdc)|*.pdc";
             saveFile.FilterIndex = 0; // ".pdc";
-            string mystring = Path.Combine((Environment.ExpandEnvironmentVariables("%userprofile%")), "Documents");
-            saveFile.InitialDirectory = mystring;
+            saveFile.InitialDirectory = Path.Combine((Environment.ExpandEnvironmentVariables("%userprofile%")), "Documents");
 
             saveFile.RestoreDirectory = true;
             if (saveFile.ShowDialog() == DialogResult.OK)
@@ -1701,8 +1699,6 @@ namespace Valralio.SDM
 
                 if (myresult == DialogResult.OK)
                 {
-                    string file = openFile.FileName;
-
                     myfilestring = openFile.FileName;
                     List<string> lines = new List<string>();
                     StreamReader reader = new StreamReader(myfilestring);

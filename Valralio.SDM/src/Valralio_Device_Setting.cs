@@ -100,10 +100,10 @@ namespace Valralio.SDM
         /// </summary>
         public void Copy_Settings(Valralio_Device_Setting other)
         {
-            value = (short)other.value;
-            min_value = (short)other.min_value;
-            max_value = (short)other.max_value;
-            step = (short)other.step;
+            value = other.value;
+            min_value = other.min_value;
+            max_value = other.max_value;
+            step = other.step;
         }
         public void Set_Setting_Units(byte _intern_units, byte _display_units)
         {
@@ -155,7 +155,7 @@ namespace Valralio.SDM
             string result = "";
             if (description.StartsWith(" "))
             {
-                result = result = DataTypes.Data_Item.Get_Real_Value_with_Units(min_value, intern_units, display_units);
+                result = DataTypes.Data_Item.Get_Real_Value_with_Units(min_value, intern_units, display_units);
             }
 
             return result;
@@ -165,7 +165,7 @@ namespace Valralio.SDM
             string result = "";
             if (description.StartsWith(" "))
             {
-              result = result = DataTypes.Data_Item.Get_Real_Value_with_Units(max_value, intern_units, display_units);
+              result = DataTypes.Data_Item.Get_Real_Value_with_Units(max_value, intern_units, display_units);
             }
             return result;
         }
@@ -179,7 +179,7 @@ namespace Valralio.SDM
             {
                 if (description.StartsWith(" "))
                 {
-                    result = result = DataTypes.Data_Item.Get_Real_Value_with_Units(step,intern_units,display_units);
+                    result = DataTypes.Data_Item.Get_Real_Value_with_Units(step,intern_units,display_units);
                 }
             }
             return result;
@@ -296,7 +296,7 @@ namespace Valralio.SDM
                             }
                             else
                             {
-                                min_value = (short)fmin_.result;
+                                min_value = fmin_.result;
                             }
                         }
                         else
@@ -311,7 +311,7 @@ namespace Valralio.SDM
                             }
                             else
                             {
-                                min_value = (short)fmin_.result;
+                                min_value = fmin_.result;
                             }
                         }
                          // Raising min pushes max and value up with it, so min <= max and value >=
@@ -341,7 +341,7 @@ namespace Valralio.SDM
                             }
                             else
                             {
-                                max_value = (short)fmax_.result;
+                                max_value = fmax_.result;
                             }
                         }
                         else
@@ -356,7 +356,7 @@ namespace Valralio.SDM
                             }
                             else
                             {
-                                max_value =(short) fmax_.result;
+                                max_value = fmax_.result;
                             }
                         }
                         // Lowering max pulls min and value down with it, keeping min <= max >=

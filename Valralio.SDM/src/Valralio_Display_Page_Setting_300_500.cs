@@ -220,7 +220,7 @@ namespace Valralio.SDM
                 {
                     fcombovalue_.Add_Item(combo_values[count]);
                 }
-                fcombovalue_.initial_selected_index = (ushort)value;
+                fcombovalue_.initial_selected_index = value;
                 fcombovalue_.position_center_screen = true;
                 fcombovalue_.ShowDialog();
                 
