@@ -966,7 +966,7 @@ namespace Valralio.SDM
             if (saveFile.ShowDialog() == DialogResult.OK)
             {
                 myfilestring = saveFile.FileName;
-                StreamWriter reader = new StreamWriter(myfilestring, false);
+                StreamWriter writer = new StreamWriter(myfilestring, false);
 
 
                 // The dump covers 2048 rows of 16 bytes, which is the whole 65536-byte image. A
@@ -976,32 +976,32 @@ namespace Valralio.SDM
                 {
                     int value = i * 16;
 
-                    if (value == ADDR_ANALOGS) reader.WriteLine("ANALOG INPUTS");
-                    else if (value == ADDR_AUX) reader.WriteLine("AUX OUTPUTS");
-                    else if (value == ADDR_CAN_RX) reader.WriteLine("CAN RX ITEMS");
-                    else if (value == ADDR_CAN_SETUP) reader.WriteLine("CAN SETUP");
-                    else if (value == ADDR_CAN_TX) reader.WriteLine("CAN TX MESSAGES");
-                    else if (value == ADDR_CHART_LABELS) reader.WriteLine("CHART LABELS");
-                    else if (value == ADDR_CUSTOM_ALARMS) reader.WriteLine("CUSTOM ALARMS");
-                    else if (value == ADDR_DATASETS) reader.WriteLine("REVIEW DATASETS");
-                    else if (value == ADDR_DIGITALS) reader.WriteLine("DIGITAL INPUTS");
-                    else if (value == ADDR_FREQUENCY) reader.WriteLine("FREQUENCY INPUTS");
-                    else if (value == ADDR_INTERNS) reader.WriteLine("INTERNAL ITEMS");
-                    else if (value == ADDR_LIMITS) reader.WriteLine("PARAMETER LIMITS");
-                    else if (value == ADDR_ECU_PROTOCOL_SETTTINGS) reader.WriteLine("ECU PROTOCOL SEETINGS");
-                    else if (value == ADDR_LOG_GRAPH_FACTORS) reader.WriteLine("REVIEW GRAPH FACTORS");
-                    else if (value == ADDR_MATH) reader.WriteLine("MATH CHANNELS");
-                    else if (value == ADDR_OBD_DETECTED) reader.WriteLine("OBD DETECTED PIDS");
-                    else if (value == ADDR_OBD_DETECTED2) reader.WriteLine("OBD DETECTED PIDS 2ND ECU");
-                    else if (value == ADDR_OBD_SETTINGS) reader.WriteLine("OBD SETTINGS");
-                    else if (value == ADDR_PAGES_CONFIG) reader.WriteLine("PAGES CONFIGURATION");
-                    else if (value == ADDR_PAGES_TOTAL) reader.WriteLine("PAGES TOTAL");
-                    else if (value == ADDR_PAGE_LIST) reader.WriteLine("PAGES LIST");
-                    else if (value == ADDR_PAGE_NAMES) reader.WriteLine("PAGES NAMES");
-                    else if (value == ADDR_SETTINGS) reader.WriteLine("SETTINGS");
-                    else if (value == ADDR_COM_DATA_SOURCE) reader.WriteLine("CAN BUS MODES, RS232 MODES");
-                    else if (value == ADDR_CUSTOM_RS232) reader.WriteLine("RS232 PROTOCOL");
-                    else if (value == ADDR_RS232_SETUP) reader.WriteLine("RS232 SETUP");
+                    if (value == ADDR_ANALOGS) writer.WriteLine("ANALOG INPUTS");
+                    else if (value == ADDR_AUX) writer.WriteLine("AUX OUTPUTS");
+                    else if (value == ADDR_CAN_RX) writer.WriteLine("CAN RX ITEMS");
+                    else if (value == ADDR_CAN_SETUP) writer.WriteLine("CAN SETUP");
+                    else if (value == ADDR_CAN_TX) writer.WriteLine("CAN TX MESSAGES");
+                    else if (value == ADDR_CHART_LABELS) writer.WriteLine("CHART LABELS");
+                    else if (value == ADDR_CUSTOM_ALARMS) writer.WriteLine("CUSTOM ALARMS");
+                    else if (value == ADDR_DATASETS) writer.WriteLine("REVIEW DATASETS");
+                    else if (value == ADDR_DIGITALS) writer.WriteLine("DIGITAL INPUTS");
+                    else if (value == ADDR_FREQUENCY) writer.WriteLine("FREQUENCY INPUTS");
+                    else if (value == ADDR_INTERNS) writer.WriteLine("INTERNAL ITEMS");
+                    else if (value == ADDR_LIMITS) writer.WriteLine("PARAMETER LIMITS");
+                    else if (value == ADDR_ECU_PROTOCOL_SETTTINGS) writer.WriteLine("ECU PROTOCOL SEETINGS");
+                    else if (value == ADDR_LOG_GRAPH_FACTORS) writer.WriteLine("REVIEW GRAPH FACTORS");
+                    else if (value == ADDR_MATH) writer.WriteLine("MATH CHANNELS");
+                    else if (value == ADDR_OBD_DETECTED) writer.WriteLine("OBD DETECTED PIDS");
+                    else if (value == ADDR_OBD_DETECTED2) writer.WriteLine("OBD DETECTED PIDS 2ND ECU");
+                    else if (value == ADDR_OBD_SETTINGS) writer.WriteLine("OBD SETTINGS");
+                    else if (value == ADDR_PAGES_CONFIG) writer.WriteLine("PAGES CONFIGURATION");
+                    else if (value == ADDR_PAGES_TOTAL) writer.WriteLine("PAGES TOTAL");
+                    else if (value == ADDR_PAGE_LIST) writer.WriteLine("PAGES LIST");
+                    else if (value == ADDR_PAGE_NAMES) writer.WriteLine("PAGES NAMES");
+                    else if (value == ADDR_SETTINGS) writer.WriteLine("SETTINGS");
+                    else if (value == ADDR_COM_DATA_SOURCE) writer.WriteLine("CAN BUS MODES, RS232 MODES");
+                    else if (value == ADDR_CUSTOM_RS232) writer.WriteLine("RS232 PROTOCOL");
+                    else if (value == ADDR_RS232_SETUP) writer.WriteLine("RS232 SETUP");
 
                     mytext = "";
                     mytext += (i * 16).ToString("X4");
@@ -1011,9 +1011,9 @@ namespace Valralio.SDM
                         mytext += fram_buffer_config_write[i * 16 + j].ToString("X2");
                         mytext += "  ";
                     }
-                    reader.WriteLine(mytext);
+                    writer.WriteLine(mytext);
                 }
-                reader.Close();
+                writer.Close();
             }
         }
 
@@ -1650,15 +1650,15 @@ namespace Valralio.SDM
             if (saveFile.ShowDialog() == DialogResult.OK)
             {
                 myfilestring = saveFile.FileName;
-                StreamWriter reader = new StreamWriter(myfilestring, false);
+                StreamWriter writer = new StreamWriter(myfilestring, false);
                 // Only rows up to ADDR_SETTINGS_RANGE_END are saved. With an end of 0x1FFF, for
                 // example, that is 512 rows of 16 bytes. The file layout is device name, version
                 // in hex, row count in hex, then one 32-hex-digit line per row.
                 ushort rows = (ushort)((ADDR_SETTINGS_RANGE_END + 1) / 16);
 
-                reader.WriteLine(device_type_str);
-                reader.WriteLine(version.ToString("X4"));           // 01 / 02
-                reader.WriteLine(rows.ToString("X4"));
+                writer.WriteLine(device_type_str);
+                writer.WriteLine(version.ToString("X4"));           // 01 / 02
+                writer.WriteLine(rows.ToString("X4"));
                 for (int i = 0; i < rows; i++)
                 {
                     mytext = "";
@@ -1666,9 +1666,9 @@ namespace Valralio.SDM
                     {
                         mytext += fram_buffer_config_write[i * 16 + j].ToString("X2");
                     }
-                    reader.WriteLine(mytext);
+                    writer.WriteLine(mytext);
                 }
-                reader.Close();
+                writer.Close();
             }
             return result;
         }
@@ -1709,24 +1709,24 @@ namespace Valralio.SDM
                     reader.Close();
 
                     // verify line 0 says plexdevice
-                    bool myact = false;
+                    bool known_device = false;
                     if (lines.Count > 0)
                     {
                         switch (lines[0])
                         {
-                            case "SDM100": result = DEVICE_TYPE_SDM100; myact = true; break;
-                            case "SDM102": result = DEVICE_TYPE_SDM102; myact = true; break;
-                            case "SDM300": result = DEVICE_TYPE_SDM300; myact = true; break;
-                            case "SDM301": result = DEVICE_TYPE_SDM301; myact = true; break;
-                            case "SDM500": result = DEVICE_TYPE_SDM500; myact = true; break;
-                            case "SDM500GPS": result = DEVICE_TYPE_SDM500GPS; myact = true; break;
-                            case "SDM500PRO": result = DEVICE_TYPE_SDM500PRO; myact = true; break;
-                            case "SDM700": result = DEVICE_TYPE_SDM700; myact = true; break;
-                            case "VMU900": result = DEVICE_TYPE_VMU900; myact = true; break;
-                            default: result = 0; myact = false; break;
+                            case "SDM100": result = DEVICE_TYPE_SDM100; known_device = true; break;
+                            case "SDM102": result = DEVICE_TYPE_SDM102; known_device = true; break;
+                            case "SDM300": result = DEVICE_TYPE_SDM300; known_device = true; break;
+                            case "SDM301": result = DEVICE_TYPE_SDM301; known_device = true; break;
+                            case "SDM500": result = DEVICE_TYPE_SDM500; known_device = true; break;
+                            case "SDM500GPS": result = DEVICE_TYPE_SDM500GPS; known_device = true; break;
+                            case "SDM500PRO": result = DEVICE_TYPE_SDM500PRO; known_device = true; break;
+                            case "SDM700": result = DEVICE_TYPE_SDM700; known_device = true; break;
+                            case "VMU900": result = DEVICE_TYPE_VMU900; known_device = true; break;
+                            default: result = 0; known_device = false; break;
                         }
                     }
-                    if (myact == false)
+                    if (known_device == false)
                     {
                         MessageBox.Show("File Format ERROR!");
                         return result;
