@@ -1673,7 +1673,7 @@ namespace Valralio.SDM
                 {
                     int com_msg_type;
                     new_can_msg = "";
-                    int count_mois = 0;
+                    int progress_tick = 0;
                     int message_count = 0;
                     int length = 0;
                     if (!sp.IsOpen)
@@ -1780,12 +1780,12 @@ namespace Valralio.SDM
 
                                 // Progress cycles from 0 to 101 only to trigger UI refreshes. It
                                 // is not a real percentage.
-                                if (count_mois++ > 100)
+                                if (progress_tick++ > 100)
                                 {
-                                    count_mois = 0;
+                                    progress_tick = 0;
                                 }
 
-                                worker.ReportProgress(count_mois);
+                                worker.ReportProgress(progress_tick);
 
                             }
                         }
