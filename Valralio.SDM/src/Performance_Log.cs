@@ -179,7 +179,7 @@ namespace Valralio.SDM
        {
            int result = 0;
 
-           String file_name_only;
+           String file_path;
            
            OpenFileDialog myOpenFileDialog = new OpenFileDialog();
 
@@ -200,10 +200,10 @@ namespace Valralio.SDM
                DialogResult openResult = myOpenFileDialog.ShowDialog();
                if (openResult == DialogResult.OK)
                {
-                   file_name_only = myOpenFileDialog.FileName;
+                   file_path = myOpenFileDialog.FileName;
                    
 
-                       Stream stream = File.Open(file_name_only, FileMode.Open);
+                       Stream stream = File.Open(file_path, FileMode.Open);
                        XmlReaderSettings settings = new XmlReaderSettings();
                        // Prohibiting DTDs and clearing the resolver stops the file from pulling in
                        // external entities or definitions during deserialization.

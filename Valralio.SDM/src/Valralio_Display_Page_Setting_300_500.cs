@@ -71,9 +71,9 @@ namespace Valralio.SDM
             type = 10;
 
         }
-        public void Set_Reference_Buffer(ref System.Collections.Generic.List<object> _Loguffer)
+        public void Set_Reference_Buffer(ref System.Collections.Generic.List<object> _buffer)
         {
-            refBuffer = _Loguffer;
+            refBuffer = _buffer;
         }
 
 
@@ -256,31 +256,31 @@ namespace Valralio.SDM
             {
                 if (type == 0)
                 {
-                    ushort ms = 128; //NONE
+                    ushort match = 128; //NONE
                     for (int count = 0; count < myconfig.LogBuffer.Count; count++)
                     {
                         if (value == ((DataTypes.Data_Item)myconfig.LogBuffer[count]).previous_idx)
                         {
-                            ms = ((DataTypes.Data_Item)myconfig.LogBuffer[count]).reference_idx;
+                            match = ((DataTypes.Data_Item)myconfig.LogBuffer[count]).reference_idx;
                             break;
                         }
                     }
-                    value = ms;
+                    value = match;
                 }
                 else if (type == 1)
                 {
-                    ushort ms = 128;
+                    ushort match = 128;
                     for (int count = 0; count < myconfig.FlagBuffer.Count; count++)
                     {
                         if (value == ((DataTypes.Data_Item)myconfig.FlagBuffer[count]).previous_idx)
                         {
                             // The stored value is the flag's position, cast to byte, so positions
                             // above 255 wrap.
-                            ms = (byte)(count);
+                            match = (byte)(count);
                             break;
                         }
                     }
-                    value = ms;
+                    value = match;
                 }
             }
             

@@ -30,10 +30,10 @@ namespace Valralio.SDM.Display_Pages
 
             foreach (string item in column_headers)
             {
-                DataGridViewTextBoxColumn mydata = new DataGridViewTextBoxColumn();
-                mydata.DataPropertyName = item;
-                mydata.HeaderText = item;
-                mygrid.Columns.Add(mydata);
+                DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
+                column.DataPropertyName = item;
+                column.HeaderText = item;
+                mygrid.Columns.Add(column);
             }
 
             // Columns are created before binding, so with AutoGenerateColumns off only the names
