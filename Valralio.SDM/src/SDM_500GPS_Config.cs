@@ -558,10 +558,10 @@ namespace Valralio.SDM
             ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Tachometer Range"            , "6000,8000,9000,10000,12000,14000,16000"   ));
             ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Ecu Calibration Display"    , "DISABLED,ENABLED"));
             ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag mid left"              , 1));
-            ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left"        , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric with chart mid right", (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left"        , 0));
+            ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric with chart mid right", 0));
             ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Chart 1 refresh rate"       , "20Hz,10Hz,5Hz,2Hz,1Hz"));
-            ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric with chart bottom right",(ushort) FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric with chart bottom right",0));
             ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Chart 2 refresh rate"       , "20Hz,10Hz,5Hz,2Hz,1Hz"));
             
 
@@ -574,11 +574,11 @@ namespace Valralio.SDM
                                                         /*color theme*/         0x01 ,
                                                         /*LED name*/            true ,
                                                         /*LED name string*/     "Race" ));
-            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Gauge"              , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph bottom left", (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric top right"   , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric mid right"   , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom right", (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Gauge"              , 0));
+            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph bottom left", 0));
+            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric top right"   , 0));
+            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric mid right"   , 0));
+            ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom right", 0));
             
 
             // Index 2.
@@ -587,12 +587,12 @@ namespace Valralio.SDM
                                                         /*color theme*/         0x02 ,
                                                         /*LED name*/            true ,
                                                         /*LED name string*/     "Race 2" ));
-            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Gauge"               , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph bottom left" , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Gauge"               , 0));
+            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph bottom left" , 0));
             ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag top right"       , 1));
             ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag 2 top right"     , 1));
-            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric mid right"    , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom right" , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric mid right"    , 0));
+            ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom right" , 0));
 
 
             // Index 3. It has the same tachometer, calibration and flag layout as Warmup, but four
@@ -605,11 +605,11 @@ namespace Valralio.SDM
             ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Tachometer Range"        , "6000,8000,9000,10000,12000,14000,16000"));
             ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Ecu Calibration Display", "DISABLED,ENABLED"));
             ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag mid left"             , 1));
-            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left"      , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 1 right"          , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 2 right"          , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 3 right"          , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 4 right"          , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left"      , 0));
+            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 1 right"          , 0));
+            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 2 right"          , 0));
+            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 3 right"          , 0));
+            ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph 4 right"          , 0));
 
 
 
@@ -622,9 +622,9 @@ namespace Valralio.SDM
             ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Tachometer Range"        , "6000,8000,9000,10000,12000,14000,16000" ));
             ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Ecu Calibration Display", "DISABLED,ENABLED"));
             ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag mid left"             , 1 ));
-            ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left"      , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric mid right"        , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom right"     , (ushort)FUNC_none ));
+            ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left"      , 0));
+            ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric mid right"        , 0));
+            ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom right"     , 0 ));
 
 
             // Index 5.
@@ -634,7 +634,7 @@ namespace Valralio.SDM
                                                         /*LED name*/            true ,
                                                         /*LED name string*/     "Drag" ));
             ((Display_Page_300_500)Pages_Selection[5]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag mid left"       , 1));
-            ((Display_Page_300_500)Pages_Selection[5]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left" , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[5]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left" , 0));
             
 
             // Index 6. The color theme value 0x0F is passed as given.
@@ -643,15 +643,15 @@ namespace Valralio.SDM
                                                         /*color theme*/         0x0F ,
                                                         /*LED name*/            true ,
                                                         /*LED name string*/     "Max-Min" ));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 1 left"    , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 2 left"    , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 3 left"    , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 1 middle"  , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 2 middle"  , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 3 middle"  , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 1 right"   , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 2 right"   , (ushort)FUNC_none));
-            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 3 right"   , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 1 left"    , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 2 left"    , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 3 left"    , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 1 middle"  , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 2 middle"  , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 3 middle"  , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 1 right"   , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 2 right"   , 0));
+            ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 3 right"   , 0));
 
 
             // Index 7. It has 18 flag slots: six rows by three columns.
@@ -689,22 +689,22 @@ namespace Valralio.SDM
                                                         /*LED name string*/     "PDM" ));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 1 status"    , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 1 error"     , 1));
-            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 1"           , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 1"           , 0));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 2 status"    , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 2 error"     , 1));
-            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 2"           , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 2"           , 0));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 3 status"    , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 3 error"     , 1));
-            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 3"           , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 3"           , 0));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 4 status"    , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 4 error"     , 1));
-            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 4"           , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 4"           , 0));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 5 status"    , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 5 error"     , 1));
-            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 5"           , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 5"           , 0));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 6 status"    , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 6 error"     , 1));
-            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 6"           , (ushort)FUNC_none));
+            ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 6"           , 0));
             
 
             // From here on, pages are fixed panes (default pane = true). The third argument is a
@@ -796,22 +796,22 @@ namespace Valralio.SDM
                                                         /*LED name string*/     "Pop-up Flag" ,
                                                         /*allocate labels*/     true    ));
             ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up show time:"   , "0.5 s,1.0 s,1.5 s,2.0 s,2.5 s,3.0 s,4.0 s" ));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 1:"   , FUNC_rpm ));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 2:"   , FUNC_rpm ));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 3:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 4:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 5:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 6:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 7:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 8:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 9:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 10:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 11:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 12:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 13:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 14:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 15:"   , FUNC_rpm));
-            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 16:"   , FUNC_rpm));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 1:"   , 1 ));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 2:"   , 1 ));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 3:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 4:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 5:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 6:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 7:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 8:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 9:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 10:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 11:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 12:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 13:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 14:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 15:"   , 1));
+            ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 16:"   , 1));
 
             // Index 20. The third argument of each CAL setting is its default label text. These
             // texts are padded to a common length of 14 characters.
@@ -822,18 +822,18 @@ namespace Valralio.SDM
                                                         /*LED name string*/     "Pop-up CALIBRATION" ,
                                                         /*allocate labels*/     true   ));
             ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up show time:"  , "0.5 s,1.0 s,1.5 s,2.0 s,2.5 s,3.0 s,4.0 s" ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 1 Label:"       , FUNC_tps            , "CALIBRATION 1 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 2 Label:"       , FUNC_tps            , "CALIBRATION 2 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 3 Label:"       , FUNC_tps            , "CALIBRATION 3 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 4 Label:"       , FUNC_tps            , "CALIBRATION 4 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 5 Label:"       , FUNC_tps            , "CALIBRATION 5 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 6 Label:"       , FUNC_tps            , "CALIBRATION 6 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 7 Label:"       , FUNC_tps            , "CALIBRATION 7 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 8 Label:"       , FUNC_tps            , "CALIBRATION 8 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 9 Label:"       , FUNC_tps            , "CALIBRATION 9 " ));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 10 Label:"      , FUNC_tps            , "CALIBRATION 10"));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 11 Label:"      , FUNC_tps            , "CALIBRATION 11"));
-            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 12 Label:"      , FUNC_tps            , "CALIBRATION 12"));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 1 Label:"       , 2            , "CALIBRATION 1 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 2 Label:"       , 2            , "CALIBRATION 2 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 3 Label:"       , 2            , "CALIBRATION 3 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 4 Label:"       , 2            , "CALIBRATION 4 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 5 Label:"       , 2            , "CALIBRATION 5 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 6 Label:"       , 2            , "CALIBRATION 6 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 7 Label:"       , 2            , "CALIBRATION 7 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 8 Label:"       , 2            , "CALIBRATION 8 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 9 Label:"       , 2            , "CALIBRATION 9 " ));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 10 Label:"      , 2            , "CALIBRATION 10"));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 11 Label:"      , 2            , "CALIBRATION 11"));
+            ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 12 Label:"      , 2            , "CALIBRATION 12"));
 
 
 
