@@ -550,10 +550,10 @@ namespace Valralio.SDM
             //fill from the template
             //--------------------------
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Warmup"      ,
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x00 ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Warmup"));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x00 ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Warmup"));
 
             ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Tachometer Range"            , "6000,8000,9000,10000,12000,14000,16000"   ));
             ((Display_Page_300_500)Pages_Selection[0]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Ecu Calibration Display"    , "DISABLED,ENABLED"));
@@ -570,10 +570,10 @@ namespace Valralio.SDM
             // Warmup and index 1 is Road Race. Inserting a page earlier in the list shifts every
             // cast index that follows it.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Road Race"  ,
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x01 ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Race" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x01 ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Race" ));
             ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Gauge"              , 0));
             ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph bottom left", 0));
             ((Display_Page_300_500)Pages_Selection[1]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric top right"   , 0));
@@ -583,10 +583,10 @@ namespace Valralio.SDM
 
             // Index 2.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Road Race 2",
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x02 ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Race 2" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x02 ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Race 2" ));
             ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Gauge"               , 0));
             ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Bargraph bottom left" , 0));
             ((Display_Page_300_500)Pages_Selection[2]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag top right"       , 1));
@@ -598,10 +598,10 @@ namespace Valralio.SDM
             // Index 3. It has the same tachometer, calibration and flag layout as Warmup, but four
             // bargraphs.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Rallye Race",
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x03 ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Race 3" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x03 ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Race 3" ));
             ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Tachometer Range"        , "6000,8000,9000,10000,12000,14000,16000"));
             ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Ecu Calibration Display", "DISABLED,ENABLED"));
             ((Display_Page_300_500)Pages_Selection[3]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag mid left"             , 1));
@@ -615,10 +615,10 @@ namespace Valralio.SDM
 
             // Index 4.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Rallye Race 2",
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x04 ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Race 4" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x04 ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Race 4" ));
             ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Tachometer Range"        , "6000,8000,9000,10000,12000,14000,16000" ));
             ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Ecu Calibration Display", "DISABLED,ENABLED"));
             ((Display_Page_300_500)Pages_Selection[4]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag mid left"             , 1 ));
@@ -629,20 +629,20 @@ namespace Valralio.SDM
 
             // Index 5.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Drag Race"  ,
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x05 ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Drag" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x05 ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Drag" ));
             ((Display_Page_300_500)Pages_Selection[5]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag mid left"       , 1));
             ((Display_Page_300_500)Pages_Selection[5]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Numeric bottom left" , 0));
             
 
-            // Index 6. The color theme value 0x0F is passed as given.
+            // Index 6, page id 0x0F.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Max-Min",
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x0F ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Max-Min" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x0F ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Max-Min" ));
             ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 1 left"    , 0));
             ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 2 left"    , 0));
             ((Display_Page_300_500)Pages_Selection[6]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Max-Min row 3 left"    , 0));
@@ -656,10 +656,10 @@ namespace Valralio.SDM
 
             // Index 7. It has 18 flag slots: six rows by three columns.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Flags",
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x0C ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Flags" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x0C ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Flags" ));
             ((Display_Page_300_500)Pages_Selection[7]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag row 1 left"    , 1));
             ((Display_Page_300_500)Pages_Selection[7]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag row 2 left"    , 1));
             ((Display_Page_300_500)Pages_Selection[7]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Flag row 3 left"    , 1));
@@ -683,10 +683,10 @@ namespace Valralio.SDM
             // Index 8. Each of the six outputs takes three settings, in the order status flag,
             // error flag, value.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Power Distribution Module",
-                                                        /*default pane*/        false,
-                                                        /*color theme*/         0x09 ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "PDM" ));
+                                                        /*only one*/            false,
+                                                        /*page id*/             0x09 ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "PDM" ));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 1 status"    , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 1 error"     , 1));
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 1"           , 0));
@@ -707,94 +707,94 @@ namespace Valralio.SDM
             ((Display_Page_300_500)Pages_Selection[8]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Output 6"           , 0));
             
 
-            // From here on, pages are fixed panes (default pane = true). The third argument is a
-            // page id, not a color theme, and these pages add no page settings.
+            // From here on, pages are marked only one (only_one = true), and these pages add no
+            // page settings.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Tire Pressure and Temperature",
-                                                        /*default pane*/        true ,
-                                                        /*default PID*/         0x3C ,
-                                                        /*LED name*/            true ,
-                                                        /*LED name string*/     "Tires" ));
+                                                        /*only one*/            true ,
+                                                        /*page id*/             0x3C ,
+                                                        /*label editable*/      true ,
+                                                        /*label*/               "Tires" ));
 
 
             // Index 10. The Engine Log page is filled from the functions marked "engine log" (Rpm,
             // Tps, Map).
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Engine Log",
-                                                        /*default pane*/        true ,
-                                                        /*default PID*/         0x10 ,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Engine Log" ));
+                                                        /*only one*/            true ,
+                                                        /*page id*/             0x10 ,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Engine Log" ));
 
 
             // Index 11.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Data Overview",
-                                                        /*default pane*/        true ,
-                                                        /*default PID*/         0xC9 ,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Overview" ));
+                                                        /*only one*/            true ,
+                                                        /*page id*/             0xC9 ,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Overview" ));
 
             // Index 12.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Functions Setup",
-                                                        /*default pane*/        true,
-                                                        /*default PID*/         0x16,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Setup" ));
+                                                        /*only one*/            true,
+                                                        /*page id*/             0x16,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Setup" ));
 
             // Index 13.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "OBD Setup",
-                                            /*default pane*/        true,
-                                            /*default PID*/         0x17,
-                                            /*LED name*/            false,
-                                            /*LED name string*/     "OBD Setup"));
+                                            /*only one*/            true,
+                                            /*page id*/             0x17,
+                                            /*label editable*/      false,
+                                            /*label*/               "OBD Setup"));
 
 
             // Index 14.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Ecu Control",
-                                                        /*default pane*/        true ,
-                                                        /*default PID*/         0x32,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Ecu control" ));
+                                                        /*only one*/            true ,
+                                                        /*page id*/             0x32,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Ecu control" ));
 
 
             // Index 15.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Diagnosis",
-                                                        /*default pane*/        true,
-                                                        /*default PID*/         0xC8,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Diagnosis" ));
+                                                        /*only one*/            true,
+                                                        /*page id*/             0xC8,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Diagnosis" ));
 
 
             // Index 16.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Lap Timing",
-                                                        /*default pane*/        true ,
-                                                        /*default PID*/         0x28,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Lap timing" ));
+                                                        /*only one*/            true ,
+                                                        /*page id*/             0x28,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Lap timing" ));
 
 
             // Index 17.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Performance Meter",
-                                                        /*default pane*/        true,
-                                                        /*default PID*/         0x1E,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Performance" ));
+                                                        /*only one*/            true,
+                                                        /*page id*/             0x1E,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Performance" ));
 
 
             // Index 18.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Log Files",
-                                                        /*default pane*/        true ,
-                                                        /*default PID*/         0x15,
-                                                        /*LED name*/            false,
-                                                        /*LED name string*/     "Log Files"));
+                                                        /*only one*/            true ,
+                                                        /*page id*/             0x15,
+                                                        /*label editable*/      false,
+                                                        /*label*/               "Log Files"));
 
 
-            // Index 19. This is the last argument that allocates labels for the page. It is paired
+            // Index 19. The last argument marks the page as virtual. It is paired
             // with the settings that follow it, which use Pages_Selection[19].
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Virtual Flag Pop-Up Setup"    ,
-                                                        /*default pane*/        true    ,
-                                                        /*default PID*/         0xD2    ,
-                                                        /*LED name*/            false   ,
-                                                        /*LED name string*/     "Pop-up Flag" ,
-                                                        /*allocate labels*/     true    ));
+                                                        /*only one*/            true    ,
+                                                        /*page id*/             0xD2    ,
+                                                        /*label editable*/      false   ,
+                                                        /*label*/               "Pop-up Flag" ,
+                                                        /*virtual*/             true    ));
             ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up show time:"   , "0.5 s,1.0 s,1.5 s,2.0 s,2.5 s,3.0 s,4.0 s" ));
             ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 1:"   , 1 ));
             ((Display_Page_300_500)Pages_Selection[19]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up source 2:"   , 1 ));
@@ -816,11 +816,11 @@ namespace Valralio.SDM
             // Index 20. The third argument of each CAL setting is its default label text. These
             // texts are padded to a common length of 14 characters.
             Pages_Selection.Add(new Display_Page_300_500(/*name*/               "Virtual ECU CAL Pop-Up Setup" ,
-                                                        /*default pane*/        true    ,
-                                                        /*default PID*/         0xD3    ,
-                                                        /*LED name*/            false   ,
-                                                        /*LED name string*/     "Pop-up CALIBRATION" ,
-                                                        /*allocate labels*/     true   ));
+                                                        /*only one*/            true    ,
+                                                        /*page id*/             0xD3    ,
+                                                        /*label editable*/      false   ,
+                                                        /*label*/               "Pop-up CALIBRATION" ,
+                                                        /*virtual*/             true   ));
             ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("Pop-up show time:"  , "0.5 s,1.0 s,1.5 s,2.0 s,2.5 s,3.0 s,4.0 s" ));
             ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 1 Label:"       , 2            , "CALIBRATION 1 " ));
             ((Display_Page_300_500)Pages_Selection[20]).Settings.Add(new Valralio_Display_Page_Setting_300_500("CAL 2 Label:"       , 2            , "CALIBRATION 2 " ));
