@@ -354,33 +354,31 @@ namespace Valralio.SDM
             //-------------------
             //------Settings
             //-------------------
-            Settings.Add(new Valralio_Device_Setting("+ SHIFT LIGHT SETUP             ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ SHIFT LIGHT SETUP             ", FUNC_none));
             // The last argument ties a setting to a channel function. Here it is FUNC_rpm, so
             // these values are read against the channel assigned to Rpm.
-            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 1st Gear     ", (ushort)FUNC_rpm));
-            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 2nd Gear     ", (ushort)FUNC_rpm));
-            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 3rd Gear     ", (ushort)FUNC_rpm));
-            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 4th Gear     ", (ushort)FUNC_rpm));
-            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 5th Gear     ", (ushort)FUNC_rpm));
-            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 6th Gear     ", (ushort)FUNC_rpm));
-            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 7th Gear     ", (ushort)FUNC_rpm));
-            Settings.Add(new Valralio_Device_Setting(" Shift Light LED RPM Step     ", (ushort)FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 1st Gear     ", FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 2nd Gear     ", FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 3rd Gear     ", FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 4th Gear     ", FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 5th Gear     ", FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 6th Gear     ", FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light RPM 7th Gear     ", FUNC_rpm));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light LED RPM Step     ", FUNC_rpm));
             // When a setting has a comma-separated list, the stored value is the index of the
             // chosen item. In this list, 0 = Progressive.
-            Settings.Add(new Valralio_Device_Setting(" Shift Light Pattern          ", "Progressive,Sequential,Max Contrast",(ushort) FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Shift Light Pattern          ", "Progressive,Sequential,Max Contrast",FUNC_none));
 
 
             // A label starting with "+" opens a menu group and stores no value of its own. Such
             // labels are tied to FUNC_none.
-            Settings.Add(new Valralio_Device_Setting("+ GEAR DETECTION SETUP          ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Gear Display Pop Up Enabled  ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ GEAR DETECTION SETUP          ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Gear Display Pop Up Enabled  ", "NO,YES", FUNC_none));
             // The choice of source decides which ratio list applies. "Rpm/Speed Ratio" uses the
             // Gear Ratio settings below. "Gear Voltage" uses the Gear volts function.
-            Settings.Add(new Valralio_Device_Setting(" Gear Detection Source        ", "ECU,Rpm/Speed Ratio,Gear Voltage", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Gear Detection Source        ", "ECU,Rpm/Speed Ratio,Gear Voltage", FUNC_none));
             // DIGITAL INPUT 1 to 3 here are the DI_Inputs defined above.
             Settings.Add(new Valralio_Device_Setting(" Gear Reverse Source          ", "ECU/Calculated,DIGITAL INPUT 1,DIGITAL INPUT 2,DIGITAL INPUT 3", FUNC_none));
-            // This call passes FUNC_none without a (ushort) cast, unlike the others. It still
-            // refers to the same function index 0.
             Settings.Add(new Valralio_Device_Setting(" Gear Ratio Reverse           ", FUNC_none));
             Settings.Add(new Valralio_Device_Setting(" Gear Ratio Neutral           ", FUNC_none));
             Settings.Add(new Valralio_Device_Setting(" Gear Ratio 1st               ", FUNC_none));
@@ -391,36 +389,36 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting(" Gear Ratio 6th               ", FUNC_none));
             Settings.Add(new Valralio_Device_Setting(" Gear Ratio 7th               ", FUNC_none));
 
-            Settings.Add(new Valralio_Device_Setting("+ PAGES SETUP                   ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ PAGES SETUP                   ", FUNC_none));
             // This value is in units of 100 ms, so 10 means 1 second.
-            Settings.Add(new Valralio_Device_Setting(" Pages Autoswitch Delay x100ms", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Pages Autoswitch Delay x100ms", FUNC_none));
             // The auto-switch pages are chosen for the engine states driven by the Rpm, Tps, Map
             // and sensor fault functions.
-            Settings.Add(new Valralio_Device_Setting(" Page: Startup                ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Page: Warmup                 ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Page: Normal                 ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Page: Race                   ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Page: Error                  ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Page: Startup                ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Page: Warmup                 ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Page: Normal                 ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Page: Race                   ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Page: Error                  ", FUNC_none));
             // "CAN" and "Analog IN 1/2" take their value from the Page control function,
             // FUNC_page_control.
-            Settings.Add(new Valralio_Device_Setting(" Page Control Source          ", "Joystic,Buttons,CAN,Analog IN 1,Analog IN 2", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Color Theme                  ", "Valralio,Color Blind,OEM Look,White", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Splash screen display s", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Light for max brightness     ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Light for min brightness     ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Page Control Source          ", "Joystic,Buttons,CAN,Analog IN 1,Analog IN 2", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Color Theme                  ", "Valralio,Color Blind,OEM Look,White", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Splash screen display s", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Light for max brightness     ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Light for min brightness     ", FUNC_none));
 
 
-            Settings.Add(new Valralio_Device_Setting("+ ALARMS SETUP                  ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Alarm Messages Autoreset     ", "NO,YES", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Alarm Message Min Show Time s", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ ALARMS SETUP                  ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Alarm Messages Autoreset     ", "NO,YES", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Alarm Message Min Show Time s", FUNC_none));
             // The trailing s or m in a label is its unit: seconds or minutes.
-            Settings.Add(new Valralio_Device_Setting(" Alarm Message Reappear Time m", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Boost Enable           ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Alarm Message Reappear Time m", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Boost Enable           ", "NO,YES", FUNC_none));
             // Labels indented under a "+ Alarm ... Enable" entry belong to that alarm. The enable
             // entry comes right before them, and they are read in the units of their FUNC_
             // channel.
             Settings.Add(new Valralio_Device_Setting("      Boost Max               ", FUNC_map));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Oil Pres Enable        ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Oil Pres Enable        ", "NO,YES", FUNC_none));
             // These are oil pressure minimums, one for every 1000 rpm from 1000 to 10000. That is
             // ten points, and they must stay in ascending rpm order.
             Settings.Add(new Valralio_Device_Setting("      Oil Pres Min 1000rpm    ", FUNC_oil_pres));
@@ -433,14 +431,14 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting("      Oil Pres Min 8000rpm    ", FUNC_oil_pres));
             Settings.Add(new Valralio_Device_Setting("      Oil Pres Min 9000rpm    ", FUNC_oil_pres));
             Settings.Add(new Valralio_Device_Setting("      Oil Pres Min 10000rpm   ", FUNC_oil_pres));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Pres Enable       ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Pres Enable       ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Fuel Pres Min           ", FUNC_fuel_pres));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Lambda Enable          ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Lambda Enable          ", "NO,YES", FUNC_none));
             // The lambda alarm is armed only above these Map and Tps values, and only after the
             // time set in x100ms. A value of 5 means 0.5 s.
             Settings.Add(new Valralio_Device_Setting("      Lambda Min Map          ", FUNC_map));
             Settings.Add(new Valralio_Device_Setting("      Lambda Min TPS          ", FUNC_tps));
-            Settings.Add(new Valralio_Device_Setting("      Lambda Min Time x100ms  ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("      Lambda Min Time x100ms  ", FUNC_none));
             // These are lambda maximums, one for every 1000 rpm from 2000 to 10000. That is nine
             // points, one fewer than the oil table.
             Settings.Add(new Valralio_Device_Setting("      Lambda Max 2000rpm      ", FUNC_lambda));
@@ -452,71 +450,71 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting("      Lambda Max 8000rpm      ", FUNC_lambda));
             Settings.Add(new Valralio_Device_Setting("      Lambda Max 9000rpm      ", FUNC_lambda));
             Settings.Add(new Valralio_Device_Setting("      Lambda Max 10000rpm     ", FUNC_lambda));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Knock Enable           ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Knock Enable           ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Knock Level Max         ", FUNC_knock_level));
             Settings.Add(new Valralio_Device_Setting("      Knock Count Max         ", FUNC_knock_count));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm EGT Enable             ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm EGT Enable             ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      EGT Max                 ", FUNC_egt));
-            Settings.Add(new Valralio_Device_Setting("      EGT Min Time x100ms     ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Water Temp Enable      ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("      EGT Min Time x100ms     ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Water Temp Enable      ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Water Temp Max          ", FUNC_water_temp));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Oil Temp Enable        ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Oil Temp Enable        ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Oil Temp Max            ", FUNC_oil_temp));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Crankcase Pres Enable  ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Crankcase Pres Enable  ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Crankcase Pres Max      ", FUNC_crankcase_pres));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Air Temp Enable        ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Air Temp Enable        ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Air Temp Max            ", FUNC_air_temp));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Temp Enable       ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Temp Enable       ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Fuel Temp Max           ", FUNC_fuel_temp));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Battery Volts Enable   ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Battery Volts Enable   ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Battery Volts Min       ", FUNC_battery_V));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Injector Duty Enable   ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Injector Duty Enable   ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Injector Duty Max       ", FUNC_injector_duty));
             // This is a single enable with no threshold. It is tied to FUNC_sensor_fault1, the
             // first of the four sensor fault functions.
             Settings.Add(new Valralio_Device_Setting(" Alarm Ecu Sensor Enable      ", "NO,YES", FUNC_sensor_fault1));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Level Enable      ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Fuel Level Enable      ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Fuel Level Min          ", FUNC_fuel_level));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Ecu Temp Enable        ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Ecu Temp Enable        ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Ecu Temp Max            ", FUNC_ecu_temp));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Gearbox Temp Enable    ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Gearbox Temp Enable    ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Gearbox Temp Max        ", FUNC_gear_temp));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Diff Temp Enable       ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Diff Temp Enable       ", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      Diff Temp Max           ", FUNC_diff_temp));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Wheel Slip Enable      ", "NO,YES", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting("      Reference Speed Source  ", "GSPEED,DSPEED,4W AVERAGE,FRONT AVERAGE,REAR AVERAGE", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Wheel Slip Enable      ", "NO,YES", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("      Reference Speed Source  ", "GSPEED,DSPEED,4W AVERAGE,FRONT AVERAGE,REAR AVERAGE", FUNC_none));
             // Slip is measured against the selected reference speed, in percent.
-            Settings.Add(new Valralio_Device_Setting("      Threshold Lock %        ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting("      Threshold Spin %        ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Pressure Enable   ", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("      Threshold Lock %        ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("      Threshold Spin %        ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Pressure Enable   ", "NO,YES", FUNC_none));
             // One threshold covers all four tyres. It is tied to the FL channel for its units.
             Settings.Add(new Valralio_Device_Setting("      Low Pressure Threshold  ", FUNC_FL_tyre_pres));
-            Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Temperature Enable", "NO,YES", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" + Alarm Tyre Temperature Enable", "NO,YES", FUNC_none));
             Settings.Add(new Valralio_Device_Setting("      High Temp Threshold     ", FUNC_FL_tyre_temp));
 
 
-            Settings.Add(new Valralio_Device_Setting("+ ODOMETER AND TRIPMETER SETUP  ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Speed source                 ", "GSPEED,DSPEED,4W AVERAGE,FRONT AVERAGE,REAR AVERAGE", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Tripmeter 1 reset on         ", "NEVER,POWERUP,NOW", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Tripmeter 2 reset on         ", "NEVER,POWERUP,NOW", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ ODOMETER AND TRIPMETER SETUP  ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Speed source                 ", "GSPEED,DSPEED,4W AVERAGE,FRONT AVERAGE,REAR AVERAGE", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Tripmeter 1 reset on         ", "NEVER,POWERUP,NOW", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Tripmeter 2 reset on         ", "NEVER,POWERUP,NOW", FUNC_none));
 
-            Settings.Add(new Valralio_Device_Setting("+ LAP TIMING SETUP              ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" New Lap Display Time s       ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" New Lap Display Mode         ", "NONE,POP-UP,LAP TIMING PAGE", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Set Start Line here          ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Set Finish Line here         ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Set track width m            ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ LAP TIMING SETUP              ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" New Lap Display Time s       ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" New Lap Display Mode         ", "NONE,POP-UP,LAP TIMING PAGE", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Set Start Line here          ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Set Finish Line here         ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Set track width m            ", FUNC_none));
             // (ushort)0 is the same value as FUNC_none.
             Settings.Add(new Valralio_Device_Setting(" Count Initial lap            ", "NO,YES", (ushort)0));
             // Index 0 shows a negative delta when the lap is faster than the best lap.
             Settings.Add(new Valralio_Device_Setting(" Delta Polarity               ", "negative = faster,negative = slower", (ushort)0));
-            Settings.Add(new Valralio_Device_Setting(" Reset laps on                ", "NEVER,POWERUP,NOW", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Beacon source                ", "GPS,DIGITAL INPUT 1,DIGITAL INPUT 2,DIGITAL INPUT 3,CAN", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Reset laps on                ", "NEVER,POWERUP,NOW", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Beacon source                ", "GPS,DIGITAL INPUT 1,DIGITAL INPUT 2,DIGITAL INPUT 3,CAN", FUNC_none));
             // This is the time in seconds after a beacon during which further beacons are ignored.
-            Settings.Add(new Valralio_Device_Setting(" Beacon ignore time s         ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Beacon ignore time s         ", FUNC_none));
 
 
-            Settings.Add(new Valralio_Device_Setting("+ LOGGING SETUP                 ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ LOGGING SETUP                 ", FUNC_none));
             // Logging starts when any of these thresholds is exceeded. Each is compared in the
             // units of its function.
             Settings.Add(new Valralio_Device_Setting(" Logging Start if RPM >       ", FUNC_rpm));
@@ -525,25 +523,25 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting(" Logging Start if SPEED >     ", FUNC_ground_speed));
             Settings.Add(new Valralio_Device_Setting(" Logging Start if ACCEL_Long >", FUNC_accel_long));
             // "NOT USED" (index 0) leaves that input out of the logging condition.
-            Settings.Add(new Valralio_Device_Setting(" Logging Active if DI1 =      ", "NOT USED,LOW,HIGH", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Logging Active if DI2 =      ", "NOT USED,LOW,HIGH", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Logging Active if DI3 =      ", "NOT USED,LOW,HIGH", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Logging Minimum Time sec     ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Logging Maximum Time min     ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Logging Stop Hold Off Time s ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Logging Active if DI1 =      ", "NOT USED,LOW,HIGH", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Logging Active if DI2 =      ", "NOT USED,LOW,HIGH", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Logging Active if DI3 =      ", "NOT USED,LOW,HIGH", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Logging Minimum Time sec     ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Logging Maximum Time min     ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Logging Stop Hold Off Time s ", FUNC_none));
             // Index 0 is the fastest rate, 100 Hz, and index 3 is 10 Hz.
-            Settings.Add(new Valralio_Device_Setting(" Logging Rate                 ", "100Hz,50Hz,20Hz,10Hz", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" GPS Time Zone correction h   ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Logging Rate                 ", "100Hz,50Hz,20Hz,10Hz", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" GPS Time Zone correction h   ", FUNC_none));
 
 
-            Settings.Add(new Valralio_Device_Setting("+ VEHICLE SETUP                 ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting("+ VEHICLE SETUP                 ", FUNC_none));
             // These values feed the power and torque calculations that use Accel long. The units
             // are in the labels: Aero cd x100 means 35 is 0.35, and Roll cd x1000 means 15 is
             // 0.015.
-            Settings.Add(new Valralio_Device_Setting(" Weight kg                    ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Frontal area dm2             ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Aero cd x100                 ", (ushort)FUNC_none));
-            Settings.Add(new Valralio_Device_Setting(" Roll cd x1000                ", (ushort)FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Weight kg                    ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Frontal area dm2             ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Aero cd x100                 ", FUNC_none));
+            Settings.Add(new Valralio_Device_Setting(" Roll cd x1000                ", FUNC_none));
 
 
             //----------Pages-------------
