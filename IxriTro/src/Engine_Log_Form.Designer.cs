@@ -30,28 +30,28 @@ namespace IxriTro
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Engine_Log_Form));
             this.bt_clear_engine_log = new System.Windows.Forms.Button();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.gb_max_rpm = new System.Windows.Forms.GroupBox();
             this.lb_maxrpm = new System.Windows.Forms.Label();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.gb_max_speed = new System.Windows.Forms.GroupBox();
             this.lb_maxspeed = new System.Windows.Forms.Label();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.gb_max_map = new System.Windows.Forms.GroupBox();
             this.lb_maxmap = new System.Windows.Forms.Label();
-            this.groupBox4 = new System.Windows.Forms.GroupBox();
+            this.gb_max_ect = new System.Windows.Forms.GroupBox();
             this.lb_maxect = new System.Windows.Forms.Label();
-            this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.gb_max_airt = new System.Windows.Forms.GroupBox();
             this.lb_maxait = new System.Windows.Forms.Label();
-            this.groupBox6 = new System.Windows.Forms.GroupBox();
+            this.gb_max_oilt = new System.Windows.Forms.GroupBox();
             this.lb_maxoilt = new System.Windows.Forms.Label();
-            this.groupBox7 = new System.Windows.Forms.GroupBox();
+            this.gb_max_fuelt = new System.Windows.Forms.GroupBox();
             this.lb_maxfuelt = new System.Windows.Forms.Label();
-            this.groupBox8 = new System.Windows.Forms.GroupBox();
+            this.gb_min_batv = new System.Windows.Forms.GroupBox();
             this.lb_minbatv = new System.Windows.Forms.Label();
-            this.groupBox9 = new System.Windows.Forms.GroupBox();
+            this.gb_max_egt1 = new System.Windows.Forms.GroupBox();
             this.lb_maxegt1 = new System.Windows.Forms.Label();
-            this.groupBox10 = new System.Windows.Forms.GroupBox();
+            this.gb_max_egt2 = new System.Windows.Forms.GroupBox();
             this.lb_maxegt2 = new System.Windows.Forms.Label();
             this.bt_exit_no_clear = new System.Windows.Forms.Button();
-            this.groupBox11 = new System.Windows.Forms.GroupBox();
+            this.gb_histograms = new System.Windows.Forms.GroupBox();
             this.bt_select_egt2 = new System.Windows.Forms.Button();
             this.bt_select_egt1 = new System.Windows.Forms.Button();
             this.bt_select_rpm_cold = new System.Windows.Forms.Button();
@@ -63,33 +63,33 @@ namespace IxriTro
             this.chart_histogram = new AxTeeChart.AxTChart();
             this.bt_set_password = new System.Windows.Forms.Button();
             this.lb_last_cleared = new System.Windows.Forms.Label();
-            this.groupBox12 = new System.Windows.Forms.GroupBox();
-            this.groupBox13 = new System.Windows.Forms.GroupBox();
+            this.gb_last_cleared = new System.Windows.Forms.GroupBox();
+            this.gb_alarm_history = new System.Windows.Forms.GroupBox();
             this.rtb_alarms = new System.Windows.Forms.RichTextBox();
-            this.groupBox14 = new System.Windows.Forms.GroupBox();
+            this.gb_odometer = new System.Windows.Forms.GroupBox();
             this.lb_odometer = new System.Windows.Forms.Label();
-            this.groupBox16 = new System.Windows.Forms.GroupBox();
+            this.gb_tripmeter = new System.Windows.Forms.GroupBox();
             this.lb_tripmeter = new System.Windows.Forms.Label();
             this.bt_clear_trip = new System.Windows.Forms.Button();
-            this.groupBox15 = new System.Windows.Forms.GroupBox();
+            this.gb_password = new System.Windows.Forms.GroupBox();
             this.mtb_password = new System.Windows.Forms.MaskedTextBox();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            this.groupBox3.SuspendLayout();
-            this.groupBox4.SuspendLayout();
-            this.groupBox5.SuspendLayout();
-            this.groupBox6.SuspendLayout();
-            this.groupBox7.SuspendLayout();
-            this.groupBox8.SuspendLayout();
-            this.groupBox9.SuspendLayout();
-            this.groupBox10.SuspendLayout();
-            this.groupBox11.SuspendLayout();
+            this.gb_max_rpm.SuspendLayout();
+            this.gb_max_speed.SuspendLayout();
+            this.gb_max_map.SuspendLayout();
+            this.gb_max_ect.SuspendLayout();
+            this.gb_max_airt.SuspendLayout();
+            this.gb_max_oilt.SuspendLayout();
+            this.gb_max_fuelt.SuspendLayout();
+            this.gb_min_batv.SuspendLayout();
+            this.gb_max_egt1.SuspendLayout();
+            this.gb_max_egt2.SuspendLayout();
+            this.gb_histograms.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.chart_histogram)).BeginInit();
-            this.groupBox12.SuspendLayout();
-            this.groupBox13.SuspendLayout();
-            this.groupBox14.SuspendLayout();
-            this.groupBox16.SuspendLayout();
-            this.groupBox15.SuspendLayout();
+            this.gb_last_cleared.SuspendLayout();
+            this.gb_alarm_history.SuspendLayout();
+            this.gb_odometer.SuspendLayout();
+            this.gb_tripmeter.SuspendLayout();
+            this.gb_password.SuspendLayout();
             this.SuspendLayout();
             // 
             // bt_clear_engine_log
@@ -103,17 +103,17 @@ namespace IxriTro
             this.bt_clear_engine_log.UseVisualStyleBackColor = true;
             this.bt_clear_engine_log.Click += new System.EventHandler(this.bt_clear_engine_log_Click);
             // 
-            // groupBox1
+            // gb_max_rpm
             // 
-            this.groupBox1.Controls.Add(this.lb_maxrpm);
-            this.groupBox1.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox1.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox1.Location = new System.Drawing.Point(12, 12);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(115, 47);
-            this.groupBox1.TabIndex = 13;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "max RPM";
+            this.gb_max_rpm.Controls.Add(this.lb_maxrpm);
+            this.gb_max_rpm.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_rpm.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_rpm.Location = new System.Drawing.Point(12, 12);
+            this.gb_max_rpm.Name = "gb_max_rpm";
+            this.gb_max_rpm.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_rpm.TabIndex = 13;
+            this.gb_max_rpm.TabStop = false;
+            this.gb_max_rpm.Text = "max RPM";
             // 
             // lb_maxrpm
             // 
@@ -126,17 +126,17 @@ namespace IxriTro
             this.lb_maxrpm.TabIndex = 0;
             this.lb_maxrpm.Text = "label1";
             // 
-            // groupBox2
+            // gb_max_speed
             // 
-            this.groupBox2.Controls.Add(this.lb_maxspeed);
-            this.groupBox2.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox2.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox2.Location = new System.Drawing.Point(133, 12);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(115, 47);
-            this.groupBox2.TabIndex = 14;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "max SPEED";
+            this.gb_max_speed.Controls.Add(this.lb_maxspeed);
+            this.gb_max_speed.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_speed.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_speed.Location = new System.Drawing.Point(133, 12);
+            this.gb_max_speed.Name = "gb_max_speed";
+            this.gb_max_speed.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_speed.TabIndex = 14;
+            this.gb_max_speed.TabStop = false;
+            this.gb_max_speed.Text = "max SPEED";
             // 
             // lb_maxspeed
             // 
@@ -149,17 +149,17 @@ namespace IxriTro
             this.lb_maxspeed.TabIndex = 0;
             this.lb_maxspeed.Text = "label2";
             // 
-            // groupBox3
+            // gb_max_map
             // 
-            this.groupBox3.Controls.Add(this.lb_maxmap);
-            this.groupBox3.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox3.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox3.Location = new System.Drawing.Point(254, 12);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(115, 47);
-            this.groupBox3.TabIndex = 14;
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = "max MAP";
+            this.gb_max_map.Controls.Add(this.lb_maxmap);
+            this.gb_max_map.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_map.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_map.Location = new System.Drawing.Point(254, 12);
+            this.gb_max_map.Name = "gb_max_map";
+            this.gb_max_map.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_map.TabIndex = 14;
+            this.gb_max_map.TabStop = false;
+            this.gb_max_map.Text = "max MAP";
             // 
             // lb_maxmap
             // 
@@ -172,17 +172,17 @@ namespace IxriTro
             this.lb_maxmap.TabIndex = 0;
             this.lb_maxmap.Text = "label3";
             // 
-            // groupBox4
+            // gb_max_ect
             // 
-            this.groupBox4.Controls.Add(this.lb_maxect);
-            this.groupBox4.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox4.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox4.Location = new System.Drawing.Point(375, 12);
-            this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new System.Drawing.Size(115, 47);
-            this.groupBox4.TabIndex = 14;
-            this.groupBox4.TabStop = false;
-            this.groupBox4.Text = "max ECT";
+            this.gb_max_ect.Controls.Add(this.lb_maxect);
+            this.gb_max_ect.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_ect.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_ect.Location = new System.Drawing.Point(375, 12);
+            this.gb_max_ect.Name = "gb_max_ect";
+            this.gb_max_ect.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_ect.TabIndex = 14;
+            this.gb_max_ect.TabStop = false;
+            this.gb_max_ect.Text = "max ECT";
             // 
             // lb_maxect
             // 
@@ -195,17 +195,17 @@ namespace IxriTro
             this.lb_maxect.TabIndex = 0;
             this.lb_maxect.Text = "label4";
             // 
-            // groupBox5
+            // gb_max_airt
             // 
-            this.groupBox5.Controls.Add(this.lb_maxait);
-            this.groupBox5.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox5.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox5.Location = new System.Drawing.Point(496, 12);
-            this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(115, 47);
-            this.groupBox5.TabIndex = 14;
-            this.groupBox5.TabStop = false;
-            this.groupBox5.Text = "max AIRT";
+            this.gb_max_airt.Controls.Add(this.lb_maxait);
+            this.gb_max_airt.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_airt.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_airt.Location = new System.Drawing.Point(496, 12);
+            this.gb_max_airt.Name = "gb_max_airt";
+            this.gb_max_airt.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_airt.TabIndex = 14;
+            this.gb_max_airt.TabStop = false;
+            this.gb_max_airt.Text = "max AIRT";
             // 
             // lb_maxait
             // 
@@ -218,17 +218,17 @@ namespace IxriTro
             this.lb_maxait.TabIndex = 0;
             this.lb_maxait.Text = "label5";
             // 
-            // groupBox6
+            // gb_max_oilt
             // 
-            this.groupBox6.Controls.Add(this.lb_maxoilt);
-            this.groupBox6.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox6.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox6.Location = new System.Drawing.Point(12, 65);
-            this.groupBox6.Name = "groupBox6";
-            this.groupBox6.Size = new System.Drawing.Size(115, 47);
-            this.groupBox6.TabIndex = 14;
-            this.groupBox6.TabStop = false;
-            this.groupBox6.Text = "max OILT";
+            this.gb_max_oilt.Controls.Add(this.lb_maxoilt);
+            this.gb_max_oilt.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_oilt.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_oilt.Location = new System.Drawing.Point(12, 65);
+            this.gb_max_oilt.Name = "gb_max_oilt";
+            this.gb_max_oilt.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_oilt.TabIndex = 14;
+            this.gb_max_oilt.TabStop = false;
+            this.gb_max_oilt.Text = "max OILT";
             // 
             // lb_maxoilt
             // 
@@ -241,17 +241,17 @@ namespace IxriTro
             this.lb_maxoilt.TabIndex = 0;
             this.lb_maxoilt.Text = "label6";
             // 
-            // groupBox7
+            // gb_max_fuelt
             // 
-            this.groupBox7.Controls.Add(this.lb_maxfuelt);
-            this.groupBox7.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox7.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox7.Location = new System.Drawing.Point(133, 65);
-            this.groupBox7.Name = "groupBox7";
-            this.groupBox7.Size = new System.Drawing.Size(115, 47);
-            this.groupBox7.TabIndex = 14;
-            this.groupBox7.TabStop = false;
-            this.groupBox7.Text = "max FUELT";
+            this.gb_max_fuelt.Controls.Add(this.lb_maxfuelt);
+            this.gb_max_fuelt.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_fuelt.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_fuelt.Location = new System.Drawing.Point(133, 65);
+            this.gb_max_fuelt.Name = "gb_max_fuelt";
+            this.gb_max_fuelt.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_fuelt.TabIndex = 14;
+            this.gb_max_fuelt.TabStop = false;
+            this.gb_max_fuelt.Text = "max FUELT";
             // 
             // lb_maxfuelt
             // 
@@ -264,17 +264,17 @@ namespace IxriTro
             this.lb_maxfuelt.TabIndex = 0;
             this.lb_maxfuelt.Text = "label7";
             // 
-            // groupBox8
+            // gb_min_batv
             // 
-            this.groupBox8.Controls.Add(this.lb_minbatv);
-            this.groupBox8.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox8.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox8.Location = new System.Drawing.Point(254, 65);
-            this.groupBox8.Name = "groupBox8";
-            this.groupBox8.Size = new System.Drawing.Size(115, 47);
-            this.groupBox8.TabIndex = 14;
-            this.groupBox8.TabStop = false;
-            this.groupBox8.Text = "min BATV";
+            this.gb_min_batv.Controls.Add(this.lb_minbatv);
+            this.gb_min_batv.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_min_batv.ForeColor = System.Drawing.Color.Blue;
+            this.gb_min_batv.Location = new System.Drawing.Point(254, 65);
+            this.gb_min_batv.Name = "gb_min_batv";
+            this.gb_min_batv.Size = new System.Drawing.Size(115, 47);
+            this.gb_min_batv.TabIndex = 14;
+            this.gb_min_batv.TabStop = false;
+            this.gb_min_batv.Text = "min BATV";
             // 
             // lb_minbatv
             // 
@@ -287,17 +287,17 @@ namespace IxriTro
             this.lb_minbatv.TabIndex = 0;
             this.lb_minbatv.Text = "label8";
             // 
-            // groupBox9
+            // gb_max_egt1
             // 
-            this.groupBox9.Controls.Add(this.lb_maxegt1);
-            this.groupBox9.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox9.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox9.Location = new System.Drawing.Point(375, 65);
-            this.groupBox9.Name = "groupBox9";
-            this.groupBox9.Size = new System.Drawing.Size(115, 47);
-            this.groupBox9.TabIndex = 14;
-            this.groupBox9.TabStop = false;
-            this.groupBox9.Text = "max EGT1";
+            this.gb_max_egt1.Controls.Add(this.lb_maxegt1);
+            this.gb_max_egt1.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_egt1.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_egt1.Location = new System.Drawing.Point(375, 65);
+            this.gb_max_egt1.Name = "gb_max_egt1";
+            this.gb_max_egt1.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_egt1.TabIndex = 14;
+            this.gb_max_egt1.TabStop = false;
+            this.gb_max_egt1.Text = "max EGT1";
             // 
             // lb_maxegt1
             // 
@@ -310,17 +310,17 @@ namespace IxriTro
             this.lb_maxegt1.TabIndex = 0;
             this.lb_maxegt1.Text = "label9";
             // 
-            // groupBox10
+            // gb_max_egt2
             // 
-            this.groupBox10.Controls.Add(this.lb_maxegt2);
-            this.groupBox10.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox10.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox10.Location = new System.Drawing.Point(496, 65);
-            this.groupBox10.Name = "groupBox10";
-            this.groupBox10.Size = new System.Drawing.Size(115, 47);
-            this.groupBox10.TabIndex = 14;
-            this.groupBox10.TabStop = false;
-            this.groupBox10.Text = "max EGT2";
+            this.gb_max_egt2.Controls.Add(this.lb_maxegt2);
+            this.gb_max_egt2.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_max_egt2.ForeColor = System.Drawing.Color.Blue;
+            this.gb_max_egt2.Location = new System.Drawing.Point(496, 65);
+            this.gb_max_egt2.Name = "gb_max_egt2";
+            this.gb_max_egt2.Size = new System.Drawing.Size(115, 47);
+            this.gb_max_egt2.TabIndex = 14;
+            this.gb_max_egt2.TabStop = false;
+            this.gb_max_egt2.Text = "max EGT2";
             // 
             // lb_maxegt2
             // 
@@ -344,25 +344,25 @@ namespace IxriTro
             this.bt_exit_no_clear.UseVisualStyleBackColor = true;
             this.bt_exit_no_clear.Click += new System.EventHandler(this.bt_exit_no_clear_Click);
             // 
-            // groupBox11
+            // gb_histograms
             // 
-            this.groupBox11.Controls.Add(this.bt_select_egt2);
-            this.groupBox11.Controls.Add(this.bt_select_egt1);
-            this.groupBox11.Controls.Add(this.bt_select_rpm_cold);
-            this.groupBox11.Controls.Add(this.bt_select_oilt);
-            this.groupBox11.Controls.Add(this.bt_select_ect);
-            this.groupBox11.Controls.Add(this.bt_select_tps);
-            this.groupBox11.Controls.Add(this.bt_select_map);
-            this.groupBox11.Controls.Add(this.bt_select_rpm_hot);
-            this.groupBox11.Controls.Add(this.chart_histogram);
-            this.groupBox11.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox11.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox11.Location = new System.Drawing.Point(12, 118);
-            this.groupBox11.Name = "groupBox11";
-            this.groupBox11.Size = new System.Drawing.Size(992, 371);
-            this.groupBox11.TabIndex = 15;
-            this.groupBox11.TabStop = false;
-            this.groupBox11.Text = "Histograms";
+            this.gb_histograms.Controls.Add(this.bt_select_egt2);
+            this.gb_histograms.Controls.Add(this.bt_select_egt1);
+            this.gb_histograms.Controls.Add(this.bt_select_rpm_cold);
+            this.gb_histograms.Controls.Add(this.bt_select_oilt);
+            this.gb_histograms.Controls.Add(this.bt_select_ect);
+            this.gb_histograms.Controls.Add(this.bt_select_tps);
+            this.gb_histograms.Controls.Add(this.bt_select_map);
+            this.gb_histograms.Controls.Add(this.bt_select_rpm_hot);
+            this.gb_histograms.Controls.Add(this.chart_histogram);
+            this.gb_histograms.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_histograms.ForeColor = System.Drawing.Color.Blue;
+            this.gb_histograms.Location = new System.Drawing.Point(12, 118);
+            this.gb_histograms.Name = "gb_histograms";
+            this.gb_histograms.Size = new System.Drawing.Size(992, 371);
+            this.gb_histograms.TabIndex = 15;
+            this.gb_histograms.TabStop = false;
+            this.gb_histograms.Text = "Histograms";
             // 
             // bt_select_egt2
             // 
@@ -498,29 +498,29 @@ namespace IxriTro
             this.lb_last_cleared.TabIndex = 17;
             this.lb_last_cleared.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // groupBox12
+            // gb_last_cleared
             // 
-            this.groupBox12.Controls.Add(this.lb_last_cleared);
-            this.groupBox12.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox12.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox12.Location = new System.Drawing.Point(617, 12);
-            this.groupBox12.Name = "groupBox12";
-            this.groupBox12.Size = new System.Drawing.Size(207, 47);
-            this.groupBox12.TabIndex = 18;
-            this.groupBox12.TabStop = false;
-            this.groupBox12.Text = "Last Cleared";
+            this.gb_last_cleared.Controls.Add(this.lb_last_cleared);
+            this.gb_last_cleared.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_last_cleared.ForeColor = System.Drawing.Color.Blue;
+            this.gb_last_cleared.Location = new System.Drawing.Point(617, 12);
+            this.gb_last_cleared.Name = "gb_last_cleared";
+            this.gb_last_cleared.Size = new System.Drawing.Size(207, 47);
+            this.gb_last_cleared.TabIndex = 18;
+            this.gb_last_cleared.TabStop = false;
+            this.gb_last_cleared.Text = "Last Cleared";
             // 
-            // groupBox13
+            // gb_alarm_history
             // 
-            this.groupBox13.Controls.Add(this.rtb_alarms);
-            this.groupBox13.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox13.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox13.Location = new System.Drawing.Point(12, 498);
-            this.groupBox13.Name = "groupBox13";
-            this.groupBox13.Size = new System.Drawing.Size(478, 216);
-            this.groupBox13.TabIndex = 19;
-            this.groupBox13.TabStop = false;
-            this.groupBox13.Text = "Alarm History";
+            this.gb_alarm_history.Controls.Add(this.rtb_alarms);
+            this.gb_alarm_history.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_alarm_history.ForeColor = System.Drawing.Color.Blue;
+            this.gb_alarm_history.Location = new System.Drawing.Point(12, 498);
+            this.gb_alarm_history.Name = "gb_alarm_history";
+            this.gb_alarm_history.Size = new System.Drawing.Size(478, 216);
+            this.gb_alarm_history.TabIndex = 19;
+            this.gb_alarm_history.TabStop = false;
+            this.gb_alarm_history.Text = "Alarm History";
             // 
             // rtb_alarms
             // 
@@ -533,17 +533,17 @@ namespace IxriTro
             this.rtb_alarms.TabIndex = 0;
             this.rtb_alarms.Text = "";
             // 
-            // groupBox14
+            // gb_odometer
             // 
-            this.groupBox14.Controls.Add(this.lb_odometer);
-            this.groupBox14.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox14.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox14.Location = new System.Drawing.Point(571, 511);
-            this.groupBox14.Name = "groupBox14";
-            this.groupBox14.Size = new System.Drawing.Size(123, 47);
-            this.groupBox14.TabIndex = 20;
-            this.groupBox14.TabStop = false;
-            this.groupBox14.Text = "Odometer";
+            this.gb_odometer.Controls.Add(this.lb_odometer);
+            this.gb_odometer.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_odometer.ForeColor = System.Drawing.Color.Blue;
+            this.gb_odometer.Location = new System.Drawing.Point(571, 511);
+            this.gb_odometer.Name = "gb_odometer";
+            this.gb_odometer.Size = new System.Drawing.Size(123, 47);
+            this.gb_odometer.TabIndex = 20;
+            this.gb_odometer.TabStop = false;
+            this.gb_odometer.Text = "Odometer";
             // 
             // lb_odometer
             // 
@@ -556,17 +556,17 @@ namespace IxriTro
             this.lb_odometer.TabIndex = 0;
             this.lb_odometer.Text = "label10";
             // 
-            // groupBox16
+            // gb_tripmeter
             // 
-            this.groupBox16.Controls.Add(this.lb_tripmeter);
-            this.groupBox16.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox16.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox16.Location = new System.Drawing.Point(714, 511);
-            this.groupBox16.Name = "groupBox16";
-            this.groupBox16.Size = new System.Drawing.Size(123, 47);
-            this.groupBox16.TabIndex = 21;
-            this.groupBox16.TabStop = false;
-            this.groupBox16.Text = "Tripmeter";
+            this.gb_tripmeter.Controls.Add(this.lb_tripmeter);
+            this.gb_tripmeter.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_tripmeter.ForeColor = System.Drawing.Color.Blue;
+            this.gb_tripmeter.Location = new System.Drawing.Point(714, 511);
+            this.gb_tripmeter.Name = "gb_tripmeter";
+            this.gb_tripmeter.Size = new System.Drawing.Size(123, 47);
+            this.gb_tripmeter.TabIndex = 21;
+            this.gb_tripmeter.TabStop = false;
+            this.gb_tripmeter.Text = "Tripmeter";
             // 
             // lb_tripmeter
             // 
@@ -590,19 +590,19 @@ namespace IxriTro
             this.bt_clear_trip.UseVisualStyleBackColor = true;
             this.bt_clear_trip.Click += new System.EventHandler(this.bt_clear_trip_Click);
             // 
-            // groupBox15
+            // gb_password
             // 
-            this.groupBox15.Controls.Add(this.mtb_password);
-            this.groupBox15.Enabled = false;
-            this.groupBox15.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox15.ForeColor = System.Drawing.Color.Blue;
-            this.groupBox15.Location = new System.Drawing.Point(709, 65);
-            this.groupBox15.Name = "groupBox15";
-            this.groupBox15.Padding = new System.Windows.Forms.Padding(10, 3, 10, 3);
-            this.groupBox15.Size = new System.Drawing.Size(115, 47);
-            this.groupBox15.TabIndex = 23;
-            this.groupBox15.TabStop = false;
-            this.groupBox15.Text = "PASSWORD";
+            this.gb_password.Controls.Add(this.mtb_password);
+            this.gb_password.Enabled = false;
+            this.gb_password.Font = new System.Drawing.Font("DejaVu Sans", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gb_password.ForeColor = System.Drawing.Color.Blue;
+            this.gb_password.Location = new System.Drawing.Point(709, 65);
+            this.gb_password.Name = "gb_password";
+            this.gb_password.Padding = new System.Windows.Forms.Padding(10, 3, 10, 3);
+            this.gb_password.Size = new System.Drawing.Size(115, 47);
+            this.gb_password.TabIndex = 23;
+            this.gb_password.TabStop = false;
+            this.gb_password.Text = "PASSWORD";
             // 
             // mtb_password
             // 
@@ -621,25 +621,25 @@ namespace IxriTro
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1016, 718);
-            this.Controls.Add(this.groupBox15);
+            this.Controls.Add(this.gb_password);
             this.Controls.Add(this.bt_clear_trip);
-            this.Controls.Add(this.groupBox16);
-            this.Controls.Add(this.groupBox14);
-            this.Controls.Add(this.groupBox13);
-            this.Controls.Add(this.groupBox12);
+            this.Controls.Add(this.gb_tripmeter);
+            this.Controls.Add(this.gb_odometer);
+            this.Controls.Add(this.gb_alarm_history);
+            this.Controls.Add(this.gb_last_cleared);
             this.Controls.Add(this.bt_set_password);
-            this.Controls.Add(this.groupBox11);
+            this.Controls.Add(this.gb_histograms);
             this.Controls.Add(this.bt_exit_no_clear);
-            this.Controls.Add(this.groupBox10);
-            this.Controls.Add(this.groupBox9);
-            this.Controls.Add(this.groupBox8);
-            this.Controls.Add(this.groupBox7);
-            this.Controls.Add(this.groupBox6);
-            this.Controls.Add(this.groupBox5);
-            this.Controls.Add(this.groupBox4);
-            this.Controls.Add(this.groupBox3);
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.gb_max_egt2);
+            this.Controls.Add(this.gb_max_egt1);
+            this.Controls.Add(this.gb_min_batv);
+            this.Controls.Add(this.gb_max_fuelt);
+            this.Controls.Add(this.gb_max_oilt);
+            this.Controls.Add(this.gb_max_airt);
+            this.Controls.Add(this.gb_max_ect);
+            this.Controls.Add(this.gb_max_map);
+            this.Controls.Add(this.gb_max_speed);
+            this.Controls.Add(this.gb_max_rpm);
             this.Controls.Add(this.bt_clear_engine_log);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -648,36 +648,36 @@ namespace IxriTro
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Engine Log";
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.groupBox3.ResumeLayout(false);
-            this.groupBox3.PerformLayout();
-            this.groupBox4.ResumeLayout(false);
-            this.groupBox4.PerformLayout();
-            this.groupBox5.ResumeLayout(false);
-            this.groupBox5.PerformLayout();
-            this.groupBox6.ResumeLayout(false);
-            this.groupBox6.PerformLayout();
-            this.groupBox7.ResumeLayout(false);
-            this.groupBox7.PerformLayout();
-            this.groupBox8.ResumeLayout(false);
-            this.groupBox8.PerformLayout();
-            this.groupBox9.ResumeLayout(false);
-            this.groupBox9.PerformLayout();
-            this.groupBox10.ResumeLayout(false);
-            this.groupBox10.PerformLayout();
-            this.groupBox11.ResumeLayout(false);
+            this.gb_max_rpm.ResumeLayout(false);
+            this.gb_max_rpm.PerformLayout();
+            this.gb_max_speed.ResumeLayout(false);
+            this.gb_max_speed.PerformLayout();
+            this.gb_max_map.ResumeLayout(false);
+            this.gb_max_map.PerformLayout();
+            this.gb_max_ect.ResumeLayout(false);
+            this.gb_max_ect.PerformLayout();
+            this.gb_max_airt.ResumeLayout(false);
+            this.gb_max_airt.PerformLayout();
+            this.gb_max_oilt.ResumeLayout(false);
+            this.gb_max_oilt.PerformLayout();
+            this.gb_max_fuelt.ResumeLayout(false);
+            this.gb_max_fuelt.PerformLayout();
+            this.gb_min_batv.ResumeLayout(false);
+            this.gb_min_batv.PerformLayout();
+            this.gb_max_egt1.ResumeLayout(false);
+            this.gb_max_egt1.PerformLayout();
+            this.gb_max_egt2.ResumeLayout(false);
+            this.gb_max_egt2.PerformLayout();
+            this.gb_histograms.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.chart_histogram)).EndInit();
-            this.groupBox12.ResumeLayout(false);
-            this.groupBox13.ResumeLayout(false);
-            this.groupBox14.ResumeLayout(false);
-            this.groupBox14.PerformLayout();
-            this.groupBox16.ResumeLayout(false);
-            this.groupBox16.PerformLayout();
-            this.groupBox15.ResumeLayout(false);
-            this.groupBox15.PerformLayout();
+            this.gb_last_cleared.ResumeLayout(false);
+            this.gb_alarm_history.ResumeLayout(false);
+            this.gb_odometer.ResumeLayout(false);
+            this.gb_odometer.PerformLayout();
+            this.gb_tripmeter.ResumeLayout(false);
+            this.gb_tripmeter.PerformLayout();
+            this.gb_password.ResumeLayout(false);
+            this.gb_password.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -685,28 +685,28 @@ namespace IxriTro
         #endregion
 
         private System.Windows.Forms.Button bt_clear_engine_log;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox gb_max_rpm;
         private System.Windows.Forms.Label lb_maxrpm;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox gb_max_speed;
         private System.Windows.Forms.Label lb_maxspeed;
-        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.GroupBox gb_max_map;
         private System.Windows.Forms.Label lb_maxmap;
-        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.GroupBox gb_max_ect;
         private System.Windows.Forms.Label lb_maxect;
-        private System.Windows.Forms.GroupBox groupBox5;
+        private System.Windows.Forms.GroupBox gb_max_airt;
         private System.Windows.Forms.Label lb_maxait;
-        private System.Windows.Forms.GroupBox groupBox6;
+        private System.Windows.Forms.GroupBox gb_max_oilt;
         private System.Windows.Forms.Label lb_maxoilt;
-        private System.Windows.Forms.GroupBox groupBox7;
+        private System.Windows.Forms.GroupBox gb_max_fuelt;
         private System.Windows.Forms.Label lb_maxfuelt;
-        private System.Windows.Forms.GroupBox groupBox8;
+        private System.Windows.Forms.GroupBox gb_min_batv;
         private System.Windows.Forms.Label lb_minbatv;
-        private System.Windows.Forms.GroupBox groupBox9;
+        private System.Windows.Forms.GroupBox gb_max_egt1;
         private System.Windows.Forms.Label lb_maxegt1;
-        private System.Windows.Forms.GroupBox groupBox10;
+        private System.Windows.Forms.GroupBox gb_max_egt2;
         private System.Windows.Forms.Label lb_maxegt2;
         private System.Windows.Forms.Button bt_exit_no_clear;
-        private System.Windows.Forms.GroupBox groupBox11;
+        private System.Windows.Forms.GroupBox gb_histograms;
         private AxTeeChart.AxTChart chart_histogram;
         private System.Windows.Forms.Button bt_set_password;
         private System.Windows.Forms.Button bt_select_map;
@@ -718,15 +718,15 @@ namespace IxriTro
         private System.Windows.Forms.Button bt_select_ect;
         private System.Windows.Forms.Button bt_select_tps;
         private System.Windows.Forms.Label lb_last_cleared;
-        private System.Windows.Forms.GroupBox groupBox12;
-        private System.Windows.Forms.GroupBox groupBox13;
+        private System.Windows.Forms.GroupBox gb_last_cleared;
+        private System.Windows.Forms.GroupBox gb_alarm_history;
         private System.Windows.Forms.RichTextBox rtb_alarms;
-        private System.Windows.Forms.GroupBox groupBox14;
+        private System.Windows.Forms.GroupBox gb_odometer;
         private System.Windows.Forms.Label lb_odometer;
-        private System.Windows.Forms.GroupBox groupBox16;
+        private System.Windows.Forms.GroupBox gb_tripmeter;
         private System.Windows.Forms.Label lb_tripmeter;
         private System.Windows.Forms.Button bt_clear_trip;
-        private System.Windows.Forms.GroupBox groupBox15;
+        private System.Windows.Forms.GroupBox gb_password;
         private System.Windows.Forms.MaskedTextBox mtb_password;
     }
 }
